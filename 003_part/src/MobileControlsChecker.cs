@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MobileControlsChecker : MonoBehaviour {
+	
+	// ---- Start ---- //	
+	// Called On Script Start
+	private void Start() {
+	}
+}
