@@ -16,7 +16,7 @@ namespace PlayerIOClient
 		/// </summary>
 		static BufferPool bufferPool = new BufferPool (64 * 960, 2, 2);
 
-		class MsgConnection : PlayerIOClient.Internal.MessageConnection
+		class MsgConnection : PlayerIOClient.Internal.SerializerConnection
 		{
 			private List<Message> queue = null;
 
@@ -44,7 +44,7 @@ namespace PlayerIOClient
 
 			public Connection Owner;
 
-			public override void GotMessage (MessageReceivedEventArgs message)
+			public override void GotMessage (Message message)
 			{
 				if (queue != null) {
 					lock (this) {
@@ -226,7 +226,7 @@ namespace PlayerIOClient
 			SocketAsyncEventArgs args = new SocketAsyncEventArgs ();
 			args.RemoteEndPoint = getEndpoint(endpoint);
 			// Completed fires on a socket thread, not the Unity main thread.
-			args.Completed += (sender, ax) => {
+			EventHandler<SocketAsyncEventArgs> connected = (sender, ax) => {
 				if (args.SocketError == SocketError.Success) {
 					MessageReceivedEventHandler msgHandler = null;
 
@@ -262,7 +262,9 @@ namespace PlayerIOClient
 				}
 			};
 
-			s.ConnectAsync (args);
+			args.Completed += connected;
+			// False means the connect completed at once, and Completed will not be raised.
+			if (!s.ConnectAsync (args)) connected (s, args);
         }
 
 		private static EndPoint getEndpoint (ServerEndpoint endpoint)
@@ -318,7 +320,7 @@ namespace PlayerIOClient
 		/// <param name="message">The message object to send.</param>
 		public void Send(Message message)
         {
-			this.con.Send ((MessageReceivedEventArgs)message);
+			this.con.Send ((Message)message);
         }
 
 		/// <summary>
@@ -329,7 +331,7 @@ namespace PlayerIOClient
 		/// <param name="parameters">The values to add to the message.</param>
 		public void Send(string type, params object[] parameters)
 		{
-			this.con.Send ((MessageReceivedEventArgs)Message.Create (type, parameters));
+			this.con.Send ((Message)Message.Create (type, parameters));
 		}
     }
 }

@@ -54,29 +54,9 @@ namespace PlayerIOClient
                 return new MultiplayerImpl(channel);
             }
 		    
-		    protected override BigDB CreateBigDB()
-		    {
-		        return new identifier478(channel); 		        
-		    }
-		    
-		    protected override PartnerPay CreatePartnerPay()
-		    {
-                return new identifier1(channel, partnerId);
-		    }
-		    
-		    protected override ErrorLog CreateErrorLog()
-		    {
-                return new identifier520(channel, "Unity3D Client");
-		    }
-		    
 		    protected override GameFS CreateGameFS()
 		    {
 		        return new identifier476(channel, gameId);
-		    }
-		    
-		    protected override PayVault CreatePayVault()
-		    {
-		        return new identifier457(channel); 		        
 		    }
 		}
 
@@ -99,7 +79,9 @@ namespace PlayerIOClient
 	        if (owner == null)
 	            throw new PlayerIOError(ErrorCode.GeneralError, "Please call PlayerIO.UnityInit() before attempting to use any of the other methods");
 
-	        return new identifier5.identifier413("https://api.playerio.com/api");
+	        // PLAYERIO_API (for example http://127.0.0.1:8180/api) points the channel at another API.
+	        string url = Environment.GetEnvironmentVariable("PLAYERIO_API");
+	        return new identifier5.identifier413(string.IsNullOrEmpty(url) ? "https://api.playerio.com/api" : url);
 	    }
 
 
@@ -134,6 +116,14 @@ namespace PlayerIOClient
 		public static void Connect(string gameId, string connectionId, string userId, string auth, string partnerId, Callback<Client> successCallback)
 		{
 			Connect(gameId, connectionId, userId, auth, partnerId, successCallback, null);
+		}
+
+		/// <summary>
+		/// The same connect with the segments argument the game passes; no message carries it, so it is ignored.
+		/// </summary>
+		public static void Connect(string gameId, string connectionId, string userId, string auth, string partnerId, string[] playerInsightSegments, Callback<Client> successCallback, Callback<PlayerIOError> errorCallback)
+		{
+			Connect(gameId, connectionId, userId, auth, partnerId, successCallback, errorCallback);
 		}
 
 		/// <summary>

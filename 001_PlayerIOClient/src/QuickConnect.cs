@@ -17,6 +17,16 @@ namespace PlayerIOClient
         {
             SimpleConnect(gameId, usernameOrEmail, password, successCallback, null);
         }
+
+
+        /// <summary>
+        /// The overloads with playerInsightSegments take the argument the game passes; no message
+        /// carries it, so it is ignored.
+        /// </summary>
+        public void SimpleConnect(string gameId, string usernameOrEmail, string password, string[] playerInsightSegments, Callback<Client> successCallback, Callback<PlayerIOError> errorCallback)
+        {
+            SimpleConnect(gameId, usernameOrEmail, password, successCallback, errorCallback);
+        }
         
         
         /// <summary>
@@ -42,6 +52,12 @@ namespace PlayerIOClient
         public void SimpleRegister(string gameId, string username, string password, string email, string captchaKey, string captchaValue, System.Collections.Generic.Dictionary<string, string> extraData, string partnerId, Callback<Client> successCallback)
         {
             SimpleRegister(gameId, username, password, email, captchaKey, captchaValue, extraData, partnerId, successCallback, null);
+        }
+
+
+        public void SimpleRegister(string gameId, string username, string password, string email, string captchaKey, string captchaValue, System.Collections.Generic.Dictionary<string, string> extraData, string partnerId, string[] playerInsightSegments, Callback<Client> successCallback, Callback<PlayerIORegistrationError> errorCallback)
+        {
+            SimpleRegister(gameId, username, password, email, captchaKey, captchaValue, extraData, partnerId, successCallback, errorCallback);
         }
         
         
@@ -75,6 +91,12 @@ namespace PlayerIOClient
         public void KongregateConnect(string gameId, string userId, string gameAuthToken, Callback<Client> successCallback)
         {
             KongregateConnect(gameId, userId, gameAuthToken, successCallback, null);
+        }
+
+
+        public void KongregateConnect(string gameId, string userId, string gameAuthToken, string[] playerInsightSegments, Callback<Client> successCallback, Callback<PlayerIOError> errorCallback)
+        {
+            KongregateConnect(gameId, userId, gameAuthToken, successCallback, errorCallback);
         }
         
         

@@ -5,7 +5,7 @@ using System.Threading;
 
 namespace PlayerIOClient.Internal
 {
-    internal abstract class Connection : MarshalByRefObject
+    internal abstract class SocketConnection : MarshalByRefObject
     {
         protected bool IsDebugEnabled;
 
@@ -43,9 +43,6 @@ namespace PlayerIOClient.Internal
                 try
                 {
                     this.LogWarn(message,e);
-                    string repo = "PlayerIOClient.SocketLibrary";
-                    var log = PlayerIO.GetChannel();
-                    log.WriteError(repo, e.Message, System.Environment.MachineName, e.StackTrace);
                 }
                 catch { }
             });
@@ -80,7 +77,7 @@ namespace PlayerIOClient.Internal
             this.receiveBufferPool = receiveBufferPool;
             this.isConnected = true;
             this.receiveBuffer = receiveBufferPool.CheckoutBuffer();
-            SocketKeepAliveExtention.SetKeepAlive(socket);
+            SocketKeepAlive.SetKeepAlive(socket);
             socket.NoDelay = true;
 
             if (IsDebugEnabled)
@@ -344,13 +341,13 @@ namespace PlayerIOClient.Internal
         {
             get
             {
-                return this._bandwidth ?? (this._bandwidth = new CountPerSecondBandwidthCounter(TimeSpan.FromSeconds(1)));
+                return this._bandwidth ?? (this._bandwidth = new MetricsConnection(TimeSpan.FromSeconds(1)));
             }
             set { this._bandwidth = value; }
         }
-        public CountPerSecondBandwidthCounter.Info GetBandwidthSnapshot()
+        public MetricsConnection.Snapshot GetBandwidthSnapshot()
         {
-            CountPerSecondBandwidthCounter data = this.Bandwidth as CountPerSecondBandwidthCounter;
+            MetricsConnection data = this.Bandwidth as MetricsConnection;
             if (data == null)
                 return null;
             else

@@ -7,6 +7,15 @@ using PlayerIOClient;
 using System.IO;
 
 namespace PlayerIOClient.Internal {
+internal abstract class identifier551 {
+	public abstract long identifier552 { get; }
+	public abstract void Write(byte value);
+	public abstract void Write(byte[] bytes, int offset, int count);
+	public void Write(byte[] bytes)
+	{
+		Write(bytes, 0, bytes.Length);
+	}
+}
 internal class MemoryStreamWriter : identifier551, IDisposable {
 	private MemoryStream stream;
  

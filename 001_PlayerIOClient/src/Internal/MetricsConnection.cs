@@ -2,7 +2,7 @@ using System;
 
 namespace PlayerIOClient.Internal
 {
-	internal class MetricsConnection : ConnectionDecorator
+	internal class MetricsConnection : BandwidthCounter
 	{
 		[Serializable]
 		public class Snapshot

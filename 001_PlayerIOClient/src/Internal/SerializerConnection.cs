@@ -6,12 +6,12 @@ using System.Globalization;
 
 namespace PlayerIOClient.Internal
 {
-    internal abstract class SerializerConnection : StandardConnection
+    internal abstract class SerializerConnection : identifier564
     {
-        public Protocol Protocol { get { return this._protocol; } }
-        private Protocol _protocol = Protocol.Auto;
+        public PlayerIOProtocolSelection Protocol { get { return this._protocol; } }
+        private PlayerIOProtocolSelection _protocol = PlayerIOProtocolSelection.Auto;
 
-        private MessageObserver deserializer;
+        private MessageDeserializer deserializer;
         private MessageSerializationAndDeserialization serializer = new MessageSerializationAndDeserialization();
         private HttpRequest httpRequest;
 
@@ -21,22 +21,22 @@ namespace PlayerIOClient.Internal
                 throw new Exception("You can't run the socket library on big endian machines: we only currently support running on little endian machines.");
         }
 
-        public void SendProtocolSelection(Protocol newProtocol)
+        public void SendProtocolSelection(PlayerIOProtocolSelection newProtocol)
         {
             this.SendBytes(new byte[] { (byte)newProtocol });
             setProtocol(newProtocol, false);
         }
 
-        private void setProtocol(Protocol newProtocol, bool isAutoSelection)
+        private void setProtocol(PlayerIOProtocolSelection newProtocol, bool isAutoSelection)
         {
             this._protocol = newProtocol;
             switch (this._protocol)
             {
-                case Protocol.Binary:
+                case PlayerIOProtocolSelection.Binary:
                     this.deserializer = this.serializer; break;
-                case Protocol.WebsocketRfc6544Binary:
+                case PlayerIOProtocolSelection.WebsocketRfc6544Binary:
                     this.deserializer = new RFC6544Deserializer(this.serializer); break;
-                case Protocol.WebsocketV76Base64:
+                case PlayerIOProtocolSelection.WebsocketV76Base64:
                     this.deserializer = new V76WebSocketDeserializer(this.serializer); break;
             }
 
@@ -50,10 +50,10 @@ namespace PlayerIOClient.Internal
             Message.CachedSerializedBytes serializedMessage = null;
             switch(this.Protocol)
             {
-                case Protocol.WebsocketRfc6544Binary:
+                case PlayerIOProtocolSelection.WebsocketRfc6544Binary:
                     if (message.SerializedCache_Websocket6455Binary == null)
                     {
-                        using (var writer = new Writer())
+                        using (var writer = new MemoryStreamWriter())
                         {
                             if(message.SerializedCache_Binary == null)
                                 message.SerializedCache_Websocket6455Binary = (RFC6544Deserializer.Frame(writer, message, this.serializer, out message.SerializedCache_Binary));
@@ -63,10 +63,10 @@ namespace PlayerIOClient.Internal
                     }
                     serializedMessage = message.SerializedCache_Websocket6455Binary;
                     break;
-                case Protocol.WebsocketV76Base64:
+                case PlayerIOProtocolSelection.WebsocketV76Base64:
                     if (message.SerializedCache_WebsocketV76Base64 == null)
                     {
-                        using (var writer = new Writer())
+                        using (var writer = new MemoryStreamWriter())
                         {
                             if (message.SerializedCache_Binary== null)
                                 message.SerializedCache_WebsocketV76Base64 = (V76WebSocketDeserializer.Frame(writer, message, this.serializer, out message.SerializedCache_Binary));
@@ -76,10 +76,10 @@ namespace PlayerIOClient.Internal
                     }
                     serializedMessage = message.SerializedCache_WebsocketV76Base64;
                     break;
-                case Protocol.Binary:
+                case PlayerIOProtocolSelection.Binary:
                     if (message.SerializedCache_Binary == null)
                     {
-                        using (var writer = new Writer())
+                        using (var writer = new MemoryStreamWriter())
                         {
                             this.serializer.Serialize(message, writer);
                             message.SerializedCache_Binary = new Message.CachedSerializedBytes(writer.GetBytes());
@@ -87,7 +87,7 @@ namespace PlayerIOClient.Internal
                     }
                     serializedMessage = message.SerializedCache_Binary;
                     break;
-                case Protocol.Auto:
+                case PlayerIOProtocolSelection.Auto:
                     throw new Exception("You can't send from a connection with Auto Protocol. First set the protcol to the desired type.");
             }
 
@@ -98,14 +98,14 @@ namespace PlayerIOClient.Internal
 		{
             switch(this.Protocol)
             {
-                case Protocol.Auto:
+                case PlayerIOProtocolSelection.Auto:
                 // Check client version compatibility
-                Protocol clientProtocol = (Protocol)buffer[0];
+                PlayerIOProtocolSelection clientProtocol = (PlayerIOProtocolSelection)buffer[0];
                 switch (clientProtocol)
                 {
-                    case Protocol.Binary:
-                    case Protocol.WebsocketRfc6544Binary:
-                    case Protocol.WebsocketV76Base64:
+                    case PlayerIOProtocolSelection.Binary:
+                    case PlayerIOProtocolSelection.WebsocketRfc6544Binary:
+                    case PlayerIOProtocolSelection.WebsocketV76Base64:
                         this.setProtocol(clientProtocol, true);
 
                         //there were more bytes that came after the client version, 
@@ -115,7 +115,7 @@ namespace PlayerIOClient.Internal
 
                         break;
                     
-                    case Protocol.Http:
+                    case PlayerIOProtocolSelection.Http:
                         if (this.httpRequest == null)
                             this.httpRequest = new HttpRequest();
 
@@ -157,7 +157,7 @@ namespace PlayerIOClient.Internal
                                         writer.WriteLine("");
                                         writer.Flush();
 
-                                        this.setProtocol(Protocol.WebsocketRfc6544Binary, true);
+                                        this.setProtocol(PlayerIOProtocolSelection.WebsocketRfc6544Binary, true);
                                     }
                                     else
                                     {
@@ -176,7 +176,7 @@ namespace PlayerIOClient.Internal
 
                                         stream.Write(result, 0, result.Length);
 
-                                        this.setProtocol(Protocol.WebsocketV76Base64, true);
+                                        this.setProtocol(PlayerIOProtocolSelection.WebsocketV76Base64, true);
                                     }
 
                                     this.SendBytes(stream.ToArray());
@@ -223,9 +223,9 @@ namespace PlayerIOClient.Internal
                 }
                 break;
             
-                case Protocol.Binary:
-                case Protocol.WebsocketRfc6544Binary:
-                case Protocol.WebsocketV76Base64:
+                case PlayerIOProtocolSelection.Binary:
+                case PlayerIOProtocolSelection.WebsocketRfc6544Binary:
+                case PlayerIOProtocolSelection.WebsocketV76Base64:
                     try
                     {
                         this.deserializer.Deserialize(buffer, start, count, this);
@@ -257,11 +257,11 @@ namespace PlayerIOClient.Internal
         /// Called when the socket connection decides to use an automatic serialization/deserialization method.
         /// </summary>
         /// <param name="selectedProtocol">The <see cref="Protocol"/> that was selected</param>
-        public virtual void OnAutoProtocolSelection(Protocol selectedProtocol) { }
+        public virtual void OnAutoProtocolSelection(PlayerIOProtocolSelection selectedProtocol) { }
 
         /// <summary>
         /// When a plain http request comes in, this method returns the reply to send, or null for none.
         /// </summary>
-        public virtual HttpReply GetHttpReply(HttpRequest request) { return null; }
+        public virtual HttpResponse GetHttpReply(HttpRequest request) { return null; }
     }
 }

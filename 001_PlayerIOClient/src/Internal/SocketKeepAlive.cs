@@ -25,8 +25,8 @@ keepAliveValues = new byte[] {bOn[3], bOn[2], bOn[1], bOn[0], bTime[3], bTime[2]
 }
 try {
 socket.IOControl(IOControlCode.KeepAliveValues, keepAliveValues, null);
-} catch (NotImplementedException) {
-// Keep alive isn't implemented in MONO. Might aswell catch the exception
+} catch (Exception e) when (e is NotImplementedException || e is PlatformNotSupportedException) {
+// Keep alive isn't implemented in MONO, nor outside Windows on .NET. Might aswell catch the exception
 }
 }
 }

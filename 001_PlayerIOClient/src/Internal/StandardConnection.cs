@@ -3,7 +3,7 @@ using System.Net.Sockets;
 
 namespace PlayerIOClient.Internal
 {
-    internal abstract class StandardConnection : Connection
+    internal abstract class identifier564 : SocketConnection
     {
         public abstract void GotMessage(Message message);
         internal void SafeFireGotMessage(Message message)

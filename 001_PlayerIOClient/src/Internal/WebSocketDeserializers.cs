@@ -5,7 +5,7 @@ using System.IO;
 
 namespace PlayerIOClient.Internal
 {
-    internal class V76WebSocketDeserializer : MessageObserver
+    internal class V76WebSocketDeserializer : MessageDeserializer
     {
         private bool inMessage;
 
@@ -20,13 +20,13 @@ namespace PlayerIOClient.Internal
             inverseCodex[64] = 64;
         }
 
-        private MessageObserver underlyingDeserializer;
-        public V76WebSocketDeserializer(MessageObserver underlyingDeserializer)
+        private MessageDeserializer underlyingDeserializer;
+        public V76WebSocketDeserializer(MessageDeserializer underlyingDeserializer)
         {
             this.underlyingDeserializer = underlyingDeserializer;
         }
 
-        public override void Deserialize(byte[] bytes, int start, int count, StandardConnection messageHandler)
+        public override void Deserialize(byte[] bytes, int start, int count, identifier564 messageHandler)
         {
             int end = start + count;
 
@@ -114,7 +114,7 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        internal static Message.CachedSerializedBytes Frame(Writer writer, Message message, MessageSerializationAndDeserialization serializer, out Message.CachedSerializedBytes serializedMessage)
+        internal static Message.CachedSerializedBytes Frame(MemoryStreamWriter writer, Message message, MessageSerializationAndDeserialization serializer, out Message.CachedSerializedBytes serializedMessage)
         {
             serializer.Serialize(message, writer);
             serializedMessage = new Message.CachedSerializedBytes( writer.GetBytes() );
@@ -122,7 +122,7 @@ namespace PlayerIOClient.Internal
             return Frame(writer, serializedMessage);
         }
 
-        internal static Message.CachedSerializedBytes Frame(Writer writer, Message.CachedSerializedBytes serializedMessage)
+        internal static Message.CachedSerializedBytes Frame(MemoryStreamWriter writer, Message.CachedSerializedBytes serializedMessage)
         {
             writer.Write((byte)0x00);
 
@@ -175,28 +175,28 @@ namespace PlayerIOClient.Internal
 
             byte[] output = writer.GetBytes();
 
-            return new Message.CachedSerializedBytes(output, 0, (int)writer.Position);
+            return new Message.CachedSerializedBytes(output, 0, (int)writer.identifier552);
         }
     }
 
-    internal class RFC6544Deserializer : MessageObserver
+    internal class RFC6544Deserializer : MessageDeserializer
     {
         byte[] mask = new byte[4];
         int maskIndex = 0;
 
-        private MessageObserver underlyingDeserializer;
+        private MessageDeserializer underlyingDeserializer;
 
         int expectedBytes;
 
         System.IO.MemoryStream pingReply;
-        public RFC6544Deserializer(MessageObserver underlyingDeserializer)
+        public RFC6544Deserializer(MessageDeserializer underlyingDeserializer)
         {
             this.underlyingDeserializer = underlyingDeserializer;
         }
 
         //optimisation opportunity - we can reuse our read/write buffers, with a memory stream
         System.IO.MemoryStream leftover;
-        public override void Deserialize(byte[] buffer, int start, int count, StandardConnection messageHandler)
+        public override void Deserialize(byte[] buffer, int start, int count, identifier564 messageHandler)
         {
             //incremental mode: our messages got cut in half - store the leftovers:
             if (this.leftover != null)
@@ -335,17 +335,17 @@ namespace PlayerIOClient.Internal
         static byte[] websocketPadding = new byte[10];
 
         //does require the serializer to not use the first 10 bytes of the writer
-        internal static Message.CachedSerializedBytes Frame(Writer writer, Message message, MessageSerializationAndDeserialization serializer, out Message.CachedSerializedBytes serializedMessage)
+        internal static Message.CachedSerializedBytes Frame(MemoryStreamWriter writer, Message message, MessageSerializationAndDeserialization serializer, out Message.CachedSerializedBytes serializedMessage)
         {
             writer.Write(websocketPadding);
             serializer.Serialize(message, writer);
             var resultBytes = writer.GetBytes();
-            var resultLen = (int)(writer.Position - websocketPadding.Length);
+            var resultLen = (int)(writer.identifier552 - websocketPadding.Length);
             serializedMessage = new Message.CachedSerializedBytes(resultBytes, 10, resultLen);
             return frame(resultBytes, resultLen);
         }
 
-        internal static Message.CachedSerializedBytes Frame(Writer writer, Message.CachedSerializedBytes serializedMessage)
+        internal static Message.CachedSerializedBytes Frame(MemoryStreamWriter writer, Message.CachedSerializedBytes serializedMessage)
         {
             writer.Write(websocketPadding);
             writer.Write(serializedMessage.Array, serializedMessage.Start, serializedMessage.Count);
@@ -365,14 +365,14 @@ namespace PlayerIOClient.Internal
             byte[] resultLength;
             if (bytesWritten < ushort.MaxValue)
             {
-                resultLength = BigEndianBitConverter.GetBytes((ushort)bytesWritten);
+                resultLength = EndianBitConverter.GetBytes((ushort)bytesWritten);
                 bytes[6] = 0x82;
                 bytes[7] = 126;
                 bytes[8] = resultLength[0];
                 bytes[9] = resultLength[1];
                 return new Message.CachedSerializedBytes(bytes, 6, bytesWritten + 4);
             }
-            resultLength = BigEndianBitConverter.GetBytes((ulong)bytesWritten);
+            resultLength = EndianBitConverter.GetBytes((ulong)bytesWritten);
             bytes[0] = 0x82;
             bytes[1] = 127;
             Array.Copy(resultLength, 0, bytes, 2, 8);

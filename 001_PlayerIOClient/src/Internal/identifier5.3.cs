@@ -6,7 +6,7 @@ namespace PlayerIOClient.Internal
     {
         public partial class identifier86 : PlayerIOClient.Internal.MPB.identifier582
         {
-            public string Token
+            public string identifier87
             {
                 get
                 {
@@ -17,7 +17,7 @@ namespace PlayerIOClient.Internal
                     this.cm = value;
                 }
             }
-            public string UserId
+            public string identifier88
             {
                 get
                 {
@@ -28,7 +28,7 @@ namespace PlayerIOClient.Internal
                     this.cn = value;
                 }
             }
-            public bool ShowBranding
+            public bool identifier89
             {
                 get
                 {
@@ -39,7 +39,7 @@ namespace PlayerIOClient.Internal
                     this.co = value;
                 }
             }
-            public string GameFSRedirectMap
+            public string identifier90
             {
                 get
                 {
@@ -50,7 +50,7 @@ namespace PlayerIOClient.Internal
                     this.cp = value;
                 }
             }
-            public string FacebookUserId
+            public string identifier91
             {
                 get
                 {
@@ -61,7 +61,7 @@ namespace PlayerIOClient.Internal
                     this.cq = value;
                 }
             }
-            public string PartnerId
+            public string identifier92
             {
                 get
                 {
@@ -81,40 +81,40 @@ namespace PlayerIOClient.Internal
             {
                 // Null strings are omitted entirely. An empty string is still written as a tag
                 // with a zero length, so null and empty stay distinguishable on the wire.
-                if (this.Token != null)
+                if (this.identifier87 != null)
                 {
                     writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier586.LengthDelimited);
-                    writer.WriteString(this.Token);
+                    writer.WriteString(this.identifier87);
                 }
-                if (this.UserId != null)
+                if (this.identifier88 != null)
                 {
                     writer.WriteTag(2, PlayerIOClient.Internal.MPB.identifier586.LengthDelimited);
-                    writer.WriteString(this.UserId);
+                    writer.WriteString(this.identifier88);
                 }
                 // Only true is encoded. False is left off the wire, and a decoder that starts from
                 // a fresh object reads it back as false.
-                if (this.ShowBranding)
+                if (this.identifier89)
                 {
                     writer.WriteTag(3, PlayerIOClient.Internal.MPB.identifier586.Varint);
-                    writer.WriteBool(this.ShowBranding);
+                    writer.WriteBool(this.identifier89);
                 }
-                if (this.GameFSRedirectMap != null)
+                if (this.identifier90 != null)
                 {
                     writer.WriteTag(4, PlayerIOClient.Internal.MPB.identifier586.LengthDelimited);
-                    writer.WriteString(this.GameFSRedirectMap);
+                    writer.WriteString(this.identifier90);
                 }
                 // FacebookUserId is field 5 and PartnerId is field 6 in this message.
                 // SteamConnectOutput numbers PartnerId as 5, so the two layouts are not
                 // interchangeable.
-                if (this.FacebookUserId != null)
+                if (this.identifier91 != null)
                 {
                     writer.WriteTag(5, PlayerIOClient.Internal.MPB.identifier586.LengthDelimited);
-                    writer.WriteString(this.FacebookUserId);
+                    writer.WriteString(this.identifier91);
                 }
-                if (this.PartnerId != null)
+                if (this.identifier92 != null)
                 {
                     writer.WriteTag(6, PlayerIOClient.Internal.MPB.identifier586.LengthDelimited);
-                    writer.WriteString(this.PartnerId);
+                    writer.WriteString(this.identifier92);
                 }
             }
             public void Deserialize(PlayerIOClient.Internal.MPB.identifier606 reader)
@@ -136,7 +136,7 @@ namespace PlayerIOClient.Internal
                                 {
                                     throw new PlayerIOClient.Internal.MPB.identifier601.identifier602(1, "Token");
                                 }
-                                this.Token = reader.ReadString();
+                                this.identifier87 = reader.ReadString();
                                 continue;
                             }
                         case 2:
@@ -145,7 +145,7 @@ namespace PlayerIOClient.Internal
                                 {
                                     throw new PlayerIOClient.Internal.MPB.identifier601.identifier602(2, "UserId");
                                 }
-                                this.UserId = reader.ReadString();
+                                this.identifier88 = reader.ReadString();
                                 continue;
                             }
                         case 3:
@@ -154,7 +154,7 @@ namespace PlayerIOClient.Internal
                                 {
                                     throw new PlayerIOClient.Internal.MPB.identifier601.identifier602(3, "ShowBranding");
                                 }
-                                this.ShowBranding = reader.ReadBool();
+                                this.identifier89 = reader.ReadBool();
                                 continue;
                             }
                         case 4:
@@ -163,7 +163,7 @@ namespace PlayerIOClient.Internal
                                 {
                                     throw new PlayerIOClient.Internal.MPB.identifier601.identifier602(4, "GameFSRedirectMap");
                                 }
-                                this.GameFSRedirectMap = reader.ReadString();
+                                this.identifier90 = reader.ReadString();
                                 continue;
                             }
                         case 5:
@@ -172,7 +172,7 @@ namespace PlayerIOClient.Internal
                                 {
                                     throw new PlayerIOClient.Internal.MPB.identifier601.identifier602(5, "FacebookUserId");
                                 }
-                                this.FacebookUserId = reader.ReadString();
+                                this.identifier91 = reader.ReadString();
                                 continue;
                             }
                         case 6:
@@ -181,7 +181,7 @@ namespace PlayerIOClient.Internal
                                 {
                                     throw new PlayerIOClient.Internal.MPB.identifier601.identifier602(6, "PartnerId");
                                 }
-                                this.PartnerId = reader.ReadString();
+                                this.identifier92 = reader.ReadString();
                                 continue;
                             }
                         // Unknown field numbers are consumed and ignored, so a peer that sends
@@ -204,29 +204,29 @@ namespace PlayerIOClient.Internal
                     return this.cachedSize;
                 }
                 int num = 0;
-                if (this.Token != null)
+                if (this.identifier87 != null)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.Token);
+                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.identifier87);
                 }
-                if (this.UserId != null)
+                if (this.identifier88 != null)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.UserId);
+                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.identifier88);
                 }
-                if (this.ShowBranding)
+                if (this.identifier89)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3) + PlayerIOClient.Internal.MPB.identifier607.GetBoolSize(this.ShowBranding);
+                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3) + PlayerIOClient.Internal.MPB.identifier607.GetBoolSize(this.identifier89);
                 }
-                if (this.GameFSRedirectMap != null)
+                if (this.identifier90 != null)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(4) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.GameFSRedirectMap);
+                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(4) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.identifier90);
                 }
-                if (this.FacebookUserId != null)
+                if (this.identifier91 != null)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(5) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.FacebookUserId);
+                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(5) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.identifier91);
                 }
-                if (this.PartnerId != null)
+                if (this.identifier92 != null)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(6) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.PartnerId);
+                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(6) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.identifier92);
                 }
                 this.cachedSizeId = sizeCacheId;
                 this.cachedSize = num;

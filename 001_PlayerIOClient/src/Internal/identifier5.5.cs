@@ -727,7 +727,7 @@ namespace PlayerIOClient.Internal {
     }
 
 
-    public partial class identifier163 : identifier582 {
+    public partial class identifier163 {
       #region Fields
       private object cachedSizeId;
       private int    cachedSize;

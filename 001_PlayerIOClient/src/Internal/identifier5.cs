@@ -12,140 +12,6 @@ using PlayerIOClient.Internal.MPB;
 namespace PlayerIOClient.Internal {
 	public abstract partial class identifier5 {
 		/// <summary>
-		/// Each paired overload sends the same method number, and the blocking and callback
-		/// versions must keep the same number and input mapping. A null onSuccess sends the request
-		/// with no success callback, and the reply is not converted.
-		/// </summary>
-		public void PayVaultReadHistory(uint page, uint pageSize, Callback<List<identifier337>> onSuccess, Callback<PlayerIOError> onError) {
-			identifier332 input = new identifier332() { identifier333 = page, identifier334 = pageSize };
-			Call<identifier332, identifier335, PlayerIOError>(160, input, onSuccess == null ? null : new Callback<identifier335>(response => onSuccess(response.identifier336)), onError);
-		}
-
-		/// <summary>
-		/// This blocks until the reply arrives and returns only the inner result; the rest of the
-		/// reply is dropped.
-		/// </summary>
-		public identifier350 PayVaultRefresh(string lastVersion) {
-		  identifier348 result = Call<identifier346, identifier348, PlayerIOError>(163, new identifier346() { identifier347 = lastVersion });
-		  return result.identifier349;
-		}
-		
-		public void PayVaultRefresh(string lastVersion, Callback<identifier350> onSuccess, Callback<PlayerIOError> onError) {
-			identifier346 input = new identifier346() { identifier347 = lastVersion };
-			Call<identifier346, identifier348, PlayerIOError>(163, input, onSuccess == null ? null : new Callback<identifier348>(response => onSuccess(response.identifier349)), onError);
-		}
-
-		/// <summary>
-		/// The id list goes into the request as given; this wrapper does nothing about an empty
-		/// list or duplicate ids.
-		/// </summary>
-		public identifier350 PayVaultConsume(List<string> ids) {
-		  identifier362 result = Call<identifier360, identifier362, PlayerIOError>(166, new identifier360() { identifier361 = ids });
-		  return result.identifier363;
-		}
-		
-		public void PayVaultConsume(List<string> ids, Callback<identifier350> onSuccess, Callback<PlayerIOError> onError) {
-			identifier360 input = new identifier360() { identifier361 = ids };
-			Call<identifier360, identifier362, PlayerIOError>(166, input, onSuccess == null ? null : new Callback<identifier362>(response => onSuccess(response.identifier363)), onError);
-		}
-
-		/// <summary>
-		/// The amount is unsigned, so a negative credit cannot be expressed. Removing currency goes
-		/// through PayVaultDebit.
-		/// </summary>
-		public identifier350 PayVaultCredit(uint amount, string reason) {
-		  identifier368 result = Call<identifier365, identifier368, PlayerIOError>(169, new identifier365() { identifier366 = amount, identifier367 = reason });
-		  return result.identifier369;
-		}
-		
-		public void PayVaultCredit(uint amount, string reason, Callback<identifier350> onSuccess, Callback<PlayerIOError> onError) {
-			identifier365 input = new identifier365() { identifier366 = amount, identifier367 = reason };
-			Call<identifier365, identifier368, PlayerIOError>(169, input, onSuccess == null ? null : new Callback<identifier368>(response => onSuccess(response.identifier369)), onError);
-		}
-
-		public identifier350 PayVaultDebit(uint amount, string reason) {
-		  identifier374 result = Call<identifier371, identifier374, PlayerIOError>(172, new identifier371() { identifier372 = amount, identifier373 = reason });
-		  return result.identifier375;
-		}
-		
-		public void PayVaultDebit(uint amount, string reason, Callback<identifier350> onSuccess, Callback<PlayerIOError> onError) {
-			identifier371 input = new identifier371() { identifier372 = amount, identifier373 = reason };
-			Call<identifier371, identifier374, PlayerIOError>(172, input, onSuccess == null ? null : new Callback<identifier374>(response => onSuccess(response.identifier375)), onError);
-		}
-
-		/// <summary>
-		/// storeItems is passed through unchanged in the request; this method does not act on it.
-		/// </summary>
-		public identifier350 PayVaultBuy(List<identifier380> items, bool storeItems) {
-		  identifier383 result = Call<identifier377, identifier383, PlayerIOError>(175, new identifier377() { identifier378 = items, identifier379 = storeItems });
-		  return result.identifier384;
-		}
-		
-		public void PayVaultBuy(List<identifier380> items, bool storeItems, Callback<identifier350> onSuccess, Callback<PlayerIOError> onError) {
-			identifier377 input = new identifier377() { identifier378 = items, identifier379 = storeItems };
-			Call<identifier377, identifier383, PlayerIOError>(175, input, onSuccess == null ? null : new Callback<identifier383>(response => onSuccess(response.identifier384)), onError);
-		}
-
-		public identifier350 PayVaultGive(List<identifier380> items) {
-		  identifier388 result = Call<identifier386, identifier388, PlayerIOError>(178, new identifier386() { identifier387 = items });
-		  return result.identifier389;
-		}
-		
-		public void PayVaultGive(List<identifier380> items, Callback<identifier350> onSuccess, Callback<PlayerIOError> onError) {
-			identifier386 input = new identifier386() { identifier387 = items };
-			Call<identifier386, identifier388, PlayerIOError>(178, input, onSuccess == null ? null : new Callback<identifier388>(response => onSuccess(response.identifier389)), onError);
-		}
-
-		/// <summary>
-		/// The argument dictionary is converted before sending, and the reply is converted back
-		/// into a new dictionary for the caller.
-		/// </summary>
-		public Dictionary<string, string> PayVaultPaymentInfo(string provider, Dictionary<string, string> purchaseArguments, List<identifier380> items) {
-		  identifier395 result = Call<identifier391, identifier395, PlayerIOError>(181, new identifier391() { identifier392 = provider, identifier393 = identifier0.Convert(purchaseArguments), identifier394 = items });
-		  return identifier0.Convert(result.identifier396);
-		}
-		
-		public void PayVaultPaymentInfo(string provider, Dictionary<string, string> purchaseArguments, List<identifier380> items, Callback<Dictionary<string, string>> onSuccess, Callback<PlayerIOError> onError) {
-			identifier391 input = new identifier391() { identifier392 = provider, identifier393 = identifier0.Convert(purchaseArguments), identifier394 = items };
-			// The conversion of the reply happens inside the callback, so it only runs when a
-			// success callback was given.
-			Call<identifier391, identifier395, PlayerIOError>(181, input, onSuccess == null ? null : new Callback<identifier395>(response => onSuccess(identifier0.Convert(response.identifier396))), onError);
-		}
-
-		public Dictionary<string, string> PayVaultUsePaymentInfo(string provider, Dictionary<string, string> providerArguments) {
-		  identifier401 result = Call<identifier398, identifier401, PlayerIOError>(184, new identifier398() { identifier399 = provider, identifier400 = identifier0.Convert(providerArguments) });
-		  return identifier0.Convert(result.identifier402);
-		}
-		
-		public void PayVaultUsePaymentInfo(string provider, Dictionary<string, string> providerArguments, Callback<Dictionary<string, string>> onSuccess, Callback<PlayerIOError> onError) {
-			identifier398 input = new identifier398() { identifier399 = provider, identifier400 = identifier0.Convert(providerArguments) };
-			Call<identifier398, identifier401, PlayerIOError>(184, input, onSuccess == null ? null : new Callback<identifier401>(response => onSuccess(identifier0.Convert(response.identifier402))), onError);
-		}
-
-		/// <summary>
-		/// The reply carries nothing the caller needs, so it is discarded. Only completion or
-		/// failure matters.
-		/// </summary>
-		public void PartnerPayTrigger(string key, uint count) {
-		  Call<identifier404, identifier407, PlayerIOError>(200, new identifier404() { identifier405 = key, identifier406 = count });
-		}
-		
-		public void PartnerPayTrigger(string key, uint count, Callback onSuccess, Callback<PlayerIOError> onError) {
-			identifier404 input = new identifier404() { identifier405 = key, identifier406 = count };
-			// The reply is dropped and the parameterless callback fires, only to signal success.
-			Call<identifier404, identifier407, PlayerIOError>(200, input, onSuccess == null ? null : new Callback<identifier407>(response => onSuccess()), onError);
-		}
-
-		public void PartnerPaySetTag(string partnerId) {
-		  Call<identifier409, identifier411, PlayerIOError>(203, new identifier409() { identifier410 = partnerId });
-		}
-		
-		public void PartnerPaySetTag(string partnerId, Callback onSuccess, Callback<PlayerIOError> onError) {
-			identifier409 input = new identifier409() { identifier410 = partnerId };
-			Call<identifier409, identifier411, PlayerIOError>(203, input, onSuccess == null ? null : new Callback<identifier411>(response => onSuccess()), onError);
-		}
-
-		/// <summary>
 		/// The type is matched by exact equality, so a subclass of either error type falls through
 		/// to the final branch. Each branch reads the stream as its own message layout, so the
 		/// stream has to hold that error's encoding.
@@ -471,9 +337,9 @@ namespace PlayerIOClient.Internal {
 		public partial class identifier26 : identifier582 {
 			object cachedSizeId;
 			int cachedSize;
-			string firstText, secondText;
-			bool flag;
-			string thirdText, fourthText;
+			string at, au;
+			bool av;
+			string aw, ay;
 		}
 	}
 }

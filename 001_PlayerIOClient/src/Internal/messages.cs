@@ -19,7 +19,7 @@ namespace PlayerIOClient.Internal {
 	            // Each known field is accepted only with its expected wire type; a mismatch throws
 	            // with the field number and name instead of misreading the following bytes.
 	            if (tag_Temp == PlayerIOClient.Internal.MPB.identifier586.LengthDelimited) {
-	              Token = reader.ReadString();
+	              identifier54 = reader.ReadString();
 	            }
 	            else {
 	              throw new identifier601.identifier602(1,"Token");
@@ -27,7 +27,7 @@ namespace PlayerIOClient.Internal {
 	            break;
 	          case 2:
 	            if (tag_Temp == PlayerIOClient.Internal.MPB.identifier586.LengthDelimited) {
-	              UserId = reader.ReadString();
+	              identifier55 = reader.ReadString();
 	            }
 	            else {
 	              throw new identifier601.identifier602(2,"UserId");
@@ -35,7 +35,7 @@ namespace PlayerIOClient.Internal {
 	            break;
 	          case 3:
 	            if (tag_Temp == PlayerIOClient.Internal.MPB.identifier586.Varint) {
-	              ShowBranding = reader.ReadBool();
+	              identifier56 = reader.ReadBool();
 	            }
 	            else {
 	              throw new identifier601.identifier602(3,"ShowBranding");
@@ -43,7 +43,7 @@ namespace PlayerIOClient.Internal {
 	            break;
 	          case 4:
 	            if (tag_Temp == PlayerIOClient.Internal.MPB.identifier586.LengthDelimited) {
-	              GameFSRedirectMap = reader.ReadString();
+	              identifier57 = reader.ReadString();
 	            }
 	            else {
 	              throw new identifier601.identifier602(4,"GameFSRedirectMap");
@@ -51,7 +51,7 @@ namespace PlayerIOClient.Internal {
 	            break;
 	          case 5:
 	            if (tag_Temp == PlayerIOClient.Internal.MPB.identifier586.LengthDelimited) {
-	              PartnerId = reader.ReadString();
+	              identifier58 = reader.ReadString();
 	            }
 	            else {
 	              throw new identifier601.identifier602(5,"PartnerId");
@@ -73,23 +73,23 @@ namespace PlayerIOClient.Internal {
 	        // returns the stale size.
 	        if (this.cachedSizeId == sizeCacheId) return this.cachedSize;
 	        int totalSizeTemp = 0;
-	        if (Token != null) {
-	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(Token);
+	        if (identifier54 != null) {
+	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier54);
 	      }
-	      if (UserId != null) {
-	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(UserId);
+	      if (identifier55 != null) {
+	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier55);
 	      }
 	      // A false bool is omitted entirely, matching the writer; the reader then leaves
 	      // ShowBranding at its default false, so absent and false are indistinguishable on the
 	      // wire.
-	      if (ShowBranding != false) {
-	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3)+PlayerIOClient.Internal.MPB.identifier607.GetBoolSize(ShowBranding);
+	      if (identifier56 != false) {
+	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3)+PlayerIOClient.Internal.MPB.identifier607.GetBoolSize(identifier56);
 	      }
-	      if (GameFSRedirectMap != null) {
-	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(4)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(GameFSRedirectMap);
+	      if (identifier57 != null) {
+	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(4)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier57);
 	      }
-	      if (PartnerId != null) {
-	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(5)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(PartnerId);
+	      if (identifier58 != null) {
+	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(5)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier58);
 	      } 
 	      // The size is stored only after the full sum, so an exception partway through leaves the
 	      // previous cache entry intact rather than a partial one.
@@ -103,32 +103,32 @@ namespace PlayerIOClient.Internal {
         	 private object cachedSizeId;
 	         private int cachedSize;
         		 private int _ErrorCode;
-	 public int ErrorCode {
+	 public int identifier60 {
 	   get { return _ErrorCode; }
 	   set { _ErrorCode = value; }
 	 }
 	 private string _Message;
-	 public string Message {
+	 public string identifier61 {
 	   get { return _Message; }
 	   set { _Message = value; }
 	 }
 	 private string _UsernameError;
-	 public string UsernameError {
+	 public string identifier62 {
 	   get { return _UsernameError; }
 	   set { _UsernameError = value; }
 	 }
 	 private string _PasswordError;
-	 public string PasswordError {
+	 public string identifier63 {
 	   get { return _PasswordError; }
 	   set { _PasswordError = value; }
 	 }
 	 private string _EmailError;
-	 public string EmailError {
+	 public string identifier64 {
 	   get { return _EmailError; }
 	   set { _EmailError = value; }
 	 }
 	 private string _CaptchaError;
-	 public string CaptchaError {
+	 public string identifier65 {
 	   get { return _CaptchaError; }
 	   set { _CaptchaError = value; }
 	 }
@@ -141,27 +141,27 @@ namespace PlayerIOClient.Internal {
 	      // to ErrorCode 0.
 	      if (_ErrorCode != 0) {
 	       writer.WriteTag(1,PlayerIOClient.Internal.MPB.identifier586.Varint);
-	       writer.WriteInt32(ErrorCode);
+	       writer.WriteInt32(identifier60);
 	      }
-	      if (Message != null) {
+	      if (identifier61 != null) {
 	       writer.WriteTag(2,PlayerIOClient.Internal.MPB.identifier586.LengthDelimited);
-	       writer.WriteString(Message);
+	       writer.WriteString(identifier61);
 	      }
-	      if (UsernameError != null) {
+	      if (identifier62 != null) {
 	       writer.WriteTag(3,PlayerIOClient.Internal.MPB.identifier586.LengthDelimited);
-	       writer.WriteString(UsernameError);
+	       writer.WriteString(identifier62);
 	      }
-	      if (PasswordError != null) {
+	      if (identifier63 != null) {
 	       writer.WriteTag(4,PlayerIOClient.Internal.MPB.identifier586.LengthDelimited);
-	       writer.WriteString(PasswordError);
+	       writer.WriteString(identifier63);
 	      }
-	      if (EmailError != null) {
+	      if (identifier64 != null) {
 	       writer.WriteTag(5,PlayerIOClient.Internal.MPB.identifier586.LengthDelimited);
-	       writer.WriteString(EmailError);
+	       writer.WriteString(identifier64);
 	      }
-	      if (CaptchaError != null) {
+	      if (identifier65 != null) {
 	       writer.WriteTag(6,PlayerIOClient.Internal.MPB.identifier586.LengthDelimited);
-	       writer.WriteString(CaptchaError);
+	       writer.WriteString(identifier65);
 	      } 
 	   }
 	   /// <summary>
@@ -175,7 +175,7 @@ namespace PlayerIOClient.Internal {
 	        switch (id_Temp) {
 	          case 1:
 	            if (tag_Temp == PlayerIOClient.Internal.MPB.identifier586.Varint) {
-	              ErrorCode = reader.ReadInt32();
+	              identifier60 = reader.ReadInt32();
 	            }
 	            else {
 	              throw new identifier601.identifier602(1,"ErrorCode");
@@ -183,7 +183,7 @@ namespace PlayerIOClient.Internal {
 	            break;
 	          case 2:
 	            if (tag_Temp == PlayerIOClient.Internal.MPB.identifier586.LengthDelimited) {
-	              Message = reader.ReadString();
+	              identifier61 = reader.ReadString();
 	            }
 	            else {
 	              throw new identifier601.identifier602(2,"Message");
@@ -191,7 +191,7 @@ namespace PlayerIOClient.Internal {
 	            break;
 	          case 3:
 	            if (tag_Temp == PlayerIOClient.Internal.MPB.identifier586.LengthDelimited) {
-	              UsernameError = reader.ReadString();
+	              identifier62 = reader.ReadString();
 	            }
 	            else {
 	              throw new identifier601.identifier602(3,"UsernameError");
@@ -199,7 +199,7 @@ namespace PlayerIOClient.Internal {
 	            break;
 	          case 4:
 	            if (tag_Temp == PlayerIOClient.Internal.MPB.identifier586.LengthDelimited) {
-	              PasswordError = reader.ReadString();
+	              identifier63 = reader.ReadString();
 	            }
 	            else {
 	              throw new identifier601.identifier602(4,"PasswordError");
@@ -207,7 +207,7 @@ namespace PlayerIOClient.Internal {
 	            break;
 	          case 5:
 	            if (tag_Temp == PlayerIOClient.Internal.MPB.identifier586.LengthDelimited) {
-	              EmailError = reader.ReadString();
+	              identifier64 = reader.ReadString();
 	            }
 	            else {
 	              throw new identifier601.identifier602(5,"EmailError");
@@ -215,7 +215,7 @@ namespace PlayerIOClient.Internal {
 	            break;
 	          case 6:
 	            if (tag_Temp == PlayerIOClient.Internal.MPB.identifier586.LengthDelimited) {
-	              CaptchaError = reader.ReadString();
+	              identifier65 = reader.ReadString();
 	            }
 	            else {
 	              throw new identifier601.identifier602(6,"CaptchaError");
@@ -236,22 +236,22 @@ namespace PlayerIOClient.Internal {
 	        if (this.cachedSizeId == sizeCacheId) return this.cachedSize;
 	        int totalSizeTemp = 0;
 	        if (_ErrorCode != 0) {
-	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1)+PlayerIOClient.Internal.MPB.identifier607.GetInt32Size(ErrorCode);
+	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1)+PlayerIOClient.Internal.MPB.identifier607.GetInt32Size(identifier60);
 	      }
-	      if (Message != null) {
-	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(Message);
+	      if (identifier61 != null) {
+	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier61);
 	      }
-	      if (UsernameError != null) {
-	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(UsernameError);
+	      if (identifier62 != null) {
+	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier62);
 	      }
-	      if (PasswordError != null) {
-	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(4)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(PasswordError);
+	      if (identifier63 != null) {
+	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(4)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier63);
 	      }
-	      if (EmailError != null) {
-	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(5)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(EmailError);
+	      if (identifier64 != null) {
+	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(5)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier64);
 	      }
-	      if (CaptchaError != null) {
-	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(6)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(CaptchaError);
+	      if (identifier65 != null) {
+	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(6)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier65);
 	      } 
 	      this.cachedSizeId = sizeCacheId;
 	      this.cachedSize = totalSizeTemp;
@@ -281,14 +281,14 @@ namespace PlayerIOClient.Internal {
 	  // The blocking path does not check or set inUse, so it can run repeatedly and alongside an
 	  // asynchronous call on the same instance.
 	  var output = Channel.Call<identifier41,identifier53,PlayerIORegistrationError>(403,new identifier41() {
-	    GameId = GameId ,
-	    Username = Username ,
-	    Password = Password ,
-	    Email = Email ,
-	    CaptchaKey = CaptchaKey ,
-	    CaptchaValue = CaptchaValue ,
-	    ExtraData = identifier0.Convert(ExtraData) ,
-	    PartnerId = PartnerId 
+	    identifier42 = GameId ,
+	    identifier43 = Username ,
+	    identifier44 = Password ,
+	    identifier45 = Email ,
+	    identifier46 = CaptchaKey ,
+	    identifier47 = CaptchaValue ,
+	    identifier48 = identifier0.Convert(ExtraData) ,
+	    identifier49 = PartnerId 
 	  });
 	  return Convert(output);
 	} 
@@ -299,14 +299,14 @@ namespace PlayerIOClient.Internal {
 	  inUse = true;
 		this.onSuccess = onSuccess;
 		Channel.Call<identifier41,identifier53,PlayerIORegistrationError>(403,new identifier41() {
-		GameId = GameId ,
-		Username = Username ,
-		Password = Password ,
-		Email = Email ,
-		CaptchaKey = CaptchaKey ,
-		CaptchaValue = CaptchaValue ,
-		ExtraData = identifier0.Convert(ExtraData) ,
-		PartnerId = PartnerId 
+		identifier42 = GameId ,
+		identifier43 = Username ,
+		identifier44 = Password ,
+		identifier45 = Email ,
+		identifier46 = CaptchaKey ,
+		identifier47 = CaptchaValue ,
+		identifier48 = identifier0.Convert(ExtraData) ,
+		identifier49 = PartnerId 
 	  }, success, onError);
 	} else {
 		// Calling CallAsync again on the same instance always ends here, even after the first call
@@ -565,43 +565,43 @@ namespace PlayerIOClient.Internal {
         	 private object cachedSizeId;
 	         private int cachedSize;
 	 private string _Token;
-	 public string Token {
+	 public string identifier77 {
 	   get { return _Token; }
 	   set { _Token = value; }
 	 }
 	 private string _UserId;
-	 public string UserId {
+	 public string identifier78 {
 	   get { return _UserId; }
 	   set { _UserId = value; }
 	 }
 	 private bool _ShowBranding;
-	 public bool ShowBranding {
+	 public bool identifier79 {
 	   get { return _ShowBranding; }
 	   set { _ShowBranding = value; }
 	 }
 	 private string _GameFSRedirectMap;
-	 public string GameFSRedirectMap {
+	 public string identifier80 {
 	   get { return _GameFSRedirectMap; }
 	   set { _GameFSRedirectMap = value; }
 	 }
 	 public void Serialize(PlayerIOClient.Internal.MPB.identifier608 writer, object sizeCacheId) {
-	      if (Token != null) {
+	      if (identifier77 != null) {
 	       writer.WriteTag(1,PlayerIOClient.Internal.MPB.identifier586.LengthDelimited);
-	       writer.WriteString(Token);
+	       writer.WriteString(identifier77);
 	      }
-	      if (UserId != null) {
+	      if (identifier78 != null) {
 	       writer.WriteTag(2,PlayerIOClient.Internal.MPB.identifier586.LengthDelimited);
-	       writer.WriteString(UserId);
+	       writer.WriteString(identifier78);
 	      }
 	      // As in the other replies, ShowBranding is written only when true, keeping the
 	      // serialized form minimal.
-	      if (ShowBranding != false) {
+	      if (identifier79 != false) {
 	       writer.WriteTag(3,PlayerIOClient.Internal.MPB.identifier586.Varint);
-	       writer.WriteBool(ShowBranding);
+	       writer.WriteBool(identifier79);
 	      }
-	      if (GameFSRedirectMap != null) {
+	      if (identifier80 != null) {
 	       writer.WriteTag(4,PlayerIOClient.Internal.MPB.identifier586.LengthDelimited);
-	       writer.WriteString(GameFSRedirectMap);
+	       writer.WriteString(identifier80);
 	      } 
 	   }
 	   public void Deserialize(PlayerIOClient.Internal.MPB.identifier606 reader) {
@@ -611,7 +611,7 @@ namespace PlayerIOClient.Internal {
 	        switch (id_Temp) {
 	          case 1:
 	            if (tag_Temp == PlayerIOClient.Internal.MPB.identifier586.LengthDelimited) {
-	              Token = reader.ReadString();
+	              identifier77 = reader.ReadString();
 	            }
 	            else {
 	              throw new identifier601.identifier602(1,"Token");
@@ -619,7 +619,7 @@ namespace PlayerIOClient.Internal {
 	            break;
 	          case 2:
 	            if (tag_Temp == PlayerIOClient.Internal.MPB.identifier586.LengthDelimited) {
-	              UserId = reader.ReadString();
+	              identifier78 = reader.ReadString();
 	            }
 	            else {
 	              throw new identifier601.identifier602(2,"UserId");
@@ -627,7 +627,7 @@ namespace PlayerIOClient.Internal {
 	            break;
 	          case 3:
 	            if (tag_Temp == PlayerIOClient.Internal.MPB.identifier586.Varint) {
-	              ShowBranding = reader.ReadBool();
+	              identifier79 = reader.ReadBool();
 	            }
 	            else {
 	              throw new identifier601.identifier602(3,"ShowBranding");
@@ -635,7 +635,7 @@ namespace PlayerIOClient.Internal {
 	            break;
 	          case 4:
 	            if (tag_Temp == PlayerIOClient.Internal.MPB.identifier586.LengthDelimited) {
-	              GameFSRedirectMap = reader.ReadString();
+	              identifier80 = reader.ReadString();
 	            }
 	            else {
 	              throw new identifier601.identifier602(4,"GameFSRedirectMap");
@@ -651,17 +651,17 @@ namespace PlayerIOClient.Internal {
 	   public int CalculateSize(object sizeCacheId) {
 	        if (this.cachedSizeId == sizeCacheId) return this.cachedSize;
 	        int totalSizeTemp = 0;
-	        if (Token != null) {
-	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(Token);
+	        if (identifier77 != null) {
+	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier77);
 	      }
-	      if (UserId != null) {
-	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(UserId);
+	      if (identifier78 != null) {
+	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier78);
 	      }
-	      if (ShowBranding != false) {
-	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3)+PlayerIOClient.Internal.MPB.identifier607.GetBoolSize(ShowBranding);
+	      if (identifier79 != false) {
+	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3)+PlayerIOClient.Internal.MPB.identifier607.GetBoolSize(identifier79);
 	      }
-	      if (GameFSRedirectMap != null) {
-	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(4)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(GameFSRedirectMap);
+	      if (identifier80 != null) {
+	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(4)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier80);
 	      } 
 	      this.cachedSizeId = sizeCacheId;
 	      this.cachedSize = totalSizeTemp;
@@ -724,17 +724,17 @@ namespace PlayerIOClient.Internal {
         	 private object cachedSizeId;
 	         private int cachedSize;
 	 private string _GameId;
-	 public string GameId {
+	 public string identifier83 {
 	   get { return _GameId; }
 	   set { _GameId = value; }
 	 }
 	 private string _AccessToken;
-	 public string AccessToken {
+	 public string identifier84 {
 	   get { return _AccessToken; }
 	   set { _AccessToken = value; }
 	 }
 	 private string _PartnerId;
-	 public string PartnerId {
+	 public string identifier85 {
 	   get { return _PartnerId; }
 	   set { _PartnerId = value; }
 	 }
@@ -743,17 +743,17 @@ namespace PlayerIOClient.Internal {
 	 /// present field with zero length while null is omitted.
 	 /// </summary>
 	 public void Serialize(PlayerIOClient.Internal.MPB.identifier608 writer, object sizeCacheId) {
-	      if (GameId != null) {
+	      if (identifier83 != null) {
 	       writer.WriteTag(1,PlayerIOClient.Internal.MPB.identifier586.LengthDelimited);
-	       writer.WriteString(GameId);
+	       writer.WriteString(identifier83);
 	      }
-	      if (AccessToken != null) {
+	      if (identifier84 != null) {
 	       writer.WriteTag(2,PlayerIOClient.Internal.MPB.identifier586.LengthDelimited);
-	       writer.WriteString(AccessToken);
+	       writer.WriteString(identifier84);
 	      }
-	      if (PartnerId != null) {
+	      if (identifier85 != null) {
 	       writer.WriteTag(3,PlayerIOClient.Internal.MPB.identifier586.LengthDelimited);
-	       writer.WriteString(PartnerId);
+	       writer.WriteString(identifier85);
 	      } 
 	   }
 	   public void Deserialize(PlayerIOClient.Internal.MPB.identifier606 reader) {
@@ -763,7 +763,7 @@ namespace PlayerIOClient.Internal {
 	        switch (id_Temp) {
 	          case 1:
 	            if (tag_Temp == PlayerIOClient.Internal.MPB.identifier586.LengthDelimited) {
-	              GameId = reader.ReadString();
+	              identifier83 = reader.ReadString();
 	            }
 	            else {
 	              throw new identifier601.identifier602(1,"GameId");
@@ -771,7 +771,7 @@ namespace PlayerIOClient.Internal {
 	            break;
 	          case 2:
 	            if (tag_Temp == PlayerIOClient.Internal.MPB.identifier586.LengthDelimited) {
-	              AccessToken = reader.ReadString();
+	              identifier84 = reader.ReadString();
 	            }
 	            else {
 	              throw new identifier601.identifier602(2,"AccessToken");
@@ -779,7 +779,7 @@ namespace PlayerIOClient.Internal {
 	            break;
 	          case 3:
 	            if (tag_Temp == PlayerIOClient.Internal.MPB.identifier586.LengthDelimited) {
-	              PartnerId = reader.ReadString();
+	              identifier85 = reader.ReadString();
 	            }
 	            else {
 	              throw new identifier601.identifier602(3,"PartnerId");
@@ -799,14 +799,14 @@ namespace PlayerIOClient.Internal {
 	   public int CalculateSize(object sizeCacheId) {
 	        if (this.cachedSizeId == sizeCacheId) return this.cachedSize;
 	        int totalSizeTemp = 0;
-	        if (GameId != null) {
-	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(GameId);
+	        if (identifier83 != null) {
+	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier83);
 	      }
-	      if (AccessToken != null) {
-	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(AccessToken);
+	      if (identifier84 != null) {
+	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier84);
 	      }
-	      if (PartnerId != null) {
-	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(PartnerId);
+	      if (identifier85 != null) {
+	       totalSizeTemp += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3)+PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier85);
 	      } 
 	      this.cachedSizeId = sizeCacheId;
 	      this.cachedSize = totalSizeTemp;
@@ -821,12 +821,12 @@ namespace PlayerIOClient.Internal {
         	 /// </summary>
         	 private object cachedSizeId;
 	         private int cachedSize;
-	 private string _Token;
-	 private string _UserId;
-	 private bool _ShowBranding;
-	 private string _GameFSRedirectMap;
-	 private string _ForbiddenURLMessage;
-	 private string _GSDomainMap;
+	 private string cm;
+	 private string cn;
+	 private bool co;
+	 private string cp;
+	 private string cq;
+	 private string cr;
 	}
 
 	}

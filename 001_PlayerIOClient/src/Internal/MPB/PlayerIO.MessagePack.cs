@@ -10,24 +10,24 @@ using System.IO;
 /// </summary>
 namespace PlayerIOClient.Internal.MPB
 {
-    class SerializationException : Exception
+    class identifier601 : Exception
     {
-        internal SerializationException(string message) : base(message) { }
+        internal identifier601(string message) : base(message) { }
         /// <summary>
         /// Thrown when a field's tag carries a wiretype that does not match what the target message
         /// type expects for that field.
         /// </summary>
-        public class DeseailizeWrongWireTypeException : SerializationException
+        public class identifier602 : identifier601
         {
-            public DeseailizeWrongWireTypeException(int fieldNumber, string messageType)
+            public identifier602(int fieldNumber, string messageType)
                 : base("Unable to read message; Tag " + fieldNumber + " was of wrong wiretype. Are you sure you can deserialize the stream as a " + messageType + "?") { }
         }
-        public class SizeCacheReusedException : SerializationException { public SizeCacheReusedException(string message) : base(message) { } }
-        public class DeserailizeFormatException : SerializationException { public DeserailizeFormatException(string message) : base(message) { } }
-        public class MessageSizeTooLargeException : SerializationException { public MessageSizeTooLargeException(string message) : base(message) { } }
+        public class SizeCacheReusedException : identifier601 { public SizeCacheReusedException(string message) : base(message) { } }
+        public class DeserailizeFormatException : identifier601 { public DeserailizeFormatException(string message) : base(message) { } }
+        public class MessageSizeTooLargeException : identifier601 { public MessageSizeTooLargeException(string message) : base(message) { } }
     }
 
-    public class DeserializationContext
+    public class identifier606
     {
         /// <summary>
         /// The lowest 3 bits of each tag hold the wiretype; the remaining higher bits hold the
@@ -42,12 +42,12 @@ namespace PlayerIOClient.Internal.MPB
 
         private int recursionLimit = 100;
 
-        public DeserializationContext(Stream input)
+        public identifier606(Stream input)
         {
             this.input = CodedInputStream.CreateInstance(input);
         }
 
-        public DeserializationContext(CodedInputStream input)
+        public identifier606(CodedInputStream input)
         {
             this.input = input;
         }
@@ -56,7 +56,7 @@ namespace PlayerIOClient.Internal.MPB
         // message or its subobjects.
         // If this method returns false, it has reached the end of its buffer and has
         // set fieldNumber and wireType to 0.
-        public bool ReadHeader(out int fieldNumber, out WireType wireType)
+        public bool ReadHeader(out int fieldNumber, out identifier586 wireType)
         {
             uint tag = input.ReadTag();
             // A tag of 0 marks end of data, either the end of the buffer or of the current pushed
@@ -66,16 +66,16 @@ namespace PlayerIOClient.Internal.MPB
                 // The field number is in the bits above the low 3 wiretype bits. Example: tag 0x1A
                 // (26) gives field 3 and wiretype 2.
                 fieldNumber = (int)tag >> TagTypeBits;
-                wireType = (WireType)(tag & TagTypeMask);
+                wireType = (identifier586)(tag & TagTypeMask);
                 return true;
             }
             fieldNumber = 0;
             // Varint is the wiretype whose value is 0, matching the zeroed tag described above.
-            wireType = WireType.Varint;
+            wireType = identifier586.Varint;
             return false;
         }
 
-        public void Skip(int fieldNumber, WireType wireType)
+        public void Skip(int fieldNumber, identifier586 wireType)
         {
             input.SkipField(WireFormat.MakeTag(fieldNumber, wireType));
         }
@@ -155,14 +155,14 @@ namespace PlayerIOClient.Internal.MPB
             return input.ReadBytes();
         }
 
-        public T ReadMessage<T>(T instance) where T : Message
+        public T ReadMessage<T>(T instance) where T : identifier582
         {
             // The length prefix is read before the depth check, so on overflow the stream has
             // already moved past the prefix and this context should not be reused.
             int length = (int)input.ReadRawVarint32() ;
             if (recursionDepth >= recursionLimit)
             {
-                throw new SerializationException.DeserailizeFormatException("Exceeded the maximum recursion limit of " + recursionLimit + " when trying to deserialized deeply nested message of type " + typeof(T).FullName);
+                throw new identifier601.DeserailizeFormatException("Exceeded the maximum recursion limit of " + recursionLimit + " when trying to deserialized deeply nested message of type " + typeof(T).FullName);
             }
 
             // PushLimit confines reads to this nested message's length, so the nested Deserialize
@@ -184,7 +184,7 @@ namespace PlayerIOClient.Internal.MPB
         }
     }
 
-    static class SerializationSizes
+    static class identifier607
     {
         public static int GetTagSize(int fieldNumber)
         {
@@ -270,7 +270,7 @@ namespace PlayerIOClient.Internal.MPB
         /// The same sizeCacheId must later be passed to Serialize so the sizes computed here match
         /// what is written.
         /// </summary>
-        public static int GetMessageSize(Message message, object sizeCacheId)
+        public static int GetMessageSize(identifier582 message, object sizeCacheId)
         {
             int messageSize = message.CalculateSize(sizeCacheId);
             // The message body is preceded by its length as a varint. Example: a 200-byte body
@@ -279,16 +279,16 @@ namespace PlayerIOClient.Internal.MPB
         }
     }
 
-    public class SerializationContext
+    public class identifier608
     {
         private CodedOutputStream output;
 
-        public SerializationContext(Stream output)
+        public identifier608(Stream output)
         {
             this.output = CodedOutputStream.CreateInstance(output);
         }
 
-        public SerializationContext(byte[] output)
+        public identifier608(byte[] output)
         {
             this.output = CodedOutputStream.CreateInstance(output);
         }
@@ -298,7 +298,7 @@ namespace PlayerIOClient.Internal.MPB
             output.Flush();
         }
  
-        public void WriteTag(int fieldNumber, WireType type)
+        public void WriteTag(int fieldNumber, identifier586 type)
         {
             output.WriteTag(fieldNumber, type);
         }
@@ -378,7 +378,7 @@ namespace PlayerIOClient.Internal.MPB
             output.WriteBytesNoTag(value);
         }
 
-        public void WriteMessage(Message message, object sizeCacheId)
+        public void WriteMessage(identifier582 message, object sizeCacheId)
         {
             // The size must be computed with the same sizeCacheId passed to Serialize, since the
             // written length prefix has to equal the bytes the body actually produces.
@@ -388,15 +388,15 @@ namespace PlayerIOClient.Internal.MPB
         }
     }
 
-    class MessageUtil
+    class identifier609
     {
-        public static List<T> DeserializeList<T>(byte[] bytes) where T : Message, new()
+        public static List<T> DeserializeList<T>(byte[] bytes) where T : identifier582, new()
         {
             CodedInputStream codedInput = CodedInputStream.CreateInstance(bytes);
-            DeserializationContext input = new DeserializationContext(codedInput);
+            identifier606 input = new identifier606(codedInput);
             List<T> result = new List<T>();
             int fieldId;
-            WireType fieldType;
+            identifier586 fieldType;
             while (input.ReadHeader(out fieldId, out fieldType))
             {
                 // Each list element is length-prefixed; the limit keeps each element's Deserialize
@@ -412,7 +412,7 @@ namespace PlayerIOClient.Internal.MPB
             }
             return result;
         }
-        public static T Deserialize<T>(Stream stream) where T : Message, new()
+        public static T Deserialize<T>(Stream stream) where T : identifier582, new()
         {
             // For a reference type, default(T) is null, so a new T is always created.
             T result = default(T) != null ? default(T) : new T();
@@ -420,19 +420,19 @@ namespace PlayerIOClient.Internal.MPB
             return result;
         }
 
-        public static T Deserialize<T>(byte[] bytes) where T : Message, new()
+        public static T Deserialize<T>(byte[] bytes) where T : identifier582, new()
         {
             T result = default(T) != null ? default(T) : new T();
             Deserialize(bytes, result);
             return result;
         }
 
-        public static void Deserialize(Stream stream, Message instance)
+        public static void Deserialize(Stream stream, identifier582 instance)
         {
-            instance.Deserialize(new DeserializationContext(stream));
+            instance.Deserialize(new identifier606(stream));
         }
 
-        public static void Deserialize(byte[] bytes, Message instance)
+        public static void Deserialize(byte[] bytes, identifier582 instance)
         {
             // The MemoryStream is disposed once Deserialize returns, so the instance must be fully
             // read within that call.
@@ -440,30 +440,30 @@ namespace PlayerIOClient.Internal.MPB
                 Deserialize(ms, instance);
         }
 
-        public static void Serialize<T>(Stream stream, T msg) where T : Message
+        public static void Serialize<T>(Stream stream, T msg) where T : identifier582
         {
-            SerializationContext context = new SerializationContext(stream);
+            identifier608 context = new identifier608(stream);
             // A fresh object per call gives this serialization its own size cache key, so sizes
             // cached by another serialization are not reused.
             object sizeCacheId = new object();
             msg.Serialize(context, sizeCacheId);
             context.Flush();
         }
-        public static void Serialize(Stream stream, Message msg)
+        public static void Serialize(Stream stream, identifier582 msg)
         {
-            SerializationContext context = new SerializationContext(stream);
+            identifier608 context = new identifier608(stream);
             object sizeCacheId = new object();
             msg.Serialize(context, sizeCacheId);
             context.Flush();
         }
 
-        public static byte[] Serialize(Message msg)
+        public static byte[] Serialize(identifier582 msg)
         {
             object sizeCacheId = new object();
             // The array is sized exactly to the computed message size, so a message that writes
             // more than it reported overflows the fixed buffer.
             byte[] bytes = new byte[msg.CalculateSize(sizeCacheId)];
-            SerializationContext context = new SerializationContext(bytes);
+            identifier608 context = new identifier608(bytes);
             msg.Serialize(context, sizeCacheId);
             // Flush is needed so buffered output reaches the array or stream before it is returned
             // or used.
