@@ -1,9 +1,7 @@
 using UnityEngine;
 
-public class CameraQualityController : MonoBehaviour
+public partial class CameraQualityController : MonoBehaviour
 {
-    int cachedGameQuality;
-
     void Start()
     {
         cachedGameQuality = GameManager.cachedGameQuality;

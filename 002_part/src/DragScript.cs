@@ -37,7 +37,7 @@ public class DragScript : MonoBehaviour {
             // A second click on the already-selected object starts a drag instead of reselecting;
             // in EditorNone it does nothing.
             if (DragScript.selectedObject == base.gameObject.transform.parent.gameObject) {
-                if (GameManagerMenu.displayEditorType == GameManagerMenu.DisplayEditorTypes.EditorNone) {
+                if (GameManagerMenu.displayEditorType == GameManagerMenu.DisplayEditorTypes.None) {
                     return;
                 }
 

@@ -14,7 +14,8 @@ public class GameManager : MonoBehaviour
 		AndroidAmazon,
 		AndroidNook,
 		AndroidOther,
-		AppleIOS
+		AppleIOS,
+		Standalone
 	}
 	
 	public enum ConnectionResultTypes
@@ -107,7 +108,8 @@ public class GameManager : MonoBehaviour
 		TeamSurvivalMMO,
 		FFA,
 		TeamGunGame,
-		WaveSurvival
+		WaveSurvival,
+		Infection
 	}
 	[System.NonSerialized]	  
 	public static GameModeTypes currentGameMode = GameModeTypes.TDM;

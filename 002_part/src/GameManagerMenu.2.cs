@@ -3,24 +3,6 @@ using PlayerIOClient;
 
 public partial class GameManagerMenu : MonoBehaviour
 {
-    public enum DisplayScreenTypes
-    {
-        None,
-        LoginScreen,
-        RegisterScreen,
-        PasswordRecoveryScreen,
-        LoadingMap,
-        ServerList,
-        MainMenu,
-        NGUIClanMenu,
-        Deploy,
-        VoiceMenu,
-        VoiceServerList,
-        FinalScoreboard,
-        ClanMenu,
-        Chatroom
-    }
-
     void GlobalTopButtonsNavigationWindow(int id)
     {
         if (GameManager.joinedroom) {

@@ -127,7 +127,7 @@ public partial class GameManagerMenu : MonoBehaviour
 		GUILayout.EndHorizontal();
 		// Quit and the two update links appear only for these four build targets. Other targets
 		// see none of them.
-		if (GameManager._currentBuildTarget == GameManager.BuildTargetTypes.AndroidGooglePlay || GameManager._currentBuildTarget == GameManager.BuildTargetTypes.WebPlayerKongregate || GameManager._currentBuildTarget == GameManager.BuildTargetTypes.WebPlayerOther || GameManager._currentBuildTarget == GameManager.BuildTargetTypes.Desktop)
+		if (GameManager._currentBuildTarget == GameManager.BuildTargetTypes.AndroidGooglePlay || GameManager._currentBuildTarget == GameManager.BuildTargetTypes.WebPlayerKongregate || GameManager._currentBuildTarget == GameManager.BuildTargetTypes.WebPlayerOther || GameManager._currentBuildTarget == GameManager.BuildTargetTypes.Standalone)
 		{
 			this.globalButtonWidth_assigned = this.globalButtonWidth_1;
 			if (GUILayout.Button("DISCONNECT AND CLOSE THE GAME", new GUILayoutOption[]

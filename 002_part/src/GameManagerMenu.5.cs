@@ -76,7 +76,7 @@ public partial class GameManagerMenu : MonoBehaviour {
 					}
 					if(roomItem.RoomData.ContainsKey("MaxPlayers")){
 						GUILayout.BeginHorizontal("box");
-						if((ACTUALCURRENTPLAYERS >= int.Parse(roomItem.RoomData["MaxPlayers"]) || roomItem.OnlineUsers == 45) && gameManager.currentBuildTarget != RuntimePlatform.OSXEditor){
+						if((ACTUALCURRENTPLAYERS >= int.Parse(roomItem.RoomData["MaxPlayers"]) || roomItem.OnlineUsers == 45) && Application.platform != RuntimePlatform.OSXEditor){
 							GUILayout.Label("Full Game", GUILayout.Width(70));
 						} else {
 							//Need to check if there is a Map in MapManager with this ID.
@@ -268,6 +268,37 @@ public partial class GameManagerMenu : MonoBehaviour {
 		GroupVoiceList(groupListArray[passedGroupID], groupListArray[passedGroupID].Count, GameManager.voiceServerMaxPerGroup, passedGroupID, selectedGroupID);
 	}
 	
+	// One voice group: its button (in the passed color, joining the group when it is not yours and
+	// not full), then its members, each opening that player's profile.
+	private void GroupVoiceList(List<PlayerProfile> passedGroupList, int passedMemberCount, int passedMaxPerGroup, int passedGroupID, Color passedColor){
+		GUILayout.BeginVertical("box", GUILayout.Width(215));
+		GUI.contentColor = passedColor;
+		if(GUILayout.Button("GROUP " + passedGroupID + " ( " + passedMemberCount + " / " + passedMaxPerGroup + " )", GUILayout.Width(205), GUILayout.Height(globalButtonHeight))){
+			if(GameManager.yourVoiceGroupID != passedGroupID && passedMemberCount < passedMaxPerGroup){
+				gameManager.RequestVoiceGroupChange(passedGroupID);
+			}
+		}
+		GUI.contentColor = Color.white;
+		listCounter = 0;
+		foreach(PlayerProfile member in passedGroupList){
+			listCounter++;
+			tempPlayerID = member.playerName.Replace("simple", string.Empty).Replace("kong", string.Empty);
+			if(GUILayout.Button(listCounter + ": " + tempPlayerID, GUILayout.Width(205), GUILayout.Height(globalButtonHeight))){
+				loginTitleMessage = "Processing Player Profile Request";
+				GameManager.showProfiles = false;
+				netPlayerProfileID = member.playerID;
+				gameManager.RequestVoiceExtendedPlayerProfile(member.playerID);
+				displayScreenType = DisplayScreenTypes.NetPlayerProfile;
+			}
+		}
+		GUILayout.EndVertical();
+	}
+	
+	// Rooms with the most online users first.
+	public static int SortByOnlineUsers(RoomInfo a, RoomInfo b){
+		return b.OnlineUsers.CompareTo(a.OnlineUsers);
+	}
+	
 	private void VoiceServerList(int id ){
 		GobalTopButtonsNavigation();
 		
@@ -301,7 +332,7 @@ public partial class GameManagerMenu : MonoBehaviour {
 						
 						
 						
-						if(roomItem.OnlineUsers >= int.Parse(roomItem.RoomData["MaxPlayers"]) && gameManager.currentBuildTarget != RuntimePlatform.OSXEditor){
+						if(roomItem.OnlineUsers >= int.Parse(roomItem.RoomData["MaxPlayers"]) && Application.platform != RuntimePlatform.OSXEditor){
 							GUILayout.Label("Full Game", GUILayout.Width(70));
 						} else {
 							if(GUILayout.Button("JOIN", GUILayout.Width(70), GUILayout.Height(globalButtonHeight))){

@@ -542,4 +542,50 @@ public partial class GameManagerMenu : MonoBehaviour
 		GUI.DragWindow();
 	}	
 	#endregion
+	#region Scoreboard
+	/// <summary>
+	/// One team column of the scoreboards: the title with the player count (green for the local
+	/// player's team, red for the other), then a row per player with kills / deaths and score. Only on
+	/// the final scoreboard (viewingIsClanMemberList) does a name open that player's profile.
+	/// </summary>
+	void ScoreboardList(List<PlayerProfile> passedPlayersList, string passedTeamTitle, int passedTeamID, int passedMyTeamID)
+	{
+		GUILayout.BeginVertical("box", GUILayout.Width(230));
+		ColoredLabel(passedTeamTitle + " ( " + passedPlayersList.Count + " )", 220, passedTeamID == passedMyTeamID ? ColorsCustom.greenBright : ColorsCustom.redBright);
+		listCounter = 0;
+		foreach (PlayerProfile player in passedPlayersList)
+		{
+			listCounter++;
+			tempPlayerID = player.playerName.Replace("simple", string.Empty).Replace("kong", string.Empty);
+			GUILayout.BeginHorizontal();
+			if (viewingIsClanMemberList)
+			{
+				if (GUILayout.Button(listCounter + ": " + tempPlayerID, GUILayout.Width(120), GUILayout.Height(globalButtonHeight)))
+				{
+					loginTitleMessage = "Processing Player Profile Request";
+					GameManager.showProfiles = false;
+					netPlayerProfileID = player.playerID;
+					GameManager.thisInstance.RequestExtendedPlayerProfile(player.playerID);
+					displayScreenType = DisplayScreenTypes.NetPlayerProfile;
+				}
+			}
+			else
+			{
+				GUILayout.Label(listCounter + ": " + tempPlayerID, GUILayout.Width(120));
+			}
+			GUILayout.Label(player.kills + " / " + player.deaths, GUILayout.Width(50));
+			GUILayout.Label(player.score.ToString(), GUILayout.Width(40));
+			GUILayout.EndHorizontal();
+		}
+		GUILayout.EndVertical();
+	}
+
+	/// <summary>
+	/// Most kills first.
+	/// </summary>
+	static int SortByKills(PlayerProfile a, PlayerProfile b)
+	{
+		return b.kills.CompareTo(a.kills);
+	}
+	#endregion
 }

@@ -17,7 +17,8 @@ public partial class GameManagerMenu : MonoBehaviour {
 		VoiceMenu, VoiceServerList, VoiceServerCreatorOptions,
 		ChatroomScreen, DownloadingMapProcessingScreen, LoadingMapProcessingScreen, LoadingMainAssetsProcessingScreen, JoinRoomProcessingScreen,
 		ClanMenu, ClanCreator, ClanList, ClanApplications, ClanMemberList, ClanProfile, RequestPlayerProfileProcessingScreen,
-		LoginScreen, RegisterScreen, LoginProcessingScreen, LoginFailedRetryingScreen, DetectingAutoLoginScreen, PasswordRecoveryScreen
+		LoginScreen, RegisterScreen, LoginProcessingScreen, LoginFailedRetryingScreen, DetectingAutoLoginScreen, PasswordRecoveryScreen,
+		LoadingMap, NGUIClanMenu, Chatroom
 	}
 
 	public enum DisplayEditorTypes {
@@ -437,6 +438,152 @@ public partial class GameManagerMenu : MonoBehaviour {
 	
 	void MapObjectLabel (string passedLabel,int passedWidth) {
 		GUILayout.Label (passedLabel,GUILayout.Width(passedWidth));
+	}
+	
+	/// <summary>
+	/// Frames an editor window like the menu frames, with the editor skin and no background: the
+	/// editor's GUI.matrix anchors it at the top-left of the play view.
+	/// </summary>
+	void EditorWindowGUI (GUI.WindowFunction passedWindowFunction) {
+		GUI.skin = editorMenuSkin;
+		loginWindowRect = new Rect(0, 0, 480, 320);
+		loginWindowRect = GUI.Window(999, loginWindowRect, passedWindowFunction, string.Empty);
+	}
+	
+	/// <summary>
+	/// One tab per editor window; the open one is drawn green.
+	/// </summary>
+	void EditorTopButtonsNavigation () {
+		GUILayout.BeginArea(globalTopNavigationRect);
+		GUILayout.BeginHorizontal();
+		for(DisplayEditorTypes editorType = DisplayEditorTypes.EditorMove; editorType <= DisplayEditorTypes.EditorCameras; editorType++){
+			GUI.contentColor = displayEditorType == editorType ? ColorsCustom.greenBright : Color.white;
+			if (GUILayout.Button(editorType.ToString().Replace("Editor", string.Empty).ToUpper(), GUILayout.Width(editorTopNavigationButtonWidth_7), GUILayout.Height(globalTopNavigationButtonHeight))) {
+				displayEditorType = editorType;
+			}
+		}
+		GUI.contentColor = Color.white;
+		GUILayout.EndHorizontal();
+		GUILayout.EndArea();
+	}
+	
+	/// <summary>
+	/// Typed position and rotation of the selected object, the axes a mouse drag may move along and
+	/// whole-unit snapping. The selected object's DragScript.Update applies what is typed.
+	/// </summary>
+	void EditorMove (int id) {
+		
+		EditorTopButtonsNavigation ();
+		
+		if(DragScript.selectedObject != null && DragScript.selectedMapObject != null){
+			if(DragScript.selectedMapObject.isLocked && GameManager.gameServerCreator != GameManager.yourPlayerID){
+				GUILayout.Label( "Object is locked by the Map Creator.");
+				return;
+			}
+		}
+		
+		if(!GameManager.allowEveryoneToEdit && GameManager.gameServerCreator != GameManager.yourPlayerID){
+			GUILayout.Label( "Only the Map Creator can Edit this Map.");
+			return;
+		}
+		
+		GUILayout.BeginVertical ();
+		GUILayout.Space (5);
+		
+		if(DragScript.selectedObject != null && DragScript.selectedMapObject != null){
+			GUILayout.BeginHorizontal ();
+			GUILayout.Label ("Position", GUILayout.Width(70));
+			DragScript.stringMoveX = EditorMoveField (DragScript.stringMoveX, ref DragScript.requireMoveUpdate);
+			DragScript.stringMoveY = EditorMoveField (DragScript.stringMoveY, ref DragScript.requireMoveUpdate);
+			DragScript.stringMoveZ = EditorMoveField (DragScript.stringMoveZ, ref DragScript.requireMoveUpdate);
+			GUILayout.EndHorizontal ();
+			
+			GUILayout.BeginHorizontal ();
+			GUILayout.Label ("Rotation", GUILayout.Width(70));
+			DragScript.stringRotateX = EditorMoveField (DragScript.stringRotateX, ref DragScript.requireRotateUpdate);
+			DragScript.stringRotateY = EditorMoveField (DragScript.stringRotateY, ref DragScript.requireRotateUpdate);
+			DragScript.stringRotateZ = EditorMoveField (DragScript.stringRotateZ, ref DragScript.requireRotateUpdate);
+			GUILayout.EndHorizontal ();
+		}
+		
+		GUILayout.BeginHorizontal ();
+		DragScript.dragX = GUILayout.Toggle (DragScript.dragX, (DragScript.dragX ? checkOn : checkOff));
+		GUILayout.Label ("Drag X", GUILayout.Width(60));
+		DragScript.dragY = GUILayout.Toggle (DragScript.dragY, (DragScript.dragY ? checkOn : checkOff));
+		GUILayout.Label ("Drag Y", GUILayout.Width(60));
+		DragScript.dragZ = GUILayout.Toggle (DragScript.dragZ, (DragScript.dragZ ? checkOn : checkOff));
+		GUILayout.Label ("Drag Z", GUILayout.Width(60));
+		DragScript.snapMove = GUILayout.Toggle (DragScript.snapMove, (DragScript.snapMove ? checkOn : checkOff));
+		GUILayout.Label ("Snap", GUILayout.Width(60));
+		GUILayout.EndHorizontal ();
+		
+		GUILayout.EndVertical ();
+		GUI.DragWindow();
+	}
+	
+	// A typed change raises the passed update flag.
+	string EditorMoveField (string passedText, ref bool passedRequireUpdate) {
+		string typedText = GUILayout.TextField (passedText, GUILayout.Width(110));
+		if(typedText != passedText){
+			passedRequireUpdate = true;
+		}
+		return typedText;
+	}
+	
+	/// <summary>
+	/// The menu and the chatroom, for devices without a Tab or Return key.
+	/// </summary>
+	void EditorMenu (int id) {
+		
+		EditorTopButtonsNavigation ();
+		
+		GUILayout.BeginVertical ();
+		GUILayout.Space (5);
+		if (GUILayout.Button("MENU", GUILayout.Width(globalButtonWidth_2), GUILayout.Height(globalActionButtonHeight))) {
+			ShowMenu();
+		}
+		if (GUILayout.Button("CHATROOM", GUILayout.Width(globalButtonWidth_2), GUILayout.Height(globalActionButtonHeight))) {
+			ShowChat();
+		}
+		GUILayout.EndVertical ();
+		GUI.DragWindow();
+	}
+	
+	/// <summary>
+	/// The camera's draw distance and the lighting quality, stepped like the graphics options.
+	/// </summary>
+	void EditorCameras (int id) {
+		
+		EditorTopButtonsNavigation ();
+		
+		GUILayout.BeginVertical ();
+		GUILayout.Space (5);
+		GUILayout.BeginHorizontal ();
+		if (GUILayout.Button("<", GUILayout.Width(40), GUILayout.Height(globalButtonHeight))) {
+			QualityCameraDrawDistance(false);
+		}
+		GUILayout.BeginVertical ();
+		GUILayout.Label ("DRAW DISTANCE", GUILayout.Width(140));
+		GUILayout.Label (QualityManager.cameraDrawDistance[QualityManager.cameraDrawDistanceSelectedID], GUILayout.Width(140));
+		GUILayout.EndVertical ();
+		if (GUILayout.Button(">", GUILayout.Width(40), GUILayout.Height(globalButtonHeight))) {
+			QualityCameraDrawDistance(true);
+		}
+		GUILayout.EndHorizontal ();
+		GUILayout.BeginHorizontal ();
+		if (GUILayout.Button("<", GUILayout.Width(40), GUILayout.Height(globalButtonHeight))) {
+			QualityLighting(false);
+		}
+		GUILayout.BeginVertical ();
+		GUILayout.Label ("LIGHTING", GUILayout.Width(140));
+		GUILayout.Label (QualityManager.lightingQuality[QualityManager.lightingQualitySelectedID], GUILayout.Width(140));
+		GUILayout.EndVertical ();
+		if (GUILayout.Button(">", GUILayout.Width(40), GUILayout.Height(globalButtonHeight))) {
+			QualityLighting(true);
+		}
+		GUILayout.EndHorizontal ();
+		GUILayout.EndVertical ();
+		GUI.DragWindow();
 	}
 	
 	/// <summary>

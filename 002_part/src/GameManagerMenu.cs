@@ -20,7 +20,7 @@ public partial class GameManagerMenu : MonoBehaviour {
     public static float guiXOffsetRightSide = 25.0f;
 
     [System.NonSerialized]
-    public DisplayProfileTypes currentDisplayProfileType = DisplayProfileTypes.Invalid;
+    public DisplayProfileTypes currentDisplayProfileType = DisplayProfileTypes.None;
 
     public AssetBundleSceneLoader assetBundleSceneLoader;
     [System.NonSerialized]

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class CameraQualityController : MonoBehaviour {
+public partial class CameraQualityController : MonoBehaviour {
 	private int cachedGameQuality;
 	private bool cachedAllowEffectBloom = false;
 	private bool cachedAllowEffectGlare = false;

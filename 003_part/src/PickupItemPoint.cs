@@ -79,7 +79,7 @@ public class PickupItemPoint : MonoBehaviour {
 	// Called With Every Physics Tic
 	private void FixedUpdate() {
 		// Only runs while the player is on foot.
-		if (VehicleManager.currentVehicleType != VehicleManager.VehicleTypes.FPS) {
+		if (VehicleManager.currentVehicleType != VehicleManager.VehicleTypes.Soldier) {
 			return;
 		}
 		
@@ -122,10 +122,10 @@ public class PickupItemPoint : MonoBehaviour {
 				} else if (VehicleManager.currentFPSPlayer != null) {
 					allowedToUpdateState = 2;
 				}
-			} else if (VehicleManager.currentFPSPlayer != null && gameManager != null && GameManager.currentGameMode != GameManager.GameModeTypes.TeamDeathmatch && GameManager.currentGameMode != GameManager.GameModeTypes.Infection) {
+			} else if (VehicleManager.currentFPSPlayer != null && gameManager != null && GameManager.currentGameMode != GameManager.GameModeTypes.TDM && GameManager.currentGameMode != GameManager.GameModeTypes.Infection) {
 				allowedToUpdateState = 1;
 			} else if (VehicleManager.currentFPSPlayer != null && gameManager != null) {
-				if (GameManager.currentGameMode == GameManager.GameModeTypes.TeamDeathmatch || GameManager.currentGameMode == GameManager.GameModeTypes.Infection) {
+				if (GameManager.currentGameMode == GameManager.GameModeTypes.TDM || GameManager.currentGameMode == GameManager.GameModeTypes.Infection) {
 					Destroy(gameObject);
 				}
 			}

@@ -60,6 +60,11 @@ namespace UnityEngine
 
         public static void Reset()
         {
+            foreach (GameObject go in objects)
+            {
+                go.destroyed = true;
+                foreach (Component c in go.components) c.destroyed = true;
+            }
             objects.Clear();
             pendingAwake.Clear();
             routines.Clear();
@@ -321,7 +326,7 @@ namespace UnityEngine
         {
             for (Type t = from.GetType(); t != typeof(Component) && t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (f.Name != "awoken" && f.Name != "started") f.SetValue(to, Remap(f.GetValue(from), map));
+                    if (!f.IsNotSerialized && f.Name != "awoken" && f.Name != "started") f.SetValue(to, Remap(f.GetValue(from), map));
         }
 
         static object Remap(object value, Dictionary<object, object> map)

@@ -122,6 +122,14 @@ namespace UnityEngine
             return null;
         }
 
+        public T[] GetComponents<T>() where T : class
+        {
+            List<T> found = new List<T>();
+            foreach (Component c in components)
+                if (c is T && !c.destroyed) found.Add((T)(object)c);
+            return found.ToArray();
+        }
+
         public T GetComponentInChildren<T>() where T : class
         {
             if (!activeInHierarchy) return null;
