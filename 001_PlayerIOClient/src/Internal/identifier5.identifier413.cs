@@ -59,7 +59,7 @@ namespace PlayerIOClient.Internal {
 				if (reply.IsCompletedSuccessfully)
 					read(reply.Result, out output, out failure);
 				else
-					failure = transportError<E>(reply.Exception.InnerException ?? reply.Exception);
+					failure = transportError<E>(reply.IsFaulted ? reply.Exception.GetBaseException() : new TaskCanceledException());
 				if (failure == null) {
 					if (success != null)
 						success(output);
