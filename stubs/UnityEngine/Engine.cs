@@ -578,14 +578,7 @@ namespace UnityEngine
                 pendingAwake.Clear();
                 foreach (MonoBehaviour mb in waking)
                     if (!mb.destroyed && !mb.awoken && mb.gameObject.activeInHierarchy) Wake(mb);
-                foreach (GameObject go in objects.ToArray())
-                    foreach (Component c in go.components.ToArray())
-                    {
-                        MonoBehaviour mb = c as MonoBehaviour;
-                        if (mb == null || mb.started || !mb.awoken || !mb.enabledValue || mb.destroyed || !go.activeInHierarchy) continue;
-                        mb.started = true;
-                        Call(mb, "Start");
-                    }
+                RunStarts();
                 int steps = 0;
                 while (fixedTime + Time.fixedDeltaTime <= time + 1e-6 && steps++ < 10)
                 {
@@ -602,6 +595,7 @@ namespace UnityEngine
                     }
                 }
                 if (fixedTime + Time.fixedDeltaTime <= time) fixedTime = time;
+                RunStarts();
                 Each("Update");
                 ResumeRoutines(false);
                 RunInvokes();
@@ -619,6 +613,19 @@ namespace UnityEngine
             {
                 inFrame = false;
             }
+        }
+
+        // Start, before the first FixedUpdate or Update of each behaviour that is awake and enabled.
+        static void RunStarts()
+        {
+            foreach (GameObject go in objects.ToArray())
+                foreach (Component c in go.components.ToArray())
+                {
+                    MonoBehaviour mb = c as MonoBehaviour;
+                    if (mb == null || mb.started || !mb.awoken || !mb.enabledValue || mb.destroyed || !go.activeInHierarchy) continue;
+                    mb.started = true;
+                    Call(mb, "Start");
+                }
         }
 
         public static void Frames(int n)
@@ -660,7 +667,7 @@ namespace UnityEngine
                     case "key": output.Append(Input.Key(rest)); break;
                     case "hold": Input.Hold(rest, true); break;
                     case "release": Input.Hold(rest, false); break;
-                    case "axis": output.Append(Input.SetAxis(First(rest), Second(rest))); break;
+                    case "axis": output.Append(Input.SetAxis(rest)); break;
                     case "sendmessage": output.Append(SendMessageCommand(rest)); break;
                     case "find": output.Append(FindCommand(rest)); break;
                     case "wait":

@@ -78,11 +78,13 @@ namespace UnityEngine
             else buttons.Remove(button);
         }
 
-        internal static string SetAxis(string name, string value)
+        // `axis NAME VALUE`, the name may hold spaces ("Mouse Y"); kept until set again.
+        internal static string SetAxis(string nameAndValue)
         {
+            int space = nameAndValue.LastIndexOf(' ');
             float v;
-            if (!float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out v)) return "axis NAME VALUE\n";
-            axes[name.Replace('_', ' ')] = v;
+            if (space < 0 || !float.TryParse(nameAndValue.Substring(space + 1), NumberStyles.Float, CultureInfo.InvariantCulture, out v)) return "axis NAME VALUE\n";
+            axes[nameAndValue.Substring(0, space).Trim()] = v;
             return "";
         }
     }
