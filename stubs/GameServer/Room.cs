@@ -319,6 +319,7 @@ namespace GameServer
 				p.Send(n % 2 == 0 ? Message.Create("SetItemType", m.GetString(0), n / 2 % 4, pickedUp) : Message.Create("SetItemTypeWeapon", m.GetString(0), n / 2 % 7, pickedUp));
 				break;
 			case "RequestItemPickup":
+				// The first to ask takes the item (true to all); a later asker only hides it (false).
 				if (ItemIsPickedUp(r, m.GetString(0)))
 				{
 					p.Send(Message.Create("SetItemPickUp", p.Id, m.GetString(0), false));
