@@ -326,7 +326,7 @@ namespace UnityEngine
         {
             for (Type t = from.GetType(); t != typeof(Component) && t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if ((f.Attributes & FieldAttributes.NotSerialized) == 0 && f.Name != "awoken" && f.Name != "started") f.SetValue(to, Remap(f.GetValue(from), map));
+                    if (!f.IsDefined(typeof(NonSerializedAttribute), false) && f.Name != "awoken" && f.Name != "started") f.SetValue(to, Remap(f.GetValue(from), map));
         }
 
         static object Remap(object value, Dictionary<object, object> map)
