@@ -2,95 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
-using System.Reflection;
 using PlayerIOClient;
 using UnityEngine;
 using Xunit;
 
 // The stand-in server (stubs/GameServer) in-process on free ports, reached through the library's
 // own calls; the library's callbacks and room messages arrive on the engine's player loop.
-public class ServerTests : IDisposable
+public class ServerTests : Harness
 {
-	class Host : MonoBehaviour { }
-
-	// A room connection and the messages it has received.
-	class Peer
+	public ServerTests() : base(false)
 	{
-		public string Id;
-		public Connection Connection;
-		public List<Message> Got = new List<Message>();
-
-		public Message Wait(string type)
-		{
-			Message m = null;
-			Assert.True(Engine.RunUntil(() => (m = Got.Find(x => x.Type == type)) != null, 10), Id + " got no " + type);
-			Got.Remove(m);
-			return m;
-		}
-
-		// The server answers in order, so once YourPing is back every earlier answer is here too.
-		public void Sync()
-		{
-			Connection.Send("Ping");
-			Wait("YourPing");
-		}
-
-		public bool Has(string type)
-		{
-			return Got.Any(x => x.Type == type);
-		}
-	}
-
-	readonly GameServer.Server server = new GameServer.Server();
-
-	public ServerTests()
-	{
-		Engine.Reset();
-		server.Start(0, 0);
-		Environment.SetEnvironmentVariable("PLAYERIO_API", "http://127.0.0.1:" + server.HttpPort + "/api");
-		// PlayerIO.QuickConnect keeps the channel (and so the address) of its first use for the
-		// whole process; each test has its own server.
-		typeof(PlayerIO).GetField("quickConnect", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		PlayerIO.UnityInit(new GameObject("Host").AddComponent<Host>());
-	}
-
-	public void Dispose()
-	{
-		server.Stop();
-	}
-
-	static object Run(Action<Action<object>> call)
-	{
-		object result = null;
-		call(r => result = r ?? "done");
-		Assert.True(Engine.RunUntil(() => result != null, 10), "no answer");
-		return result;
-	}
-
-	static Client Guest(string id)
-	{
-		return (Client)Run(done => PlayerIO.Connect("game", "public", id, null, null, null, c => done(c), e => done(e)));
-	}
-
-	static Client Register(string name)
-	{
-		object r = Run(done => PlayerIO.QuickConnect.SimpleRegister("game", name, "pw", null, null, null, null, null, null, c => done(c), e => done(e)));
-		if (r is Exception) throw (Exception)r;
-		return (Client)r;
-	}
-
-	static Peer Join(Client client, string id, string roomId, string roomType = "ServerV1009", string gameMode = "3")
-	{
-		Peer peer = new Peer { Id = id };
-		Dictionary<string, string> data = new Dictionary<string, string> { { "GameMode", gameMode }, { "ServerName", "test" }, { "MaxPlayers", "8" }, { "MapID", "1" } };
-		// The handler goes on in the join callback, as the game does, so no message is missed.
-		peer.Connection = (Connection)Run(done => client.Multiplayer.CreateJoinRoom(roomId, roomType, true, data, null, c =>
-		{
-			c.OnMessage += (sender, m) => peer.Got.Add(m);
-			done(c);
-		}, e => done(e)));
-		Assert.Equal(id, peer.Wait("YourPlayerID").GetString(0));
-		return peer;
 	}
 
 	[Fact]
@@ -132,11 +53,11 @@ public class ServerTests : IDisposable
 		Assert.NotNull(empty.PasswordError);
 		Assert.IsType<PlayerIOError>(Run(done => PlayerIO.QuickConnect.KongregateConnect("game", "42", "", null, c => done(c), e => done(e))));
 
-		HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, "http://127.0.0.1:" + server.HttpPort + "/api/30") { Content = new ByteArrayContent(new byte[0]) };
+		HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, "http://127.0.0.1:" + Server.HttpPort + "/api/30") { Content = new ByteArrayContent(new byte[0]) };
 		request.Headers.Add("playertoken", "forged");
 		Assert.Equal(0, new HttpClient().Send(request).Content.ReadAsByteArrayAsync().Result[0]);
 
-		PlayerIOError badKey = (PlayerIOError)Run(done => new Connection(new ServerEndpoint("127.0.0.1", server.TcpPort), "forged", null, c => done(c), e => done(e)));
+		PlayerIOError badKey = (PlayerIOError)Run(done => new Connection(new ServerEndpoint("127.0.0.1", Server.TcpPort), "forged", null, c => done(c), e => done(e)));
 		Assert.Contains("join key", badKey.Message);
 	}
 
@@ -267,7 +188,7 @@ public class ServerTests : IDisposable
 		Assert.False(admin.Has("ForcedDisconnect"));
 		admin.Connection.Send("ShutdownServer");
 		Assert.Equal("Guest1", a.Wait("ForcedDisconnect").GetString(0));
-		Assert.Equal("no rooms", server.Command("rooms"));
+		Assert.Equal("no rooms", Server.Command("rooms"));
 	}
 
 	[Fact]
@@ -290,10 +211,10 @@ public class ServerTests : IDisposable
 	public void ConsoleSendsTypedArguments()
 	{
 		Peer a = Join(Guest("Guest1"), "Guest1", "r");
-		Assert.StartsWith("sent", server.Command("send r * PlayerWasKilled Guest2 i:3 f:1.5 b:true s:\"two words\" word"));
+		Assert.StartsWith("sent", Server.Command("send r * PlayerWasKilled Guest2 i:3 f:1.5 b:true s:\"two words\" word"));
 		Message m = a.Wait("PlayerWasKilled");
 		Assert.Equal(new object[] { "Guest2", 3, 1.5f, true, "two words", "word" }, Enumerable.Range(0, 6).Select(i => m[(uint)i]));
-		Assert.StartsWith("no player", server.Command("send r Guest9 Ping"));
-		Assert.Contains("Guest1 (team 1)", server.Command("rooms"));
+		Assert.StartsWith("no player", Server.Command("send r Guest9 Ping"));
+		Assert.Contains("Guest1 (team 1)", Server.Command("rooms"));
 	}
 }
