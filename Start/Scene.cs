@@ -12,6 +12,7 @@ public static partial class Scene
     {
         Application.platform = Platform(buildTarget);
         Menu();
+        Voice();
     }
 
     static RuntimePlatform Platform(GameManager.BuildTargetTypes target)
