@@ -13,6 +13,7 @@ public static partial class Scene
         Application.platform = Platform(buildTarget);
         Menu();
         Voice();
+        Quality();
     }
 
     static RuntimePlatform Platform(GameManager.BuildTargetTypes target)

@@ -40,7 +40,7 @@ public class MouseLook : MonoBehaviour {
 	
 	Quaternion originalRotation;
 	
-	public static bool invertMouse = false;
+	public static bool invertMouse { get { return GameManager.invertLook; } }
 
 	public bool mouseLocked = false;
 	GameManager.ControllerTypes playerControllerType;

@@ -18,6 +18,12 @@ public class LODController : MonoBehaviour
 		QualityManager.UpdateBuildingVisibilityEvent += SetAllObjectsActive;
 	}
 	
+	// the event is static: a destroyed building must not get it after a scene change
+	private void OnDestroy()
+	{
+		QualityManager.UpdateBuildingVisibilityEvent -= SetAllObjectsActive;
+	}
+	
 	//set objects default visibility
 	private void Start()
 	{

@@ -179,6 +179,7 @@ namespace UnityEngine
         public float volume = 1f;
         public bool isPlaying;
         public string lastPlayed = "";
+        public float lastVolumeScale;
 
         public void Play()
         {
@@ -190,7 +191,10 @@ namespace UnityEngine
 
         public void PlayOneShot(AudioClip clip, float volumeScale)
         {
-            if (clip != null) lastPlayed = clip.name;
+            if (clip == null) return;
+            lastPlayed = clip.name;
+            lastVolumeScale = volumeScale;
+            isPlaying = true;
         }
 
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }

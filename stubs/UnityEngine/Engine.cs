@@ -1,8 +1,11 @@
 // Stand-in for the Unity engine (UnityEngine.dll): the player loop. Not a Unity class; it is what
 // the start program and the tests drive in place of the Unity player.
 //
-//   Engine.Reset()                     fresh state: no objects, prefabs, resources or scenes, time 0,
-//                                      input and GUI records cleared, fast mode.
+//   Engine.Reset()                     fresh state: no objects (OnDisable/OnDestroy run, as at
+//                                      quitting), prefabs, resources or scenes, time 0, input and GUI
+//                                      records cleared, engine settings at their defaults, 960x640
+//                                      screen and the machine's processor count (Screen.width/height,
+//                                      SystemInfo.processorCount may be set after it), fast mode.
 //   Engine.Prefab(name)                a GameObject outside the scene (no Awake/Start/Update) to add
 //                                      components and children to; Object.Instantiate copies it in.
 //                                      Engine.Child(parent, name) makes a child under a prefab or object.
@@ -60,8 +63,10 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (GameObject go in objects)
+            foreach (GameObject go in objects.ToArray())
             {
+                // As at quitting: OnDisable and OnDestroy, so handlers on static events go.
+                foreach (Component c in go.components.ToArray()) Ending(c, go.activeInHierarchy);
                 go.destroyed = true;
                 foreach (Component c in go.components) c.destroyed = true;
             }
@@ -79,7 +84,16 @@ namespace UnityEngine
             frameCount = 0;
             step = 0;
             quit = realTime = false;
-            Time.fixedDeltaTime = 0.02f;
+            Time.fixedStep = 0.02f;
+            Screen.width = 960;
+            Screen.height = 640;
+            SystemInfo.processorCount = Environment.ProcessorCount;
+            QualitySettings.level = 3;
+            QualitySettings.msaa = QualitySettings.textureLimit = 0;
+            Shader.maximumLOD = int.MaxValue;
+            Application.frameRate = -1;
+            RenderSettings.fogOn = false;
+            RenderSettings.ambient = RenderSettings.fogTint = new Color();
             Application.platform = RuntimePlatform.WindowsPlayer;
             Input.Reset();
             GUI.Reset();
@@ -93,6 +107,12 @@ namespace UnityEngine
         {
             lock (log) log.Add(line);
             Console.Out.WriteLine(line);
+        }
+
+        // An engine setting the game changed: one log line, as a user sees it changed.
+        internal static void Setting<T>(string name, T was, T value)
+        {
+            if (!Equals(was, value)) Debug.Log(name + " = " + string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}", value));
         }
 
         public static GameObject Prefab(string name) { return new GameObject(name, true); }
@@ -711,9 +731,25 @@ namespace UnityEngine
             if (parts.Length < 2) return "sendmessage OBJECT METHOD [ARG]\n";
             GameObject go = GameObject.Find(parts[0]);
             if (go == null) return "no active object named " + parts[0] + "\n";
-            if (parts.Length > 2) go.SendMessage(parts[1], parts[2]);
+            if (parts.Length > 2) go.SendMessage(parts[1], WebArgument(go, parts[1], parts[2]));
             else go.SendMessage(parts[1]);
             return "";
+        }
+
+        // A web page passes a number as a number: to a receiver that takes an int or a float.
+        static object WebArgument(GameObject go, string methodName, string text)
+        {
+            float number;
+            if (!float.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out number)) return text;
+            foreach (Component c in go.components)
+                foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                    if (m.Name == methodName && m.GetParameters().Length == 1)
+                    {
+                        Type p = m.GetParameters()[0].ParameterType;
+                        if (p == typeof(float)) return number;
+                        if (p == typeof(int)) return (int)number;
+                    }
+            return text;
         }
 
         static string FindCommand(string name)

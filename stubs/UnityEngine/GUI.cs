@@ -2,10 +2,10 @@
 // GUIStyle, GUIContent, Event). Nothing is drawn: each control OnGUI draws is recorded (kind, text
 // or value, window), numbered in drawing order. Each frame OnGUI runs a Layout pass, then one input
 // pass when the console queued an input (a click: MouseUp; a key or typed text: KeyDown; a slide:
-// MouseDrag), then a Repaint pass, whose record is what the console's `screen` prints. A Button or
-// Toggle answers the click only in the input pass; a RepeatButton held by a click answers in every
-// pass of that frame; TextField/PasswordField return the typed text and HorizontalSlider the value
-// slid, once.
+// MouseDrag), then a Repaint pass, whose record is what the console's `screen` prints (with the
+// GUI.matrix scale when it is not 1). A Button or Toggle answers the click only in the input pass;
+// a RepeatButton held by a click answers in every pass of that frame; TextField/PasswordField
+// return the typed text and HorizontalSlider the value slid, once.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -155,6 +155,7 @@ namespace UnityEngine
                 s.AppendLine(string.Format("{0,4} {1,-14} \"{2}\"{3}", c.number, c.kind, c.text.Replace("\n", "\\n"),
                     c.window < 0 ? "" : "  [window " + c.window + (string.IsNullOrEmpty(c.windowTitle) ? "" : " \"" + c.windowTitle + "\"") + "]"));
             if (screen.Count == 0) s.AppendLine("(nothing drawn)");
+            else if (matrix.scale.x != 1) s.AppendLine(string.Format(CultureInfo.InvariantCulture, "(GUI.matrix scale {0:0.###})", matrix.scale.x));
             return s.ToString();
         }
 

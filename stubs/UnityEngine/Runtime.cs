@@ -3,7 +3,8 @@
 // Application (LoadLevel runs the registered scene builders, ExternalEval/OpenURL are logged,
 // Quit ends the loop), SystemInfo, QualitySettings, Shader, RenderSettings, PlayerPrefs (kept in
 // one file in the working folder), Resources (registered assets), WWW/AssetBundle, Physics (finds
-// nothing), Gizmos and StaticBatchingUtility. Values set are kept and read back.
+// nothing), Gizmos and StaticBatchingUtility. Values set are kept and read back; a change of an
+// engine setting (quality, shader LOD, frame rate, fixed step, fog, ambient light) is logged.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -22,7 +23,8 @@ namespace UnityEngine
     {
         public static float time { get { return (float)(Engine.inFixed ? Engine.fixedTime : Engine.time); } }
         public static float deltaTime { get { return Engine.inFixed ? fixedDeltaTime : Engine.deltaTime; } }
-        public static float fixedDeltaTime = 0.02f;
+        internal static float fixedStep = 0.02f;
+        public static float fixedDeltaTime { get { return fixedStep; } set { Engine.Setting("Time.fixedDeltaTime", fixedStep, value); fixedStep = value; } }
         public static int frameCount { get { return Engine.frameCount; } }
     }
 
@@ -93,8 +95,9 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get { return 960; } }
-        public static int height { get { return 640; } }
+        // A fixed 960x640 screen; a test may set another size (Engine.Reset restores it).
+        public static int width { get; set; } = 960;
+        public static int height { get; set; } = 640;
         public static float dpi { get { return 96; } }
         public static bool lockCursor;
         public static bool fullScreen;
@@ -102,7 +105,7 @@ namespace UnityEngine
 
         public static void SetResolution(int width, int height, bool fullscreen)
         {
-            Debug.Log("Screen.SetResolution " + width + "x" + height + (fullscreen ? " full screen" : "") + " (the screen stays 960x640)");
+            Debug.Log("Screen.SetResolution " + width + "x" + height + (fullscreen ? " full screen" : "") + " (the screen stays " + Screen.width + "x" + Screen.height + ")");
             fullScreen = fullscreen;
         }
     }
@@ -112,7 +115,8 @@ namespace UnityEngine
     public static class Application
     {
         public static RuntimePlatform platform = RuntimePlatform.WindowsPlayer;
-        public static int targetFrameRate = -1;
+        internal static int frameRate = -1;
+        public static int targetFrameRate { get { return frameRate; } set { Engine.Setting("Application.targetFrameRate", frameRate, value); frameRate = value; } }
         public static string loadedLevelName = "";
 
         public static void LoadLevel(string name) { Engine.LoadLevel(name, false); }
@@ -129,31 +133,41 @@ namespace UnityEngine
 
     public static class SystemInfo
     {
-        public static int processorCount { get { return Environment.ProcessorCount; } }
+        // The machine's count (DOTNET_PROCESSOR_COUNT sets it for a run); a test may set another
+        // (Engine.Reset restores it).
+        public static int processorCount { get; set; } = Environment.ProcessorCount;
         public static string graphicsDeviceVendor { get { return "none"; } }
         public static string deviceModel { get { return Environment.MachineName; } }
     }
 
     public static class QualitySettings
     {
-        static int level = 3;
-        public static int antiAliasing;
-        public static int masterTextureLimit;
+        internal static int level = 3, msaa, textureLimit;
+        public static int antiAliasing { get { return msaa; } set { Engine.Setting("QualitySettings.antiAliasing", msaa, value); msaa = value; } }
+        public static int masterTextureLimit { get { return textureLimit; } set { Engine.Setting("QualitySettings.masterTextureLimit", textureLimit, value); textureLimit = value; } }
 
         public static int GetQualityLevel() { return level; }
-        public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
+
+        public static void SetQualityLevel(int index, bool applyExpensiveChanges)
+        {
+            Engine.Setting("QualitySettings quality level", level, index);
+            level = index;
+        }
     }
 
     public static class Shader
     {
-        public static int globalMaximumLOD = int.MaxValue;
+        internal static int maximumLOD = int.MaxValue;
+        public static int globalMaximumLOD { get { return maximumLOD; } set { Engine.Setting("Shader.globalMaximumLOD", maximumLOD, value); maximumLOD = value; } }
     }
 
     public static class RenderSettings
     {
-        public static Color ambientLight;
-        public static bool fog;
-        public static Color fogColor;
+        internal static Color ambient, fogTint;
+        internal static bool fogOn;
+        public static Color ambientLight { get { return ambient; } set { Engine.Setting("RenderSettings.ambientLight", ambient, value); ambient = value; } }
+        public static bool fog { get { return fogOn; } set { Engine.Setting("RenderSettings.fog", fogOn, value); fogOn = value; } }
+        public static Color fogColor { get { return fogTint; } set { Engine.Setting("RenderSettings.fogColor", fogTint, value); fogTint = value; } }
     }
 
     public static class PlayerPrefs
