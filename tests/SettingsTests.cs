@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -11,6 +12,20 @@ public class SettingsTests : Harness
 	public SettingsTests() : base(false)
 	{
 		FreshQualityManager();
+		// The settings the screens flip, as a started game has them.
+		GameManager.invertLook = GameManager.autoLeveling = GameManager.allowMusic = GameManager.allowEffectParticles = false;
+		GameManager.allowEffectFog = GameManager.allowVoiceChat = true;
+		GameManager.musicVolume = GameManager.soundVolume = 0.5f;
+		GameManager.voiceVolume = 1f;
+		GameManager.joinedroom = GameManager.joinedVoiceRoom = false;
+		GameSoundManager.isInPlayMode = false;
+		VoiceChatRecorder.Instance = null;
+	}
+
+	public new void Dispose()
+	{
+		Scene.buildTarget = GameManager.BuildTargetTypes.UnityEditor;
+		base.Dispose();
 	}
 
 	// QualityManager's selections are statics that change the engine only when they change: each
@@ -27,18 +42,34 @@ public class SettingsTests : Harness
 	{
 		SystemInfo.processorCount = cores;
 		Scene.Build();
+		// Until the start registers its map scenes (Scene.Map.cs): a map scene with what joining reads.
+		Engine.RegisterScene("MainAssets", () => { });
+		Engine.RegisterScene("ZombieInfestedMountains", () => new GameObject("ScenePackageManager").AddComponent<ScenePackageManager>());
 		Engine.Frames(2);
 	}
 
-	// The number of the control drawn with this text nearest the line holding label: before it
-	// for "<" (a row's left arrow), else after it.
-	static string At(string label, string text)
+	// Logged in as a guest, in a game room of the start's map (CREATE SERVER, NEXT, CREATE NOW):
+	// the Deploy screen.
+	static void InRoom()
+	{
+		Cmd("click Play as Guest");
+		Shows("CREATE SERVER");
+		Cmd("click CREATE SERVER");
+		Cmd("click NEXT");
+		Cmd("click CREATE NOW");
+		Shows("GRAPHICS OPTIONS");
+	}
+
+	// The number of a row's control: a toggle or "<" drawn before the row's label, a slider or ">"
+	// after it.
+	static string At(string label, string control)
 	{
 		string[] lines = Screen().Split('\n');
 		int from = Array.FindIndex(lines, l => l.Contains("\"" + label + "\""));
 		Assert.True(from >= 0, label + " not shown\n" + Screen());
-		var near = text == "<" ? lines.Take(from).Reverse() : lines.Skip(from);
-		return near.First(l => l.Contains("\"" + text + "\"")).Trim().Split(' ')[0];
+		string match = control == "Toggle" || control == "Slider" ? " " + control + " " : "\"" + control + "\"";
+		var near = control == "<" || control == "Toggle" ? lines.Take(from).Reverse() : lines.Skip(from);
+		return near.First(l => l.Contains(match)).Trim().Split(' ')[0];
 	}
 
 	[Fact]
@@ -91,7 +122,165 @@ public class SettingsTests : Harness
 		Assert.Equal(0, QualitySettings.masterTextureLimit);
 		Assert.Contains("\"HIGH\"", Screen());
 
-		Cmd("slide " + At("Scale Menu", "0 (0..15)") + " 7");
+		Cmd("slide " + At("Scale Menu", "Slider") + " 7");
 		Assert.Equal(scale + 0.7f, GUI.matrix.scale.x, 3);
+	}
+
+	[Fact]
+	public void OptionsScreenDrivesTheEngineSettings()
+	{
+		Start(2);
+		InRoom();
+		Cmd("click GRAPHICS OPTIONS");
+
+		Cmd("click " + At("Shader Quality", ">"));
+		Assert.Equal(300, Shader.globalMaximumLOD);
+		Cmd("click " + At("Texture Quality", "<"));
+		Assert.Equal(3, QualitySettings.masterTextureLimit);
+		Cmd("click " + At("Frame Rate", "<"));
+		Assert.Equal(20, Application.targetFrameRate);
+		Assert.Equal(0.05f, Time.fixedDeltaTime);
+		Assert.Contains("\"20 FPS\"", Screen());
+		Cmd("click " + At("View Distance", "<"));
+		Assert.Equal(5, QualityManager.cameraDrawDistanceSelectedID);
+		Assert.Contains("\"ULTRA\"", Screen());
+		Cmd("click " + At("8x MSAA", "Toggle"));
+		Assert.Equal(8, QualitySettings.antiAliasing);
+		Cmd("click " + At("8x MSAA", "Toggle"));
+		Assert.Equal(0, QualitySettings.antiAliasing);
+
+		Cmd("click " + At("Fog", "Toggle"));
+		Assert.False(GameManager.allowEffectFog);
+		Cmd("click " + At("Particle", "Toggle"));
+		Assert.True(GameManager.allowEffectParticles);
+		bool fill = GameManager.allowHealthIndicator, blood = GameManager.allowBloodEffects;
+		Cmd("click " + At("Injured Health", "Toggle"));
+		Assert.Equal(!fill, GameManager.allowHealthIndicator);
+		Cmd("click " + At("Blood", "Toggle"));
+		Assert.Equal(!blood, GameManager.allowBloodEffects);
+
+		// MainMenu's GRAPHICS opens the same screen.
+		Cmd("click MENU");
+		Cmd("click GRAPHICS");
+		Assert.Contains("\"20 FPS\"", Screen());
+	}
+
+	[Fact]
+	public void ControlsScreenSetsLookAndLayout()
+	{
+		Start(2);
+		InRoom();
+		Cmd("click MENU");
+		Cmd("click CONTROLS");
+		float scale = GUI.matrix.scale.x;
+
+		Cmd("click " + At("Invert", "Toggle"));
+		Assert.True(MouseLook.invertMouse);
+		Cmd("click " + At("Auto", "Toggle"));
+		Assert.True(GameManager.autoLeveling);
+		Cmd("slide " + At("Look Sensitivity", "Slider") + " 20");
+		Cmd("slide " + At("Zoom Sensitivity", "Slider") + " 5");
+		Cmd("slide " + At("Scale Menu", "Slider") + " 7");
+		Cmd("slide " + At("Scale Controls", "Slider") + " 10");
+		Cmd("slide " + At("Vertical Controls Position", "Slider") + " 500");
+		Cmd("slide " + At("Left Controls Spacing", "Slider") + " 100");
+		Cmd("slide " + At("Right Controls Spacing", "Slider") + " 200");
+		Assert.Equal(new[] { 20f, 5f, 10f, 500f, 100f, 200f }, new[] { GameManagerMenu.optionSensitivityMultiplier, GameManagerMenu.optionZoomSensitivityMultiplier,
+			GameManagerMenu.guiScaleOffset, GameManagerMenu.guiYOffset, GameManagerMenu.guiXOffsetLeftSide, GameManagerMenu.guiXOffsetRightSide });
+		Assert.Equal(scale + 0.7f, GUI.matrix.scale.x, 3);
+	}
+
+	[Fact]
+	public void AudioScreenStartsAndStopsTheSongAndSetsVolumes()
+	{
+		Start(2);
+		InRoom();
+		Cmd("click MENU");
+		Cmd("click AUDIO");
+		AudioSource music = GameObject.Find("GameSoundManager").GetComponent<AudioSource>();
+
+		Cmd("slide " + At("Music Volume", "Slider") + " 0.2");
+		Cmd("click " + At("Music", "Toggle"));
+		Assert.True(music.isPlaying);
+		Assert.Equal("ScaryNight", music.lastPlayed);
+		Assert.Equal(0.2f, music.lastVolumeScale);
+		Cmd("click " + At("Music", "Toggle"));
+		Assert.False(music.isPlaying);
+		Cmd("slide " + At("Effects Volume", "Slider") + " 0.9");
+		Cmd("slide " + At("Voice Volume", "Slider") + " 0.3");
+		Assert.Equal(new[] { 0.2f, 0.9f, 0.3f }, new[] { GameManager.musicVolume, GameManager.soundVolume, GameManager.voiceVolume });
+		Assert.DoesNotContain("Voice Chat", Screen());
+
+		// In a voice room the screen also turns voice chat off: push to talk then sends nothing.
+		Cmd("click VOICE CHAT");
+		Shows("CREATE SERVER");
+		Cmd("click CREATE SERVER");
+		Cmd("click CREATE NOW");
+		Shows("GROUP 1 ( 1 / 8 )");
+		Cmd("click MENU");
+		Cmd("click AUDIO");
+		Cmd("click " + At("Voice Chat", "Toggle"));
+		Assert.False(GameManager.allowVoiceChat);
+		Cmd("click VOICE CHAT");
+		Cmd("click PUSH TO TALK");
+		Assert.False(VoiceChatRecorder.Instance.voiceButtonIsDown);
+		Assert.Contains("\"PUSH TO TALK\"", Screen());
+	}
+
+	[Theory]
+	[InlineData(GameManager.BuildTargetTypes.AndroidGooglePlay, "futureGoogle", "futureGoogle")]
+	[InlineData(GameManager.BuildTargetTypes.Standalone, "updateLink", "premiumVersionLink")]
+	[InlineData(GameManager.BuildTargetTypes.UnityEditor, null, null)]
+	public void MainMenuCloseAndUpdateLinksFollowTheBuildTarget(GameManager.BuildTargetTypes target, string update, string premium)
+	{
+		Scene.buildTarget = target;
+		Start(2);
+		InRoom();
+		Cmd("click MENU");
+		if (update == null)
+		{
+			Assert.DoesNotContain("UPDATES", Screen());
+			Assert.DoesNotContain("DISCONNECT AND CLOSE", Screen());
+			return;
+		}
+		Cmd("click CHECK FOR UPDATES");
+		Cmd("click CHECK FOR PREMIUM UPDATES");
+		Assert.Equal(new[] { "Application.OpenURL: https://example.com/" + update, "Application.OpenURL: https://example.com/" + premium },
+			Engine.Log.Where(l => l.StartsWith("Application.OpenURL")));
+		Cmd("click DISCONNECT AND CLOSE THE GAME");
+		Assert.Contains("Application.Quit", Engine.Log);
+	}
+
+	[Fact]
+	public void PremiumGateStaysInForce()
+	{
+		// A free build: the inspector's thisVersionIsPremium off.
+		Scene.Build();
+		GameObject.Find("PlayerIOSettings").GetComponent<GameManager>().thisVersionIsPremium = false;
+		Engine.Frames(2);
+		// Another player's map builder server on the premium map.
+		Dictionary<string, string> data = new Dictionary<string, string> { { "MaxPlayers", "8" }, { "MapID", "Zombie Island" }, { "ServerName", "island" },
+			{ "GameMode", "1" }, { "ServerCreator", "" }, { "CurrentPing", "" } };
+		Run(done => Guest("Guest9").Multiplayer.CreateJoinRoom("3.1.2.3", "EditorV1009", true, data, null, c => done(c), e => done(e)));
+
+		Cmd("click Play as Guest");
+		Shows("CREATE SERVER");
+		Cmd("sendmessage PlayerIOSettings ListEditorRooms");
+		Shows("island");
+		Cmd("click JOIN");
+		Shows("UPGRADE");
+		Cmd("click UPGRADE");
+		Assert.Contains("Application.OpenURL: https://example.com/premiumVersionLink", Engine.Log);
+		Cmd("click BACK");
+		Shows("CREATE SERVER");
+
+		// CREATE NOW on the premium map (no profile of MapManager carries it: the menu's selection
+		// stands for one) leads to the same screen and creates no room.
+		Cmd("click CREATE SERVER");
+		Cmd("click NEXT");
+		GameManagerMenu.thisInstance.selectedMapID = "Zombie Island";
+		Cmd("click CREATE NOW");
+		Shows("UPGRADE");
+		Assert.DoesNotContain("ServerV1009", Server.Command("rooms"));
 	}
 }
