@@ -1254,6 +1254,7 @@ public class GameManager : MonoBehaviour
 			case ConnectionResultTypes.LoginConnectionFailedRetrying:
 				gameManagerMenu.loginTitleMessage = "Login has Failed - Retrying";
 				gameManagerMenu.displayScreenType = GameManagerMenu.DisplayScreenTypes.LoginFailedRetryingScreen;
+				gameManagerMenu.loginAttempts++;
 				
 				// try reconnecting every 10 seconds
 				Invoke("RestartLoginConnection", 10);

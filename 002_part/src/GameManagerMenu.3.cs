@@ -34,9 +34,6 @@ public partial class GameManagerMenu : MonoBehaviour
 
 	private void GlobalFailedLoginRetryingScreen(int id)
 	{
-		// This window function runs on every IMGUI event while the screen is shown, so the counter
-		// rises with each call, not once per login attempt.
-		this.loginAttempts++;
 		GUILayout.Label("Login Attempt #" + this.loginAttempts + " Failed, Retrying in 10 seconds", new GUILayoutOption[0]);
 		GUI.DragWindow();
 	}

@@ -224,7 +224,8 @@ public partial class GameManagerMenu : MonoBehaviour {
     [System.NonSerialized]
     public Texture2D checkOff;
 
-    private int loginAttempts = 0;
+    [System.NonSerialized]
+    public int loginAttempts = 0;
 
     private float margin = 30f;
 
