@@ -14,6 +14,7 @@ public static partial class Scene
         Menu();
         Voice();
         Quality();
+        Map();
     }
 
     static RuntimePlatform Platform(GameManager.BuildTargetTypes target)

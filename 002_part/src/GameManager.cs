@@ -2770,7 +2770,7 @@ public class GameManager : MonoBehaviour
 					if (players[m.GetString(0)].playerVehicleType == 1 )
 					{
 						// send animation update for walking and running
-						players[m.GetString(0)].animationComponent.SetShootingState(m.GetInt(1));
+						players[m.GetString(0)].animationComponent.SetShootingState(m.GetInt(7));
 						
 						// if far away then get to them faster
 						if (distanceToTravel > 60)
@@ -2886,7 +2886,7 @@ public class GameManager : MonoBehaviour
 					{
 						// set vehicle type to vehicle selected
 						GameObject _VehicleManager = GameObject.Find("VehicleManager");
-						_VehicleManager.SendMessage("SetVehicleType", m.GetInt(2));
+						_VehicleManager.SendMessage("SetVehicleType", (VehicleManager.VehicleTypes)m.GetInt(2));
 
 						// move player to that spot
 						VehicleManager.currentFPSPlayer.transform.position = go.transform.position;
@@ -2933,7 +2933,7 @@ public class GameManager : MonoBehaviour
 					if (GameObject.Find("VehicleManager"))
 					{
 						GameObject _VehicleManager = GameObject.Find("VehicleManager");
-						_VehicleManager.SendMessage("SetVehicleType", 1);
+						_VehicleManager.SendMessage("SetVehicleType", VehicleManager.VehicleTypes.Soldier);
 					}
 					
 					VehicleManager.currentFPSPlayer.transform.position = tempPlayerPosition;

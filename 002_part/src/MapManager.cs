@@ -32,6 +32,10 @@ public class MapManager : MonoBehaviour {
 		GetMapProfile("10").availableMaxPlayersList.Add(32);
 		GetMapProfile("10").availableMaxPlayersList.Add(24);
 		
+		// The Docks (MapManagerCustom's profile): the default map and the map builder's map.
+		CreateMapProfile("The Docks", "The Docks", "Dockyard", "Small", "TheDocks", theDocksSelectionIcon, 101);
+		GetMapProfile("The Docks").availableGameModesList.AddRange(new[] { GameManager.GameModeTypes.TDM, GameManager.GameModeTypes.CTP });
+		GetMapProfile("The Docks").availableMaxPlayersList.AddRange(new[] { 24, 32, 48, 8, 16 });
 	}
 	
 	void CreateMapProfile (string passedMapID, string passedMapName, string passedSceneName, string passedMapSize, string passedSongName, Texture2D passedMapSelectionIcon, int passedMapVersionNumber) 

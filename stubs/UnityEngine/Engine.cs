@@ -19,8 +19,8 @@
 //   Engine.Frames(n), Engine.RunUntil(condition, realSeconds)
 //                                      fast mode for tests: each frame advances Time by one fixed step.
 //   Engine.Command(line)               one console command (screen, click, type, slide, key, hold,
-//                                      release, axis, sendmessage, find, wait, quit); returns and prints
-//                                      its output.
+//                                      release, axis, sendmessage, pause, resume, find, wait, quit);
+//                                      returns and prints its output.
 //   Engine.Run(console)                real time, about 50 frames a second, console lines read on a
 //                                      background thread and run between frames; ends on quit,
 //                                      Application.Quit or the end of input.
@@ -271,6 +271,8 @@ namespace UnityEngine
                     object[] args = chosen.GetParameters().Length == 0 ? null : new object[] { value };
                     try
                     {
+                        // The value reaches only a parameter of its own type: no conversion, as in Unity.
+                        if (args != null && !chosen.GetParameters()[0].ParameterType.IsInstanceOfType(value)) throw new ArgumentException();
                         object result = chosen.Invoke(c, args);
                         if (result is IEnumerator) StartCoroutine((MonoBehaviour)c, (IEnumerator)result);
                     }
@@ -689,6 +691,8 @@ namespace UnityEngine
                     case "release": Input.Hold(rest, false); break;
                     case "axis": output.Append(Input.SetAxis(rest)); break;
                     case "sendmessage": output.Append(SendMessageCommand(rest)); break;
+                    case "pause":
+                    case "resume": Pause(verb == "pause"); break;
                     case "find": output.Append(FindCommand(rest)); break;
                     case "wait":
                         double seconds;
@@ -701,7 +705,7 @@ namespace UnityEngine
                         }
                         break;
                     case "quit": Application.Quit(); break;
-                    default: output.AppendLine("unknown command: " + verb + " (screen, click, type, slide, key, hold, release, axis, sendmessage, find, wait, quit)"); break;
+                    default: output.AppendLine("unknown command: " + verb + " (screen, click, type, slide, key, hold, release, axis, sendmessage, pause, resume, find, wait, quit)"); break;
                 }
             }
             finally
@@ -750,6 +754,14 @@ namespace UnityEngine
                         if (p == typeof(int)) return (int)number;
                     }
             return text;
+        }
+
+        // What the player does when the application goes to the background and comes back:
+        // OnApplicationPause(true / false) on the scripts of every active object.
+        static void Pause(bool paused)
+        {
+            foreach (GameObject go in objects.ToArray())
+                if (!go.destroyed && go.activeInHierarchy) Deliver(go, "OnApplicationPause", paused);
         }
 
         static string FindCommand(string name)
