@@ -272,7 +272,7 @@ namespace UnityEngine
                     try
                     {
                         // The value reaches only a parameter of its own type: no conversion, as in Unity.
-                        if (args != null && !chosen.GetParameters()[0].ParameterType.IsInstanceOfType(value)) throw new ArgumentException();
+                        if (value != null && args != null && !chosen.GetParameters()[0].ParameterType.IsInstanceOfType(value)) throw new ArgumentException();
                         object result = chosen.Invoke(c, args);
                         if (result is IEnumerator) StartCoroutine((MonoBehaviour)c, (IEnumerator)result);
                     }
