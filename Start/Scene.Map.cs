@@ -3,7 +3,8 @@
 // VehicleManager with its rigs and cameras, BoundaryManager, GlobalMenuLocation(T2), the spawn
 // points, ScenePackageManager with its packages, the WeaponManager tag), and the prefabs
 // GameManager instantiates (player proxy, dead splash, bullets). Other areas add what their part of
-// a map scene holds to mapParts (keyed by area, so building the scene again replaces, not repeats).
+// a map scene holds to mapParts (keyed by area, so building the scene again replaces, not repeats);
+// Build runs Map right after Menu, so the areas after it can add to these prefabs.
 using System;
 using System.Collections.Generic;
 using UnityEngine;

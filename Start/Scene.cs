@@ -12,9 +12,9 @@ public static partial class Scene
     {
         Application.platform = Platform(buildTarget);
         Menu();
+        Map();
         Voice();
         Quality();
-        Map();
     }
 
     static RuntimePlatform Platform(GameManager.BuildTargetTypes target)
