@@ -27,13 +27,27 @@ public static partial class Scene
         guiDisplay.playerIOSettings = GameObject.Find("PlayerIOSettings");
         guiDisplay.skin = Skin("guiDisplaySkin");
         display.AddComponent<DontDestroyThisObject>();
+
+        mapParts["Quality"] = QualityMap;
     }
 
-    internal static void QualityMap()
+    static void QualityMap()
     {
+        // The rigs' cameras follow the camera quality; the soldier turns with MouseLook (the
+        // player's yaw, its camera's pitch) in the Player hierarchy that gets Freeze/UnFreeze.
+        VehicleManager vehicles = GameObject.Find("VehicleManager").GetComponent<VehicleManager>();
+        foreach (GameObject camera in new[] { vehicles.inActiveFPSCamera, vehicles.soldierFPSCamera, vehicles.helicopterFPSCamera, vehicles.editorCameraFPSCamera })
+            camera.AddComponent<CameraQualityController>();
+        vehicles.soldierFPSPlayer.AddComponent<MouseLook>().axes = MouseLook.RotationAxes.MouseX;
+        // The labels' fallback target while no Player is about.
+        vehicles.inActiveFPSPlayer.tag = "TemporaryPlayer";
+        vehicles.soldierFPSCamera.AddComponent<MouseLook>().axes = MouseLook.RotationAxes.MouseY;
+
         GameObject environment = new GameObject("Environment");
         environment.AddComponent<FogQualityController>();
-        environment.AddComponent<AmbLightQualityController>();
+        AmbLightQualityController ambient = environment.AddComponent<AmbLightQualityController>();
+        ambient.ambColorAdvanced = new Color(0.4f, 0.4f, 0.4f);
+        ambient.ambColorVertexLit = new Color(0.2f, 0.2f, 0.2f);
         DayAndNight dayAndNight = environment.AddComponent<DayAndNight>();
         dayAndNight.bgStatic = dayAndNight.bgTo12Day = new Color(0.5f, 0.6f, 0.7f);
         dayAndNight.fogStatic = dayAndNight.fogTo12Day = new Color(0.6f, 0.6f, 0.6f);
@@ -59,12 +73,12 @@ public static partial class Scene
         LODTriggers();
 
         Shown("Clouds").AddComponent<CloudMover>();
-        Shown("Foliage").AddComponent<HideMeshByDistance>();
-        Label("ItemNameTag").AddComponent<ItemNameTag>();
-        Label("AlliedOutpost").AddComponent<AlliedOutpostDistance>();
-        Label("CapturePointLabel").AddComponent<CapturePointLabel>();
-        Label("SelectedObjectIcon").AddComponent<SelectedObjectIcons>();
-        Label("ChatText").AddComponent<chatclear>();
+        Shown("Foliage", 100).AddComponent<HideMeshByDistance>();
+        Label("ItemNameTag", 5).AddComponent<ItemNameTag>();
+        Label("AlliedOutpost", 300).AddComponent<AlliedOutpostDistance>();
+        Label("CapturePointLabel", 50).AddComponent<CapturePointLabel>();
+        Label("SelectedObjectIcon", 0).AddComponent<SelectedObjectIcons>();
+        Label("ChatText", 0).AddComponent<chatclear>();
         VertexColoring rock = Part(null, "Rock").AddComponent<VertexColoring>();
         rock.self = true;
         rock.selfColor = new Color(0.4f, 0.35f, 0.3f);
@@ -145,18 +159,20 @@ public static partial class Scene
         return sphere.AddComponent<SphereCollider>();
     }
 
-    // An object with a renderer (a blank material).
-    static GameObject Shown(string name)
+    // An object with a renderer (a blank material), z ahead of where the menu parks the player
+    // (GlobalMenuLocation).
+    static GameObject Shown(string name, float z = 0)
     {
         GameObject shown = new GameObject(name);
+        shown.transform.position = GameObject.Find("GlobalMenuLocation").transform.position + new Vector3(0, 0, z);
         shown.AddComponent<MeshRenderer>();
         return shown;
     }
 
     // A 3D text label: TextMesh and its renderer.
-    static GameObject Label(string name)
+    static GameObject Label(string name, float z)
     {
-        GameObject label = Shown(name);
+        GameObject label = Shown(name, z);
         label.AddComponent<TextMesh>();
         return label;
     }

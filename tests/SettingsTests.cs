@@ -7,7 +7,7 @@ using Xunit;
 
 // The settings: start-up presets, the settings screens and the engine settings they drive, and the
 // in-scene behaviours that follow them, through the start's scene and the console.
-public class SettingsTests : Harness
+public class SettingsTests : Harness, IDisposable
 {
 	public SettingsTests() : base(false)
 	{
@@ -20,6 +20,7 @@ public class SettingsTests : Harness
 		GameManager.joinedroom = GameManager.joinedVoiceRoom = false;
 		GameSoundManager.isInPlayMode = false;
 		VoiceChatRecorder.Instance = null;
+		VehicleManager.currentVehicleType = VehicleManager.VehicleTypes.None;
 	}
 
 	public new void Dispose()
@@ -42,9 +43,6 @@ public class SettingsTests : Harness
 	{
 		SystemInfo.processorCount = cores;
 		Scene.Build();
-		// Until the start registers its map scenes (Scene.Map.cs): a map scene with what joining reads.
-		Engine.RegisterScene("MainAssets", () => { });
-		Engine.RegisterScene("ZombieInfestedMountains", () => new GameObject("ScenePackageManager").AddComponent<ScenePackageManager>());
 		Engine.Frames(2);
 	}
 
@@ -58,6 +56,14 @@ public class SettingsTests : Harness
 		Cmd("click NEXT");
 		Cmd("click CREATE NOW");
 		Shows("GRAPHICS OPTIONS");
+	}
+
+	// From any in-room screen: DEPLOY, then DEPLOY NOW once the spawn timer allows it.
+	static void Deploy()
+	{
+		Cmd("click DEPLOY");
+		Shows("DEPLOY NOW");
+		Cmd("click DEPLOY NOW");
 	}
 
 	// The number of a row's control: a toggle or "<" drawn before the row's label, a slider or ">"
@@ -188,6 +194,24 @@ public class SettingsTests : Harness
 		Assert.Equal(new[] { 20f, 5f, 10f, 500f, 100f, 200f }, new[] { GameManagerMenu.optionSensitivityMultiplier, GameManagerMenu.optionZoomSensitivityMultiplier,
 			GameManagerMenu.guiScaleOffset, GameManagerMenu.guiYOffset, GameManagerMenu.guiXOffsetLeftSide, GameManagerMenu.guiXOffsetRightSide });
 		Assert.Equal(scale + 0.7f, GUI.matrix.scale.x, 3);
+
+		// The soldier's camera pitches with MouseLook, which disables itself at Start: the controls
+		// script that enables it is not in the checkout, so the test does.
+		Deploy();
+		Engine.Frames(1);
+		Transform camera = GameObject.Find("SoldierFPSCamera").transform;
+		camera.GetComponent<MouseLook>().enabled = true;
+		Cmd("axis Mouse Y 1");
+		Engine.Frames(3);
+		Assert.True(camera.forward.y < 0, "inverted, moving the mouse up looks down");
+		Cmd("key Tab");
+		Cmd("click MENU");
+		Cmd("click CONTROLS");
+		Cmd("click " + At("Invert", "Toggle"));
+		Cmd("click DEPLOY");
+		Cmd("click RESUME");
+		Engine.Frames(10);
+		Assert.True(camera.forward.y > 0, "moving the mouse up looks up");
 	}
 
 	[Fact]
@@ -282,5 +306,179 @@ public class SettingsTests : Harness
 		Cmd("click CREATE NOW");
 		Shows("UPGRADE");
 		Assert.DoesNotContain("ServerV1009", Server.Command("rooms"));
+	}
+
+	static T Find<T>(string name) where T : class
+	{
+		return GameObject.Find(name).GetComponent<T>();
+	}
+
+	[Fact]
+	public void GraphicsSettingsReachTheMapsBehaviours()
+	{
+		Start(2);
+		InRoom();
+		Camera camera = Find<Camera>("InActiveFPSCamera");
+		Assert.Equal(900f, camera.farClipPlane);
+		Assert.True(RenderSettings.fog);
+		Assert.Equal(CameraClearFlags.SolidColor, camera.clearFlags);
+		Assert.Equal(Find<DayAndNight>("Environment").bgStatic, camera.backgroundColor);
+		Assert.Equal(250f, Terrain.activeTerrain.treeDistance);
+		Assert.False(Find<Light>("TreeLight").enabled);
+
+		Cmd("click GRAPHICS OPTIONS");
+		Cmd("click " + At("View Distance", ">"));
+		Assert.Equal(4000f, camera.farClipPlane);
+		Assert.Equal(80f, Find<SphereCollider>("TriggerInsideDetailObjects").radius);
+		Cmd("click " + At("Fog", "Toggle"));
+		Engine.Frames(2);
+		Assert.False(RenderSettings.fog);
+
+		// Settings no screen of the checkout offers: the real-lights and lighting quality values.
+		GameManager.allowEffectAdvancedTextures = false;
+		Cmd("wait 1.1");
+		Assert.False(Find<Light>("Sun").enabled);
+		GameManager.allowEffectAdvancedTextures = true;
+		QualityManager.lightingQualitySelectedID = 1;
+		Assert.Equal(Find<AmbLightQualityController>("Environment").ambColorAdvanced, RenderSettings.ambientLight);
+
+		// DEPLOY NOW changes the camera: DayAndNight follows VehicleManager's event.
+		Deploy();
+		Assert.Same(GameObject.Find("SoldierFPSCamera"), Find<DayAndNight>("Environment").currentCamera);
+		Assert.True(Find<MeshRenderer>("Clouds").sharedMaterial.mainTextureOffset.x > 0);
+	}
+
+	// Another player joins the game's room through the library.
+	Peer Another()
+	{
+		string room = Server.Command("rooms").Split('\n').First(l => l.Contains(GameManager.yourPlayerID)).Split(' ')[0];
+		Peer other = Join(Guest("Guest2"), "Guest2", room);
+		Until(() => GameObject.Find("Guest2") != null, "no proxy");
+		return other;
+	}
+
+	[Fact]
+	public void BuildingsAndDistanceLodFollowTriggersAndQuality()
+	{
+		Start(1);
+		InRoom();
+		Renderer walls = Find<Renderer>("Walls"), furniture = Find<Renderer>("Furniture"), foliage = Find<Renderer>("Foliage");
+		Collider house = Find<Collider>("House");
+		Assert.False(walls.enabled);
+		Assert.False(foliage.enabled);
+
+		// The trigger spheres meeting the house, as the physics would tell them.
+		GameObject.Find("TriggerVisibility").SendMessage("OnTriggerEnter", house);
+		GameObject.Find("TriggerInsideDetailObjects").SendMessage("OnTriggerEnter", house);
+		Assert.True(walls.enabled && Find<Renderer>("LODFull").enabled && furniture.enabled && Find<Collider>("FurnitureCollider").enabled);
+		Assert.True(GameObject.Find("InsideProps").activeSelf);
+		GameObject.Find("TriggerInsideDetailObjects").SendMessage("OnTriggerExit", house);
+		Assert.False(furniture.enabled);
+
+		// Foliage 100 units away shows from quality level 2 (45 + 60 per level), and another
+		// player's near model within quality * 3 units.
+		GameManager.cachedGameQuality = 2;
+		Cmd("wait 1.1");
+		Assert.True(foliage.enabled);
+		Another();
+		GameObject proxy = GameObject.Find("Guest2");
+		proxy.transform.position = VehicleManager.currentFPSPlayer.transform.position + new Vector3(0, 0, 10);
+		Cmd("wait 1.1");
+		Assert.True(proxy.transform.Find("LOD1").gameObject.activeSelf && !proxy.transform.Find("LOD0").gameObject.activeSelf);
+		proxy.transform.position = VehicleManager.currentFPSPlayer.transform.position + new Vector3(0, 0, 5);
+		Cmd("wait 1.1");
+		Assert.True(proxy.transform.Find("LOD0").gameObject.activeSelf && !proxy.transform.Find("LOD1").gameObject.activeSelf);
+
+		// Dying hides the buildings again (VehicleManager raises QualityManager's event).
+		Deploy();
+		Cmd("key Tab");
+		Cmd("click MENU");
+		Cmd("click SUICIDE");
+		Assert.False(walls.enabled);
+	}
+
+	[Fact]
+	public void LabelsFaceThePlayerAndShowByDistance()
+	{
+		Start(2);
+		InRoom();
+		Cmd("wait 1.1");
+		// Parked at the menu location: the outpost 300 ahead is 80 m past the safe distance (220).
+		Assert.Equal("Safe Distance : 80 m", Find<TextMesh>("AlliedOutpost").text);
+		Assert.Equal(Color.yellow, Find<Renderer>("AlliedOutpost").material.color);
+		Assert.True(Find<Renderer>("ItemNameTag").enabled);
+		// Each turns its back to the player (its text reads from there).
+		foreach (string label in new[] { "AlliedOutpost", "CapturePointLabel", "ItemNameTag" })
+			Assert.True(GameObject.Find(label).transform.forward.z > 0.99f, label);
+		// The selection label shows only on map builder servers.
+		GameObject.Find("SelectedObjectIcon").SendMessage("SetVisibility", true);
+		Assert.False(Find<Renderer>("SelectedObjectIcon").enabled);
+
+		// Another player's name tag (of the other team) shows near the camera, in the colour of its
+		// kind.
+		Another();
+		Transform tag = GameObject.Find("Guest2").transform.Find("NameTag");
+		Cmd("wait 1.1");
+		Assert.False(tag.GetComponent<Renderer>().enabled);
+		tag.parent.position = Camera.main.transform.position + new Vector3(0, 0, 5);
+		Cmd("wait 1.1");
+		Assert.True(tag.GetComponent<Renderer>().enabled);
+		Assert.Equal(NetworkNameTagController.NameTagTypes.IsEnemyTarget, tag.GetComponent<NetworkNameTagController>().nameTagType);
+		Assert.Equal(ColorsCustom.redBright, tag.GetComponent<Renderer>().material.color);
+		// An enemy's tag shows within 15 units only.
+		tag.parent.position = Camera.main.transform.position + new Vector3(0, 0, 20);
+		Cmd("wait 1.1");
+		Assert.False(tag.GetComponent<Renderer>().enabled);
+	}
+
+	[Fact]
+	public void LevelHelpersAndWebPageReceivers()
+	{
+		Start(2);
+		InRoom();
+		// StaticBatcher hands the Building and Terrain objects, with their children, to the batcher.
+		Assert.Contains(Engine.Log, l => l.StartsWith("StaticBatchingUtility.Combine: House, Walls, ") && l.EndsWith("Terrain, TreeLight under Environment"));
+		VertexColoring rock = Find<VertexColoring>("Rock");
+		Assert.Equal(new Color32[] { rock.selfColor, rock.selfColor, rock.selfColor, rock.selfColor }, Find<MeshFilter>("Rock").mesh.colors32);
+		HouseCustomizer house = Find<HouseCustomizer>("House");
+		Assert.Equal(house.wallColor, Find<MeshFilter>("Walls").mesh.colors32[0]);
+		house.wallColor = new Color32();
+		Cmd("sendmessage House RandomizeAllColors");
+		Assert.Contains(house.wallColor, house.wallColors);
+
+		// The spawn group hands its child to the scene and goes; the crate stops at its first hit.
+		Assert.Null(GameObject.Find("SpawnGroup"));
+		Assert.Null(GameObject.Find("SpawnedProp").transform.parent);
+		GameObject.Find("Crate").SendMessage("OnCollisionEnter", new Collision());
+		Engine.Frames(1);
+		Assert.Null(Find<Rigidbody>("Crate"));
+		Assert.Null(Find<Collider>("Crate"));
+		Cmd("sendmessage Sunshine LoadPrefab");
+		Assert.Equal("SunshineRays(Clone)", GameObject.Find("Sunshine").transform.GetChild(0).name);
+		Cmd("sendmessage Sunshine LoadPrefab");
+		Assert.Equal(0, GameObject.Find("Sunshine").transform.childCount);
+		GridBlock grid = Find<GridBlock>("GridBlock");
+		Cmd("sendmessage GridBlock SetGridBlockTypeByString Grass");
+		Assert.True(grid.items[1].activeSelf && !grid.items[0].activeSelf);
+		Assert.Single(CommonTextureDatabase._textures);
+		Assert.Same(GameManager.thisInstance.PlayerPrefab, GameManagersObjects.thisInstance.PlayerPrefab);
+		// The package of the game mode (map 10 plays SurvivalMMO) stays, the others go.
+		Assert.NotNull(GameObject.Find("MMOPackage"));
+		Assert.Null(GameObject.Find("TDMPackage"));
+		Assert.NotNull(GameObject.Find("Debris"));
+		Cmd("wait 15");
+		Assert.Null(GameObject.Find("Debris"));
+
+		// What a web page sends to GUIDisplay.
+		Cmd("sendmessage GUIDisplay SetUsername bob");
+		Cmd("sendmessage GUIDisplay SetVirtualBalance 12.7");
+		Cmd("sendmessage GUIDisplay SetPremiumBalance 3");
+		Cmd("sendmessage GUIDisplay SetXP 40");
+		Cmd("sendmessage GUIDisplay SetLevel 2");
+		Assert.Equal("bob 12 3 40 2", string.Join(" ", GameManager.username, GameManager.userVirtualBalance, GameManager.userPremiumBalance, GameManager.yourXP, GameManager.yourLevel));
+		Cmd("sendmessage GUIDisplay ShowGUI");
+		Assert.Equal("guiDisplaySkin", GUI.skin.name);
+		Cmd("sendmessage GUIDisplay HideGUI");
+		Assert.NotEqual("guiDisplaySkin", GUI.skin.name);
 	}
 }

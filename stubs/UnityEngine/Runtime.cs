@@ -3,8 +3,9 @@
 // Application (LoadLevel runs the registered scene builders, ExternalEval/OpenURL are logged,
 // Quit ends the loop), SystemInfo, QualitySettings, Shader, RenderSettings, PlayerPrefs (kept in
 // one file in the working folder), Resources (registered assets), WWW/AssetBundle, Physics (finds
-// nothing), Gizmos and StaticBatchingUtility. Values set are kept and read back; a change of an
-// engine setting (quality, shader LOD, frame rate, fixed step, fog, ambient light) is logged.
+// nothing), Gizmos and StaticBatchingUtility (logs what it is given). Values set are kept and read
+// back; a change of an engine setting (quality, shader LOD, frame rate, fixed step, fog, ambient
+// light) is logged.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -301,7 +302,11 @@ namespace UnityEngine
 
     public static class StaticBatchingUtility
     {
-        public static void Combine(GameObject[] gos, GameObject staticBatchRoot) { }
+        // Nothing is drawn, so nothing is combined: the call is logged.
+        public static void Combine(GameObject[] gos, GameObject staticBatchRoot)
+        {
+            Debug.Log("StaticBatchingUtility.Combine: " + string.Join(", ", Array.ConvertAll(gos, go => go.name)) + " under " + staticBatchRoot.name);
+        }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
