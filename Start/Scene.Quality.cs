@@ -1,8 +1,8 @@
 // The settings side of the scene. First scene: GameManager's store links, QualityManager (start-up
 // resolution list), GameSoundManager with its AudioSource (the map's song, kept across scene loads)
-// and GUIDisplay (what a web page sends). The map scene (QualityMap): the behaviours that follow
-// the graphics settings and the level's small helpers, each with the inspector fields its code
-// reads.
+// and GUIDisplay (what a web page sends). The map scene (QualityMap, one of Scene.Map's mapParts):
+// the behaviours that follow the graphics settings, MouseLook on the soldier rig, and the level's
+// small helpers, each with the inspector fields its code reads.
 using UnityEngine;
 
 public static partial class Scene
@@ -39,9 +39,9 @@ public static partial class Scene
         foreach (GameObject camera in new[] { vehicles.inActiveFPSCamera, vehicles.soldierFPSCamera, vehicles.helicopterFPSCamera, vehicles.editorCameraFPSCamera })
             camera.AddComponent<CameraQualityController>();
         vehicles.soldierFPSPlayer.AddComponent<MouseLook>().axes = MouseLook.RotationAxes.MouseX;
+        vehicles.soldierFPSCamera.AddComponent<MouseLook>().axes = MouseLook.RotationAxes.MouseY;
         // The labels' fallback target while no Player is about.
         vehicles.inActiveFPSPlayer.tag = "TemporaryPlayer";
-        vehicles.soldierFPSCamera.AddComponent<MouseLook>().axes = MouseLook.RotationAxes.MouseY;
 
         GameObject environment = new GameObject("Environment");
         environment.AddComponent<FogQualityController>();
