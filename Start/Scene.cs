@@ -13,6 +13,7 @@ public static partial class Scene
         Application.platform = Platform(buildTarget);
         Menu();
         Map();
+        Play();
         Voice();
         Quality();
     }

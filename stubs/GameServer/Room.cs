@@ -260,7 +260,8 @@ namespace GameServer
 				p.Send(Message.Create("YourPing", p.PingSent == default(DateTime) ? 0 : (int)(DateTime.UtcNow - p.PingSent).TotalMilliseconds));
 				break;
 			case "Chat":
-				r.ToAll(Message.Create("Chat", p.Id, m.GetString(0)));
+				// The sender's chatroom has already shown its own line.
+				r.ToOthers(p, Message.Create("Chat", p.Id, m.GetString(0)));
 				break;
 			case "Move":
 				p.X = m.GetFloat(0);
@@ -286,6 +287,12 @@ namespace GameServer
 				p.Send(Message.Create("SetYourPlayerHealth", p.Hp));
 				break;
 			case "SetVehicleType":
+				// Sent on dying and deploying: a player still in a vehicle has left it.
+				if (p.Vehicle != string.Empty)
+				{
+					r.ToAll(Message.Create("VehicleReset", p.Vehicle));
+					p.Vehicle = string.Empty;
+				}
 				p.VehicleType = m.GetInt(0);
 				r.ToOthers(p, Message.Create("SetNetworkPlayerVehicleType", p.Id, p.VehicleType));
 				break;

@@ -20,6 +20,9 @@ namespace UnityEngine
     {
         public Color color = Color.white;
         public Vector2 mainTextureOffset;
+
+        // As the console's find shows it.
+        public override string ToString() { return name + " (Material, color " + color + ")"; }
     }
 
     public class Mesh : Object

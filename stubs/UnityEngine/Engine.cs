@@ -257,8 +257,9 @@ namespace UnityEngine
                 {
                     if (!(c is MonoBehaviour) || c.destroyed) continue;
                     MethodInfo with = null, without = null;
+                    // Static methods receive messages too (GameManager.ApplyDamageToMob, KilledMob).
                     for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
-                        foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                         {
                             if (m.Name != methodName) continue;
                             int n = m.GetParameters().Length;
