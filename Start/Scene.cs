@@ -14,6 +14,7 @@ public static partial class Scene
         Menu();
         Map();
         Play();
+        Editor();
         Voice();
         Quality();
     }

@@ -122,6 +122,7 @@ public class ServerTests : Harness
 		a.Sync();
 		Peer b = Join(Guest("Guest2"), "Guest2", "3.1", "EditorV1009");
 		Message added = b.Wait("AddMapObject");
+		Assert.True(b.Wait("UpdateAllowEveryoneToEdit").GetBoolean(0));
 		Assert.Equal(new object[] { id, "House", false, 7f, 0f, 8f, 90f }, Enumerable.Range(0, 7).Select(i => added[(uint)i]));
 
 		// Only the creator locks objects and closes editing to the others.

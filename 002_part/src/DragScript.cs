@@ -154,9 +154,7 @@ public class DragScript : MonoBehaviour {
 
                     SelectedObjectIcons.thisInstance.transform.position = DragScript.selectedTransform.position;
 
-                    // The key checked is this child's name while the flag is set on the parent's
-                    // entry; both must exist or the indexer throws.
-                    if (GameManager.mapObjects.ContainsKey(base.transform.name)) {
+                    if (GameManager.mapObjects.ContainsKey(DragScript.selectedTransform.name)) {
                         GameManager.mapObjects[DragScript.selectedTransform.name].sendUpdatePosition = true;
                     }
                 }

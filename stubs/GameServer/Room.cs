@@ -112,6 +112,11 @@ namespace GameServer
 			if (!r.IsVoice)
 			{
 				p.Send(Message.Create("SetIsEditorServer", r.Type == Room.EditorType));
+				if (r.Type == Room.EditorType)
+				{
+					// The client keeps the last room's setting until told this room's.
+					p.Send(Message.Create("UpdateAllowEveryoneToEdit", r.AllowEveryoneToEdit));
+				}
 				foreach (MapObject o in r.MapObjects)
 				{
 					p.Send(AddMapObject(o));
