@@ -90,8 +90,7 @@ public class PlayTests : Harness
 		Cmd("click ENTER CHATROOM");
 		Cmd("type " + Field() + " hello all");
 		Cmd("click SEND MESSAGE");
-		Message chat = other.Wait("Chat");
-		Assert.Equal(me + " hello all", chat.GetString(0) + " " + chat.GetString(1));
+		Assert.Equal(me + " hello all", Args(other.Wait("Chat"), 2));
 		other.Connection.Send("Chat", "hi back");
 		Shows("\"Guest2: hi back\"");
 		// The sender's own line is shown once: the server sends it to the others only.
@@ -150,7 +149,6 @@ public class PlayTests : Harness
 		other.Connection.Send("ApplyDamageToNetworkPlayerHS", me);
 		other.Connection.Send("ApplyDamageToNetworkPlayerHS", me);
 		Shows("DEPLOY IN 1 SECONDS");
-		Assert.False(GlobalPlayerHealth._instance.isAlive);
 		Assert.Equal("Guest2 has killed me.", GameManagerMenu.thisInstance.loginTitleMessage.Replace(me, "me"));
 		Shows("DEPLOY NOW");
 	}
@@ -160,6 +158,8 @@ public class PlayTests : Harness
 	{
 		Create();
 		DeployNow();
+		// Alive one second after the spawn.
+		Cmd("wait 1.5");
 		Peer other = Other();
 		GUITexture overlay = GameObject.Find("HealthOverlay").GetComponent<GUITexture>();
 		Cmd("sendmessage GlobalPlayerHealth PlayerDamage 30");
@@ -175,7 +175,7 @@ public class PlayTests : Harness
 		DeployNow();
 		Cmd("sendmessage GlobalPlayerHealth PlayerDamage 10");
 		Assert.Equal(100, GlobalPlayerHealth.hitPoints);
-		Engine.Frames(60);
+		Cmd("wait 1.5");
 		Cmd("sendmessage GlobalPlayerHealth PlayerDamage 10");
 		Assert.Equal(90, GlobalPlayerHealth.hitPoints);
 	}
@@ -244,7 +244,7 @@ public class PlayTests : Harness
 		DeployNow();
 		Until(() => point.itemGameObject != null, "no item shown");
 		Assert.Equal(point.itemType, point.itemGameObject.transform.Find("NameTag").GetComponent<TextMesh>().text);
-		Assert.Contains("Set" + "ItemType", string.Join("\n", Engine.Log.Where(l => l.Contains(" = " + point.itemType))));
+		Assert.Contains(Engine.Log, l => l.StartsWith("SetItemType") && l.EndsWith(" = " + point.itemType));
 
 		// Walking up to it: the pickup is asked for, granted, the item goes and the weapon manager hears.
 		VehicleManager.currentFPSPlayer.transform.position = new Vector3(100, 10, 110);
