@@ -126,7 +126,7 @@ public partial class GameManagerMenu : MonoBehaviour
 			
 			GUILayout.BeginVertical();
 			
-			GUILayout.Label("Kills: " + GameManager.extendedPlayerProfiles[netPlayerProfileID].kills.ToString());
+			GUILayout.Label("Kills: " + GameManager.extendedPlayerProfiles[netPlayerProfileID].totalKills.ToString());
 				
 			GUILayout.EndVertical();
 			
@@ -134,7 +134,7 @@ public partial class GameManagerMenu : MonoBehaviour
 			
 			GUILayout.BeginVertical();
 			
-			GUILayout.Label("Deaths: " + GameManager.extendedPlayerProfiles[netPlayerProfileID].deaths.ToString());
+			GUILayout.Label("Deaths: " + GameManager.extendedPlayerProfiles[netPlayerProfileID].totalDeaths.ToString());
 				
 			GUILayout.EndVertical();
 			

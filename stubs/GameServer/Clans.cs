@@ -134,7 +134,7 @@ namespace GameServer
 				return "The rank cannot be changed further.";
 			}
 			t.Ranks[kind] = rank;
-			return t.Id + " is now rank " + rank + ".";
+			return t.Id + "'s " + (kind == 1 ? "game servers " : kind == 2 ? "voice servers " : "clan ") + "rank is now " + rank + ".";
 		}
 
 		// The requests whose first argument is a player id.
@@ -223,6 +223,11 @@ namespace GameServer
 					text = "The clan " + name + " has been created.";
 				}
 				p.Send(Message.Create("CreateClan", text, ok));
+				// The client learns its new clan (yourClanID, ranks) only from its own profile.
+				if (ok)
+				{
+					p.Send(ExtendedPlayerProfile(me));
+				}
 				return true;
 			case "LeaveClan":
 				if (mine != null)
@@ -262,6 +267,10 @@ namespace GameServer
 					Enlist(me, c, 1);
 				}
 				p.Send(Message.Create("AcceptInviteToClan", ok ? "You have joined the clan " + c.Name + "." : "There is no invite to accept.", ok));
+				if (ok)
+				{
+					p.Send(ExtendedPlayerProfile(me));
+				}
 				return true;
 			case "ClanPromote":
 			case "ClanDemote":
