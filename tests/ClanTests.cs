@@ -205,7 +205,7 @@ public class ClanTests : Harness
 		Shows("0 Clans From  To 0 - ");
 		Cmd("click W");
 		Shows("# 1  -  2 Members  -  Wolves");
-		Has("1 Clans From W To X - Your Player Profile Received");
+		Assert.Contains("\"1 Clans From W To X - ", Screen());
 		Cmd("click Largest Clans");
 		Shows("# 2  -  1 Members  -  Apes");
 		Has("# 1  -  2 Members  -  Wolves");

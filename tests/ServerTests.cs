@@ -143,6 +143,7 @@ public class ServerTests : Harness
 		Peer a = Join(Register("alice"), "simplealice", "r"), b = Join(Register("bob"), "simplebob", "r");
 		a.Connection.Send("CreateClan", "Wolves", "WLF", "d", "s");
 		Assert.True(a.Wait("CreateClan").GetBoolean(1));
+		a.Wait("ExtendedPlayerProfile");
 		b.Connection.Send("CreateClan", "wolves", "OTH", "d", "s");
 		Assert.False(b.Wait("CreateClan").GetBoolean(1));
 
