@@ -9,6 +9,8 @@ public static partial class Scene
         GameObject settings = new GameObject("PlayerIOSettings");
         GameManager gameManager = settings.AddComponent<GameManager>();
         gameManager.currentBuildTarget = buildTarget;
+        // The free build: nothing here has bought the premium version.
+        gameManager.thisVersionIsPremium = false;
         GameManagerMenu menu = settings.AddComponent<GameManagerMenu>();
         menu.gameManager = gameManager;
         menu.assetBundleSceneLoader = settings.AddComponent<AssetBundleSceneLoader>();

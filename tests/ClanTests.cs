@@ -9,32 +9,6 @@ using Xunit;
 // with library players in the same room as the other clan members.
 public class ClanTests : Harness
 {
-	public ClanTests() : base(false)
-	{
-		// The game's statics outlive a test's scene; a started game has them at these values.
-		GameManager.joinedroom = false;
-		GameManager.joinedVoiceRoom = false;
-		GameManager.pioCurrentRoomConnection = null;
-		GameManager.isEditorServer = false;
-		GameManager.allowedToSpawn = true;
-		GameManager.lastSpawnTime = -1;
-		VehicleManager.currentVehicleType = VehicleManager.VehicleTypes.None;
-		MapManager.mapProfiles.Clear();
-		MapManager.mapProfileList.Clear();
-		GameManager.yourClanRank = 0;
-		GameManager.yourInviteClanID = string.Empty;
-		GameManager.allowClanCreationButton = true;
-		GameManager.clanSearchStart = string.Empty;
-		GameManager.clanSearchEnd = "0";
-		GameManager.players.Clear();
-		GameManager.voicePlayers.Clear();
-		GameManager.extendedPlayerProfiles.Clear();
-		GameManager.clanMembersListOnline.Clear();
-		GameManager.clanMembersListOffline.Clear();
-		Scene.Build();
-		Engine.Frames(2);
-	}
-
 	static GameManagerMenu.DisplayScreenTypes Showing
 	{
 		get { return GameManagerMenu.thisInstance.displayScreenType; }

@@ -10,24 +10,6 @@ using Xunit;
 // windows on the room's map objects, and a library player in the same room as the second client.
 public class EditorTests : Harness
 {
-	public EditorTests() : base(false)
-	{
-		// The game's statics outlive a test's scene; a started game has them at these values.
-		GameManager.joinedroom = false;
-		GameManager.pioCurrentRoomConnection = null;
-		GameManager.isEditorServer = false;
-		GameManager.allowEveryoneToEdit = true;
-		GameManager.allowedToSpawn = true;
-		GameManager.lastSpawnTime = -1;
-		GameManagerMenu.displayEditorType = GameManagerMenu.DisplayEditorTypes.EditorSelect;
-		DragScript.selectedObject = null;
-		VehicleManager.currentVehicleType = VehicleManager.VehicleTypes.None;
-		MapManager.mapProfiles.Clear();
-		MapManager.mapProfileList.Clear();
-		Scene.Build();
-		Engine.Frames(2);
-	}
-
 	static int Numbered(Func<string, bool> line, int offset = 0)
 	{
 		string[] lines = Screen().Split('\n');

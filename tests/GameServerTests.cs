@@ -9,22 +9,6 @@ using Xunit;
 // scene loads), deploying in it, and a library player in the same room as a second client.
 public class GameServerTests : Harness
 {
-	public GameServerTests() : base(false)
-	{
-		// The game's statics outlive a test's scene; a started game has them at these values.
-		GameManager.joinedroom = false;
-		GameManager.pioCurrentRoomConnection = null;
-		GameManager.isEditorServer = false;
-		GameManager.allowedToSpawn = true;
-		GameManager.lastSpawnTime = -1;
-		GameManager.yourPing = 0;
-		VehicleManager.currentVehicleType = VehicleManager.VehicleTypes.None;
-		MapManager.mapProfiles.Clear();
-		MapManager.mapProfileList.Clear();
-		Scene.Build();
-		Engine.Frames(2);
-	}
-
 	static string[] Lines()
 	{
 		return Screen().Split('\n');

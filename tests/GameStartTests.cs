@@ -23,7 +23,7 @@ public class GameStartTests : IDisposable
 
 	static void Start()
 	{
-		Engine.Reset();
+		Harness.Fresh();
 		Scene.Build();
 		Engine.Frames(2);
 	}

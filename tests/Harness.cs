@@ -19,7 +19,7 @@ public class Harness : IDisposable
 
 	public Harness(bool scene = true)
 	{
-		Engine.Reset();
+		Fresh();
 		PlayerPrefs.path = prefs;
 		Server.Start(0, 0);
 		Environment.SetEnvironmentVariable("PLAYERIO_API", "http://127.0.0.1:" + Server.HttpPort + "/api");
@@ -33,6 +33,50 @@ public class Harness : IDisposable
 		{
 			Scene.Build();
 			Engine.Frames(2);
+		}
+	}
+
+	// The game's statics (the scripts' and the plugins') as the process started with them, and the
+	// contents of the collections they held.
+	static Dictionary<FieldInfo, Tuple<object, object[]>> initial;
+
+	// A new start of the program: the engine's state and the game's statics as a new process has them.
+	public static void Fresh()
+	{
+		Engine.Reset();
+		if (initial == null)
+		{
+			initial = new Dictionary<FieldInfo, Tuple<object, object[]>>();
+			foreach (Type type in typeof(GameManager).Assembly.GetTypes())
+				if (!type.ContainsGenericParameters)
+					foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						if (!field.IsLiteral)
+						{
+							object value = field.GetValue(null);
+							initial[field] = Tuple.Create(value, value is System.Collections.IEnumerable && !(value is string) ? ((System.Collections.IEnumerable)value).Cast<object>().ToArray() : null);
+						}
+		}
+		foreach (KeyValuePair<FieldInfo, Tuple<object, object[]>> start in initial)
+		{
+			object value = start.Value.Item1;
+			if (!start.Key.IsInitOnly)
+				start.Key.SetValue(null, value);
+			if (value is Array)
+				Array.Copy(start.Value.Item2, (Array)value, start.Value.Item2.Length);
+			else if (value is System.Collections.IDictionary)
+			{
+				System.Collections.IDictionary dictionary = (System.Collections.IDictionary)value;
+				dictionary.Clear();
+				foreach (System.Collections.DictionaryEntry entry in start.Value.Item2)
+					dictionary.Add(entry.Key, entry.Value);
+			}
+			else if (value is System.Collections.IList)
+			{
+				System.Collections.IList list = (System.Collections.IList)value;
+				list.Clear();
+				foreach (object item in start.Value.Item2)
+					list.Add(item);
+			}
 		}
 	}
 

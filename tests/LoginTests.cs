@@ -17,7 +17,7 @@ public class LoginTests : Harness
 	// The game started again, as a build of this target would start.
 	static void StartAs(GameManager.BuildTargetTypes target)
 	{
-		Engine.Reset();
+		Fresh();
 		Scene.buildTarget = target;
 		try
 		{

@@ -11,22 +11,6 @@ public class PlayTests : Harness
 {
 	string room, me;
 
-	public PlayTests() : base(false)
-	{
-		// The game's statics outlive a test's scene; a started game has them at these values.
-		GameManager.joinedroom = false;
-		GameManager.pioCurrentRoomConnection = null;
-		GameManager.isEditorServer = false;
-		GameManager.allowedToSpawn = true;
-		GameManager.lastSpawnTime = -1;
-		GameManager.yourPing = 0;
-		VehicleManager.currentVehicleType = VehicleManager.VehicleTypes.None;
-		MapManager.mapProfiles.Clear();
-		MapManager.mapProfileList.Clear();
-		Scene.Build();
-		Engine.Frames(2);
-	}
-
 	static int Field()
 	{
 		return int.Parse(Screen().Split('\n').First(l => l.Contains(" TextField ")).Trim().Split(' ')[0]);

@@ -11,32 +11,12 @@ public class SettingsTests : Harness, IDisposable
 {
 	public SettingsTests() : base(false)
 	{
-		FreshQualityManager();
-		// The settings the screens flip, as a started game has them.
-		GameManager.invertLook = GameManager.autoLeveling = GameManager.allowMusic = GameManager.allowEffectParticles = false;
-		GameManager.allowEffectFog = GameManager.allowVoiceChat = true;
-		GameManager.musicVolume = GameManager.soundVolume = 0.5f;
-		GameManager.voiceVolume = 1f;
-		GameManager.joinedroom = GameManager.joinedVoiceRoom = false;
-		GameSoundManager.isInPlayMode = false;
-		VoiceChatRecorder.Instance = null;
-		VehicleManager.currentVehicleType = VehicleManager.VehicleTypes.None;
 	}
 
 	public new void Dispose()
 	{
 		Scene.buildTarget = GameManager.BuildTargetTypes.UnityEditor;
 		base.Dispose();
-	}
-
-	// QualityManager's selections are statics that change the engine only when they change: each
-	// start begins from them as a new process has them.
-	static void FreshQualityManager()
-	{
-		foreach (Tuple<string, object> f in new[] { Tuple.Create("_shaderQualitySelectedID", (object)4), Tuple.Create("_textureQualitySelectedID", (object)3),
-			Tuple.Create("_frameRateSelectedID", (object)3), Tuple.Create("_resolutionSelectedID", (object)3), Tuple.Create("_cameraDrawDistanceSelectedID", (object)0),
-			Tuple.Create("_lightingQualitySelectedID", (object)0), Tuple.Create("_allowAntiAlias", (object)false), Tuple.Create("_allowBuildingVisibility", (object)false) })
-			typeof(QualityManager).GetField(f.Item1, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, f.Item2);
 	}
 
 	static void Start(int cores)
@@ -90,8 +70,7 @@ public class SettingsTests : Harness, IDisposable
 			new object[] { 8, 4, 300, 0, -1, 0.02f, 3, false },
 		})
 		{
-			Engine.Reset();
-			FreshQualityManager();
+			Fresh();
 			UnityEngine.Screen.width = 1920;
 			UnityEngine.Screen.height = 1080;
 			Start((int)tier[0]);
@@ -252,7 +231,7 @@ public class SettingsTests : Harness, IDisposable
 	}
 
 	[Theory]
-	[InlineData(GameManager.BuildTargetTypes.AndroidGooglePlay, "futureGoogle", "futureGoogle")]
+	[InlineData(GameManager.BuildTargetTypes.AndroidGooglePlay, "freeFutureGoogle", "futureGoogle")]
 	[InlineData(GameManager.BuildTargetTypes.Standalone, "updateLink", "premiumVersionLink")]
 	[InlineData(GameManager.BuildTargetTypes.UnityEditor, null, null)]
 	public void MainMenuCloseAndUpdateLinksFollowTheBuildTarget(GameManager.BuildTargetTypes target, string update, string premium)
@@ -278,9 +257,8 @@ public class SettingsTests : Harness, IDisposable
 	[Fact]
 	public void PremiumGateStaysInForce()
 	{
-		// A free build: the inspector's thisVersionIsPremium off.
+		// The start's build is the free one.
 		Scene.Build();
-		GameObject.Find("PlayerIOSettings").GetComponent<GameManager>().thisVersionIsPremium = false;
 		Engine.Frames(2);
 		// Another player's map builder server on the premium map.
 		Dictionary<string, string> data = new Dictionary<string, string> { { "MaxPlayers", "8" }, { "MapID", "Zombie Island" }, { "ServerName", "island" },

@@ -13,17 +13,6 @@ public class VoiceTests : Harness
 {
 	const string VoiceType = "ClanServerVoiceV1015";
 
-	public VoiceTests()
-	{
-		// The game's statics outlive a test's scene; a started game has them at these values.
-		GameManager.joinedVoiceRoom = false;
-		GameManager.currentVoiceRoomID = string.Empty;
-		GameManager.voicePlayers.Clear();
-		GameManager.yourVoiceGroupID = 1;
-		GameManager.allowVoiceChat = true;
-		VoiceChatRecorder.Instance = null;
-	}
-
 	// The number of the first control of this kind on the screen.
 	static int Control(string kind)
 	{
