@@ -80,12 +80,8 @@ public class GameServerTests : Harness
 	[Fact]
 	public void ServerListIsSortedShowsRoomStatesAndFilters()
 	{
-		Host("Guest11", "Busy", "The Docks", "101", "2", "8");
-		Join(Guest("Guest12"), "Guest12", "Busy");
-		Host("Guest13", "Full", "10", "102", "1", "1");
-		Host("Guest14", "Old", "10", "100", "1", "8");
-		Host("Guest15", "Newer", "10", "103", "1", "8");
-		Host("Guest16", "Elsewhere", "99", "101", "1", "8");
+		Peer[] players = { Host("Guest11", "Busy", "The Docks", "101", "2", "8"), Join(Guest("Guest12"), "Guest12", "Busy"), Host("Guest13", "Full", "10", "102", "1", "1"),
+			Host("Guest14", "Old", "10", "100", "1", "8"), Host("Guest15", "Newer", "10", "103", "1", "8"), Host("Guest16", "Elsewhere", "99", "101", "1", "8") };
 		Login();
 		Cmd("click REFRESH");
 		Shows("Elsewhere");
@@ -107,6 +103,13 @@ public class GameServerTests : Harness
 		Assert.Contains("\"Full\"", Screen());
 		Cmd("click " + Numbered("Toggle", "Team Deathmatch"));
 		Assert.Contains("\"Busy\"", Screen());
+
+		// Once the last room has closed the list counts none.
+		foreach (Peer player in players)
+			player.Connection.Disconnect();
+		Until(() => Server.Command("rooms") == "no rooms", "the rooms stay open");
+		Cmd("click REFRESH");
+		Shows("\"0 Servers - 0 Players");
 	}
 
 	[Fact]

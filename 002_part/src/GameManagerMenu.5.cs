@@ -157,9 +157,9 @@ public partial class GameManagerMenu : MonoBehaviour {
 					}
 					
 					
-					roomLength = roomInfoList.Count;
 				}
 			}
+			roomLength = roomInfoList.Count;
 		}
 		GUILayout.EndVertical();
 		
