@@ -54,7 +54,6 @@ public class LoginTests : Harness
 	[Fact]
 	public void PlayAsGuestConnectsAsAGuestNumber()
 	{
-		GameManager.isLoggedInAsGuest = false;
 		Cmd("click Play as Guest");
 		Shows(ServerList);
 		Assert.Matches(new Regex("^Guest[0-9]+$"), GameManager.userid);
@@ -133,7 +132,6 @@ public class LoginTests : Harness
 	public void KongregateGuestPlaysAsGuest()
 	{
 		StartAs(GameManager.BuildTargetTypes.WebPlayerKongregate);
-		GameManager.isLoggedInAsGuest = false;
 		Cmd("sendmessage PlayerIOSettings OnKongregateAPILoaded 0|Guest|");
 		Shows(ServerList);
 		Assert.Matches(new Regex("^Guest[0-9]+$"), GameManager.userid);
