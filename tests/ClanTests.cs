@@ -274,10 +274,12 @@ public class ClanTests : Harness
 	}
 
 	[Fact]
-	public void AMemberRowOpensTheProfileAndJoinsTheirGameServer()
+	public void AMemberRowOpensTheProfileAndJoinsTheirGameAndVoiceServers()
 	{
 		Enter("alice");
-		Peer bob = Join(Register("bob"), "simplebob", "Harbour");
+		Client bobClient = Register("bob");
+		Peer bob = Join(bobClient, "simplebob", "Harbour");
+		Peer bobVoice = Join(bobClient, "simplebob", "Den", "ClanServerVoiceV1015", "0");
 		Join(Register("carol"), "simplecarol", "Harbour");
 		for (int shot = 0; shot < 5; shot++)
 		{
@@ -300,6 +302,15 @@ public class ClanTests : Harness
 		Assert.Equal("ZombieInfestedMountains", Application.loadedLevelName);
 		Until(() => bob.Got.Any(m => m.Type == "PlayerJoined" && m.GetString(0) == GameManager.yourPlayerID), "bob saw no PlayerJoined of alice");
 		Assert.Contains("Harbour ServerV1009 \"test\": simplebob (team 1), simplecarol (team 2), simplealice", Server.Command("rooms"));
+
+		// Their voice server, before the voice chat screens were ever opened.
+		Cmd("click CLAN");
+		Cmd("click 2: bob");
+		Shows("JOIN THEIR VOICE CHAT SERVER");
+		Cmd("click JOIN THEIR VOICE CHAT SERVER");
+		Shows("GROUP 1 ( 2 / 8 )");
+		Cmd("click PUSH TO TALK");
+		Assert.Equal(GameManager.yourPlayerID, bobVoice.Wait("VoiceChat").GetString(0));
 	}
 
 	[Fact]
@@ -378,6 +389,11 @@ public class ClanTests : Harness
 		Shows("Voice Chat Server");
 		Cmd("click VOTE KICK");
 		Assert.Equal("simplealice has voted to kick simplebob.", bob.Wait("ServerEventMessage").GetString(0));
+		Cmd("click REPORT LANGUAGE");
+		Cmd("click REPORT HACKING");
+		Cmd("click VOICE CHAT SERVERS");
+		Cmd("click 2: bob");
+		Shows("Reported: 2");
 		Cmd("click ADMIN KICK");
 		Assert.Equal("simplebob", bob.Wait("ForcedDisconnect").GetString(0));
 		Until(() => !GameManager.voicePlayers.ContainsKey("simplebob"), "bob is still in the voice room");

@@ -272,6 +272,10 @@ public partial class GameManagerMenu : MonoBehaviour
 							
 							gameManager.voiceRoomNameToJoin = GameManager.extendedPlayerProfiles[netPlayerProfileID].playerCurrentVoiceServer;
 							
+							if(LoadVoiceChatPrefab.thisInstance.loadedPrefab == null && GameObject.Find("GameSettings")){
+								GameObject.Find("GameSettings").SendMessage("LoadVoicePrefab");
+							}
+							
 							loginTitleMessage = "Loading";
 							
 							displayScreenType = DisplayScreenTypes.VoiceMenu;
@@ -660,11 +664,7 @@ public partial class GameManagerMenu : MonoBehaviour
 					
 						GameManager.voicePlayers[netPlayerProfileID].reportLanguage = true;
 						
-						// Reports from the voice room go through the same ReportLanguage and
-						// ReportHacking calls as game room reports. Only the local flag on the
-						// voicePlayers entry is separate, so one player can be reported from each
-						// room.
-						gameManager.ReportLanguage(netPlayerProfileID);
+						gameManager.ReportVoiceLanguage(netPlayerProfileID);
 						
 						loginTitleMessage = "Processing";
 						
@@ -680,7 +680,7 @@ public partial class GameManagerMenu : MonoBehaviour
 				
 						GameManager.voicePlayers[netPlayerProfileID].reportHacking = true;
 						
-						gameManager.ReportHacking(netPlayerProfileID);
+						gameManager.ReportVoiceHacking(netPlayerProfileID);
 					
 						loginTitleMessage = "Processing";
 					
