@@ -102,13 +102,6 @@ public static partial class Scene
         gridBlock.itemsNames = new[] { "Concrete", "Grass" };
         gridBlock.items[1].SetActive(false);
 
-        GameManager manager = GameObject.Find("PlayerIOSettings").GetComponent<GameManager>();
-        GameManagersObjects objects = new GameObject("GameManagersObjects").AddComponent<GameManagersObjects>();
-        objects.PlayerPrefab = manager.PlayerPrefab;
-        objects.PlayerVoicePrefab = manager.PlayerVoicePrefab;
-        objects.DeadSplashPrefab = manager.DeadSplashPrefab;
-        objects.allyBulletPrefab = manager.allyBulletPrefab;
-        objects.enemyBulletPrefab = manager.enemyBulletPrefab;
     }
 
     // A house (tag Building): vertex-coloured parts (HouseCustomizer) and the LOD parts its

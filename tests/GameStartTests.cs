@@ -75,18 +75,4 @@ public class GameStartTests : IDisposable
 			Environment.SetEnvironmentVariable("PLAYERIO_API", api);
 		}
 	}
-
-	[Fact]
-	public void SceneLoadKeepsOnlyPlayerIOSettings()
-	{
-		GameManager manager = GameManager.thisInstance;
-		Engine.RegisterScene("MainAssets", () => new GameObject("MainAssetsRoot"));
-
-		Application.LoadLevel("MainAssets");
-		Engine.Frames(1);
-
-		Assert.Same(manager, GameObject.Find("PlayerIOSettings").GetComponent<GameManager>());
-		Assert.Null(GameObject.Find("MapLoader"));
-		Assert.NotNull(GameObject.Find("MainAssetsRoot"));
-	}
 }

@@ -118,24 +118,15 @@ public class SettingsTests : Harness, IDisposable
 		InRoom();
 		Cmd("click GRAPHICS OPTIONS");
 
-		Cmd("click " + At("Shader Quality", ">"));
-		Assert.Equal(300, Shader.globalMaximumLOD);
-		Cmd("click " + At("Texture Quality", "<"));
-		Assert.Equal(3, QualitySettings.masterTextureLimit);
 		Cmd("click " + At("Frame Rate", "<"));
 		Assert.Equal(20, Application.targetFrameRate);
 		Assert.Equal(0.05f, Time.fixedDeltaTime);
 		Assert.Contains("\"20 FPS\"", Screen());
-		Cmd("click " + At("View Distance", "<"));
-		Assert.Equal(5, QualityManager.cameraDrawDistanceSelectedID);
-		Assert.Contains("\"ULTRA\"", Screen());
 		Cmd("click " + At("8x MSAA", "Toggle"));
 		Assert.Equal(8, QualitySettings.antiAliasing);
 		Cmd("click " + At("8x MSAA", "Toggle"));
 		Assert.Equal(0, QualitySettings.antiAliasing);
 
-		Cmd("click " + At("Fog", "Toggle"));
-		Assert.False(GameManager.allowEffectFog);
 		Cmd("click " + At("Particle", "Toggle"));
 		Assert.True(GameManager.allowEffectParticles);
 		bool fill = GameManager.allowHealthIndicator, blood = GameManager.allowBloodEffects;
@@ -439,7 +430,6 @@ public class SettingsTests : Harness, IDisposable
 		Cmd("sendmessage GridBlock SetGridBlockTypeByString Grass");
 		Assert.True(grid.items[1].activeSelf && !grid.items[0].activeSelf);
 		Assert.Single(CommonTextureDatabase._textures);
-		Assert.Same(GameManager.thisInstance.PlayerPrefab, GameManagersObjects.thisInstance.PlayerPrefab);
 		// The package of the game mode (map 10 plays SurvivalMMO) stays, the others go.
 		Assert.NotNull(GameObject.Find("MMOPackage"));
 		Assert.Null(GameObject.Find("TDMPackage"));

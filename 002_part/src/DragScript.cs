@@ -35,7 +35,7 @@ public class DragScript : MonoBehaviour {
 
         if (DragScript.cachedIsEditorServer) {
             // A second click on the already-selected object starts a drag instead of reselecting;
-            // in EditorNone it does nothing.
+            // with DisplayEditorTypes.None it does nothing.
             if (DragScript.selectedObject == base.gameObject.transform.parent.gameObject) {
                 if (GameManagerMenu.displayEditorType == GameManagerMenu.DisplayEditorTypes.None) {
                     return;

@@ -34,8 +34,13 @@ public class MapManager : MonoBehaviour {
 		
 		// The Docks (MapManagerCustom's profile): the default map and the map builder's map.
 		CreateMapProfile("The Docks", "The Docks", "Dockyard", "Small", "TheDocks", theDocksSelectionIcon, 101);
-		GetMapProfile("The Docks").availableGameModesList.AddRange(new[] { GameManager.GameModeTypes.TDM, GameManager.GameModeTypes.CTP });
-		GetMapProfile("The Docks").availableMaxPlayersList.AddRange(new[] { 24, 32, 48, 8, 16 });
+		GetMapProfile("The Docks").availableGameModesList.Add(GameManager.GameModeTypes.TDM);
+		GetMapProfile("The Docks").availableGameModesList.Add(GameManager.GameModeTypes.CTP);
+		GetMapProfile("The Docks").availableMaxPlayersList.Add(24);
+		GetMapProfile("The Docks").availableMaxPlayersList.Add(32);
+		GetMapProfile("The Docks").availableMaxPlayersList.Add(48);
+		GetMapProfile("The Docks").availableMaxPlayersList.Add(8);
+		GetMapProfile("The Docks").availableMaxPlayersList.Add(16);
 	}
 	
 	void CreateMapProfile (string passedMapID, string passedMapName, string passedSceneName, string passedMapSize, string passedSongName, Texture2D passedMapSelectionIcon, int passedMapVersionNumber) 

@@ -1,6 +1,6 @@
 // Stand-in for the Marmoset Skyshop plugin's mset.SkyManager and mset.Sky: Get() returns the
-// scene's sky manager (making one if there is none), whose GlobalSky the scene may set; Apply keeps
-// the intensity applied.
+// scene's sky manager (making one if there is none), whose GlobalSky the scene may set; Apply has
+// nothing to draw.
 using UnityEngine;
 
 namespace mset
@@ -20,11 +20,9 @@ namespace mset
     public class Sky : MonoBehaviour
     {
         public float MasterIntensity = 1f;
-        public float appliedIntensity = 1f;
 
         public void Apply()
         {
-            appliedIntensity = MasterIntensity;
         }
     }
 }
