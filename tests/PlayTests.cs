@@ -135,6 +135,13 @@ public class PlayTests : Harness
 		Shows("DEPLOY IN 1 SECONDS");
 		Assert.Equal("Guest2 has killed me.", GameManagerMenu.thisInstance.loginTitleMessage.Replace(me, "me"));
 		Shows("DEPLOY NOW");
+
+		// FFA Survival MMO has one team: Guest2 and its kills are on the scoreboard, and on the final one.
+		Shows("\"Team 1 - 2 Kills ( 2 )\"");
+		Assert.Contains("\"1 / 2\"", Screen());
+		Send("GameEnded i:0 \"Round over\" T2");
+		Shows("\"Round over ( 2 )\"");
+		Assert.Contains("\"1 / 2\"", Screen());
 	}
 
 	[Fact]
@@ -200,6 +207,22 @@ public class PlayTests : Harness
 	}
 
 	[Fact]
+	public void AJoiningPlayerSeesTheCapturePointsAlreadyTaken()
+	{
+		Create(true);
+		Peer other = Other();
+		Send("ForcedDisconnect " + me + " \"You were kicked.\"");
+		Shows("REFRESH");
+		// Guest2 (team 2) takes A while the game is out; joining again, the game sees it theirs.
+		other.Connection.Send("CapturePointState", 0, true);
+		other.Wait("CapturePointsUpdate");
+		Cmd("click REFRESH");
+		Shows("Alpha");
+		Cmd("click JOIN");
+		Until(() => GameObject.Find("CapturePointID0/NameTag") != null && GameObject.Find("CapturePointID0/NameTag").GetComponent<MeshRenderer>().material.color == Color.red, "A not shown as theirs");
+	}
+
+	[Fact]
 	public void RoundEndShowsTheFinalScoreboardThenDeploy()
 	{
 		Create(true);
@@ -217,6 +240,11 @@ public class PlayTests : Harness
 		Cmd("click READY FOR NEXT ROUND");
 		Deployable();
 		Assert.Equal(0, GameManager.players["Guest2"].kills);
+		// The next round counts from zero: one kill shows 1 / 0 and its score.
+		other.Connection.Send("ApplyDamageToNetworkPlayerHS", me);
+		other.Connection.Send("ApplyDamageToNetworkPlayerHS", me);
+		Shows("\"1 / 0\"");
+		Assert.Contains("\"10\"", Screen());
 	}
 
 	[Fact]

@@ -16,6 +16,8 @@ namespace GameServer
 		public Room Room;
 		public RoomSocket Socket;
 		public int Team = 1, Hp = 100, VehicleType, Group = 1;
+		// This round's counts in the room (the profile keeps the lifetime totals).
+		public int Kills, Deaths, Score;
 		public float X, Y, Z, RotX, RotY, RotZ;
 		public string Vehicle = string.Empty;
 		public DateTime PingSent;
@@ -36,6 +38,8 @@ namespace GameServer
 	class Room
 	{
 		public const string GameType = "ServerV1009", EditorType = "EditorV1009", VoiceType = "ClanServerVoiceV1015";
+		// GameManager.GameModeTypes: the client shows two teams in TDM and CTP only.
+		public const int TDM = 2, CTP = 3;
 		public string Id, Type, Creator;
 		public Dictionary<string, string> Data;
 		public List<Player> Players = new List<Player>();
@@ -99,7 +103,8 @@ namespace GameServer
 		{
 			Profile me = Profile(p.Id);
 			p.Room = r;
-			p.Team = r.Players.Count(q => q.Team == 1) > r.Players.Count(q => q.Team == 2) ? 2 : 1;
+			bool teams = r.GetInt("GameMode", 0) == Room.TDM || r.GetInt("GameMode", 0) == Room.CTP;
+			p.Team = teams && r.Players.Count(q => q.Team == 1) > r.Players.Count(q => q.Team == 2) ? 2 : 1;
 			r.Players.Add(p);
 			p.Send(Message.Create("YourPlayerID", p.Id, r.GetInt("GameMode", 0), p.Team, TeamTitle(r, 1), TeamTitle(r, 2), r.Creator, r.Get("BelongsToClanID") != string.Empty,
 				me.Ranks[1], me.Ranks[2], me.ClanId, ClanName(me), ClanTag(me), p.Group));
@@ -130,6 +135,10 @@ namespace GameServer
 				}
 			}
 			r.ToOthers(p, PlayerJoined(p));
+			if (r.GetInt("GameMode", 0) == Room.CTP)
+			{
+				p.Send(CapturePointsUpdate(r));
+			}
 		}
 
 		void Leave(Player p)
@@ -167,13 +176,12 @@ namespace GameServer
 
 		string TeamTitle(Room r, int team)
 		{
-			return "Team " + team + " - " + r.Players.Where(p => p.Team == team).Sum(p => Profile(p.Id).Kills) + " Kills";
+			return "Team " + team + " - " + r.Players.Where(p => p.Team == team).Sum(p => p.Kills) + " Kills";
 		}
 
 		Message Killed(string type, Player p)
 		{
-			Profile pr = Profile(p.Id);
-			return Message.Create(type, p.Id, pr.Level, pr.Kills, pr.Deaths, pr.Score);
+			return Message.Create(type, p.Id, Profile(p.Id).Level, p.Kills, p.Deaths, p.Score);
 		}
 
 		void Damage(Player shooter, Player victim, string type, int damage)
@@ -187,14 +195,18 @@ namespace GameServer
 				k.Kills++;
 				k.Score += 10;
 				v.Deaths++;
+				shooter.Kills++;
+				shooter.Score += 10;
+				victim.Deaths++;
 				victim.Hp = 100;
-				r.ToAll(Message.Create("PlayerWasKilled", shooter.Id, k.Level, k.Kills, k.Deaths, k.Score, victim.Id, v.Level, v.Kills, v.Deaths, v.Score, TeamTitle(r, 1), TeamTitle(r, 2)));
+				r.ToAll(Message.Create("PlayerWasKilled", shooter.Id, k.Level, shooter.Kills, shooter.Deaths, shooter.Score, victim.Id, v.Level, victim.Kills, victim.Deaths, victim.Score, TeamTitle(r, 1), TeamTitle(r, 2)));
 			}
 		}
 
 		void KilledByZombie(Player p)
 		{
 			Profile(p.Id).Deaths++;
+			p.Deaths++;
 			p.Hp = 100;
 			p.Room.ToAll(Killed("IWasKilledByZombie", p));
 		}
@@ -235,8 +247,13 @@ namespace GameServer
 			{
 				r.CapturePoints[id] = team1 ? 0 : 200;
 			}
+			r.ToAll(CapturePointsUpdate(r));
+		}
+
+		Message CapturePointsUpdate(Room r)
+		{
 			int[] cp = r.CapturePoints;
-			r.ToAll(Message.Create("CapturePointsUpdate", cp[0], cp[1], cp[2], cp[3], cp[4], TeamTitle(r, 1), TeamTitle(r, 2)));
+			return Message.Create("CapturePointsUpdate", cp[0], cp[1], cp[2], cp[3], cp[4], TeamTitle(r, 1), TeamTitle(r, 2));
 		}
 
 		bool CanEdit(Player p)
@@ -368,6 +385,7 @@ namespace GameServer
 			case "KilledMob":
 				Profile(p.Id).NpcKills++;
 				Profile(p.Id).Score += 5;
+				p.Score += 5;
 				Message killed = Killed("KilledMob", p);
 				killed.Add(m.GetString(0));
 				killed.Add(TeamTitle(r, 1));

@@ -280,6 +280,14 @@ namespace GameServer
 				{
 					p.Send(m);
 				}
+				if (m.Type == "GameEnded")
+				{
+					// The round's end: the room's counts start again at zero.
+					foreach (Player p in room.Players)
+					{
+						p.Kills = p.Deaths = p.Score = 0;
+					}
+				}
 				return "sent " + m.Type + " (" + m.Count + " args) to " + string.Join(", ", to.Select(p => p.Id));
 			}
 		}
