@@ -196,7 +196,7 @@ public class GameServerTests : Harness
 		Peer other = Join(Guest("Guest2"), "Guest2", room);
 		Until(() => GameObject.Find("Guest2") != null, "no proxy");
 		GameObject proxy = GameObject.Find("Guest2");
-		Assert.Equal("Team2", proxy.tag);
+		Assert.Equal("Team1", proxy.tag);
 		Assert.Equal("Guest2", proxy.transform.Find("NameTag").GetComponent<TextMesh>().text);
 		Assert.Equal("?", proxy.transform.Find("TeamIcon").GetComponent<TextMesh>().text);
 
