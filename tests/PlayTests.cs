@@ -269,6 +269,21 @@ public class PlayTests : Harness
 	}
 
 	[Fact]
+	public void AnItemTakenBeforeItShowedIsAskedForAgainAfterTheRespawnTime()
+	{
+		Create();
+		Peer other = Other();
+		other.Connection.Send("RequestItemPickup", "x100|y10|z112");
+		other.Wait("SetItemPickUp");
+		DeployNow();
+		Cmd("wait 5");
+		Assert.DoesNotContain(Engine.Log, l => l.StartsWith("SetItemType"));
+		// 120 seconds on, near the point: it asks for the item's type again.
+		Cmd("wait 120");
+		Assert.Contains(Engine.Log, l => l.StartsWith("SetItemType"));
+	}
+
+	[Fact]
 	public void VehiclesSwitchTheRigAndTheProxy()
 	{
 		Create();

@@ -24,6 +24,6 @@ public class CloudMover : MonoBehaviour {
 		// The offset grows with total elapsed time: speed 1 after 100 s gives 1.0 on both axes.
 		// Writing sharedMaterial moves every renderer that uses this material.
 		multipliedOffset2 = Time.time * multipliedOffset;
-		renderer.sharedMaterial.mainTextureOffset = new Vector2(multipliedOffset2, multipliedOffset2);
+		renderer.sharedMaterial.mainTextureOffset = new Vector2(multipliedOffset2, Time.time * cloudSpeedY * 0.01f);
 	}
 }

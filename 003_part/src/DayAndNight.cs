@@ -187,8 +187,8 @@ public class DayAndNight : MonoBehaviour {
 		}
 		
 		if (mset.SkyManager.Get().GlobalSky != null) {
-			// Intensity starts at 1 instead of the phase's target intensity.
-			mset.SkyManager.Get().GlobalSky.MasterIntensity = 1;
+			// Intensity starts at the phase's (or the static) target intensity.
+			mset.SkyManager.Get().GlobalSky.MasterIntensity = previousTargetIntensity;
 			mset.SkyManager.Get().GlobalSky.Apply();
 		}
 		
@@ -210,8 +210,6 @@ public class DayAndNight : MonoBehaviour {
 
 	private void OnDestroy ()
 	{
-		if (VehicleManager.thisInstance != null) {
-			VehicleManager.UpdateCameraSelectedEvent -= UpdateCameraReference;
-		}
+		VehicleManager.UpdateCameraSelectedEvent -= UpdateCameraReference;
 	}
 }

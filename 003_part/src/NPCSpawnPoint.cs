@@ -77,7 +77,7 @@ public class NPCSpawnPoint : MonoBehaviour {
 		if (Time.time > lastTime + updateFrequencyDivided) {
 			// Checks once per second and spawns at most once per point.
 			if (allowedToUpdateState >= 1 && !hasBeenLoaded) {
-				if (allowedToUpdateState >= 2) {
+				if (allowedToUpdateState >= 2 && VehicleManager.currentFPSPlayer != null) {
 					itemDistance = Vector3.Distance(VehicleManager.currentFPSPlayer.transform.position, transform.position);
 					if (itemDistance < 200) {
 						// Set before the lookup, so the point stays loaded even if NPCManager has

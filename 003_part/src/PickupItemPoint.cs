@@ -200,9 +200,9 @@ public class PickupItemPoint : MonoBehaviour {
 		if (passedItemIsPickedUp) {
 			if (itemGameObject != null) {
 				Destroy(itemGameObject);
-				// Starts the respawn timer only when a spawned item was actually removed.
-				itemDestroyedAtTime = Time.time;
 			}
+			// Starts the respawn timer even when the item had not been spawned here yet.
+			itemDestroyedAtTime = Time.time;
 			if (itemType != null && GameObject.Find("WeaponManager")) {
 				weaponManager = GameObject.Find("WeaponManager");
 				weaponManager.SendMessage("PickupWeapon", itemType);
@@ -210,8 +210,8 @@ public class PickupItemPoint : MonoBehaviour {
 		} else {
 			if (itemGameObject != null) {
 				Destroy(itemGameObject);
-				itemDestroyedAtTime = Time.time;
 			}
+			itemDestroyedAtTime = Time.time;
 		}
 	}
 	

@@ -14,6 +14,11 @@ public class TriggerManager : MonoBehaviour {
 		UpdateTriggerDistances(QualityManager.cameraDrawDistanceSelectedID);
 	}
 	
+	// the event is static: destroyed triggers must not get it after a scene change
+	private void OnDestroy() {
+		QualityManager.UpdateCameraDrawDistanceEvent -= UpdateTriggerDistances;
+	}
+	
 	// ---- UpdateTriggerDistances ---- //
 	// Called By QualityManager Event To Update Trigger Distances
 	private void UpdateTriggerDistances(int passedInt) {
