@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using PlayerIOClient;
 using PlayerIOClient.Internal;
@@ -23,6 +24,28 @@ public class LibraryTests
     }
 
     class Owner : MonoBehaviour { }
+
+    // The library's server end of a room connection (protocol chosen by the first byte): bytes go
+    // in through ReceivedBytes, and what it sends comes out of the socket that Open returns.
+    class Peer : SerializerConnection
+    {
+        public readonly List<PlayerIOClient.Message> Got = new List<PlayerIOClient.Message>();
+        public override void GotMessage(PlayerIOClient.Message message) { lock (Got) Got.Add(message); }
+        public override void Disconnected(SocketError error, string message) { }
+
+        public Socket Open()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var client = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp) { ReceiveTimeout = 5000 };
+            client.Connect(listener.LocalEndpoint);
+            Socket server = listener.AcceptSocket();
+            listener.Stop();
+            var pool = new BufferPool(4096, 1, 1);
+            Setup(pool, pool, server, server.RemoteEndPoint);
+            return client;
+        }
+    }
 
     // A tiny API on 127.0.0.1: handle(path, token, body) gives the reply (success?, message).
     sealed class Api : IDisposable
@@ -93,6 +116,61 @@ public class LibraryTests
             for (int start = 0; start < bytes.Length; start += chunk)
                 codec.Deserialize(bytes, start, Math.Min(chunk, bytes.Length - start), connection);
             Assert.Equal(sent.Select(Describe), connection.Got.Select(Describe));
+        }
+    }
+
+    [Fact]
+    public void Base64WebsocketFrameDecodesWhenReadsEndInsideACharacterGroup()
+    {
+        var sent = PlayerIOClient.Message.Create("Move", "abc", 300000, -0.5f);
+        PlayerIOClient.Message.CachedSerializedBytes binary;
+        var framed = V76WebSocketDeserializer.Frame(new MemoryStreamWriter(), sent, new MessageSerializationAndDeserialization(), out binary);
+        byte[] bytes = framed.Array.Skip(framed.Start).Take(framed.Count).ToArray();
+        var deserializer = new V76WebSocketDeserializer(new MessageSerializationAndDeserialization());
+        var connection = new Collector();
+        foreach (byte b in bytes)
+            deserializer.Deserialize(new[] { b }, 0, 1, connection);
+        Assert.Equal(new[] { Describe(sent) }, connection.Got.Select(Describe));
+    }
+
+    [Fact]
+    public void WebsocketUpgradeSplitAcrossReadsGetsAPlainHandshakeReply()
+    {
+        var peer = new Peer();
+        using (Socket client = peer.Open())
+        {
+            // The first read starts one byte into its buffer and ends inside a header line.
+            byte[] request = Encoding.ASCII.GetBytes("xGET /room HTTP/1.1\r\nHost: h\r\nUpgrade: websocket\r\nSec-WebSocket-Key: dGhlIHNhbXBsZSBub25jZQ==\r\n\r\n");
+            peer.ReceivedBytes(request, 1, 20);
+            peer.ReceivedBytes(request.Skip(21).ToArray(), 0, request.Length - 21);
+            var reply = new List<byte>();
+            var buffer = new byte[1024];
+            while (!Encoding.ASCII.GetString(reply.ToArray()).Contains("Sec-WebSocket-Accept: s3pPLMBiTxaQ9kYGzzhZRbK+xOo="))
+            {
+                int read = client.Receive(buffer);
+                Assert.NotEqual(0, read);
+                reply.AddRange(buffer.Take(read));
+            }
+            Assert.StartsWith("HTTP/1.1 101 ", Encoding.ASCII.GetString(reply.ToArray()));
+        }
+    }
+
+    [Fact]
+    public void WebsocketPingsGetFinalPongsWithTheirPayloadAndTheNextFrameIsAMessage()
+    {
+        var peer = new Peer();
+        using (Socket client = peer.Open())
+        {
+            byte[] message = Serialize(new MessageSerializationAndDeserialization(), PlayerIOClient.Message.Create("Hi", 1));
+            // Protocol byte 11 (RFC 6455), a ping "ab", an empty ping, then a binary frame; all masked with key 0.
+            var input = new List<byte> { 11, 0x89, 0x82, 0, 0, 0, 0, (byte)'a', (byte)'b', 0x89, 0x80, 0, 0, 0, 0, 0x82, (byte)(0x80 | message.Length), 0, 0, 0, 0 };
+            input.AddRange(message);
+            peer.ReceivedBytes(input.ToArray(), 0, input.Count);
+            Assert.Equal(new[] { "Hi:Int32=1" }, peer.Got.Select(Describe));
+            var pongs = new byte[6];
+            for (int read = 0, got = 1; read < pongs.Length && got > 0; read += got)
+                got = client.Receive(pongs, read, pongs.Length - read, SocketFlags.None);
+            Assert.Equal(new byte[] { 0x8A, 0x02, (byte)'a', (byte)'b', 0x8A, 0x00 }, pongs);
         }
     }
 

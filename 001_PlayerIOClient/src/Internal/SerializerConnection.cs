@@ -99,8 +99,8 @@ namespace PlayerIOClient.Internal
             switch(this.Protocol)
             {
                 case PlayerIOProtocolSelection.Auto:
-                // Check client version compatibility
-                PlayerIOProtocolSelection clientProtocol = (PlayerIOProtocolSelection)buffer[0];
+                // Check client version compatibility; the later reads of an http request stay http
+                PlayerIOProtocolSelection clientProtocol = this.httpRequest != null ? PlayerIOProtocolSelection.Http : (PlayerIOProtocolSelection)buffer[start];
                 switch (clientProtocol)
                 {
                     case PlayerIOProtocolSelection.Binary:
@@ -126,7 +126,7 @@ namespace PlayerIOClient.Internal
                             {
                                 //Websockets!
                                 using (var stream = new MemoryStream(2 * 1024))
-                                using (var writer = new StreamWriter(stream,Encoding.UTF8))
+                                using (var writer = new StreamWriter(stream,new UTF8Encoding(false)))
                                 {
                                     var headers = httpRequest.Headers;
 

@@ -26,8 +26,19 @@ namespace PlayerIOClient.Internal
             this.underlyingDeserializer = underlyingDeserializer;
         }
 
+        //the characters of a base64 group that the end of the previous read cut off
+        System.IO.MemoryStream leftover;
         public override void Deserialize(byte[] bytes, int start, int count, identifier564 messageHandler)
         {
+            if (this.leftover != null)
+            {
+                this.leftover.Write(bytes, start, count);
+                bytes = leftover.ToArray();
+                this.leftover = null;
+                start = 0;
+                count = bytes.Length;
+            }
+
             int end = start + count;
 
             int startMessage = 0;
@@ -47,6 +58,13 @@ namespace PlayerIOClient.Internal
                 }
                 else
                 {
+                    //a group the read cut off, with no end of frame in it, waits for the rest of its characters
+                    if (end - i < 4 && Array.IndexOf(bytes, (byte)0xFF, i, end - i) < 0)
+                    {
+                        leftover = new System.IO.MemoryStream(end - i);
+                        leftover.Write(bytes, i, end - i);
+                        break;
+                    }
                     byte e0 = bytes[i];
                     int e1 = (++i >= end) ? 64 : bytes[i];
                     int e2 = (++i >= end) ? 64 : bytes[i];
@@ -282,13 +300,13 @@ namespace PlayerIOClient.Internal
                                 this.expectedBytes = length;
                                 this.maskIndex = 0;
 
-                                continue;//loop back up, to check for all the data
+                                break;//go on to the data below, so that an empty ping is answered at once
                             case 8://We've been asked to disconnect
                                 messageHandler.Disconnect();
                                 return;
                             case 9: //We've recieved a PING, need to response with a PONG
                                 this.pingReply = new System.IO.MemoryStream();
-                                pingReply.WriteByte(0x0A);
+                                pingReply.WriteByte(0x8A);//final fragment + pong
                                 goto case 0;
                             default:
                                 throw new ApplicationException("Unkown websocket opcode: " + opcode);
@@ -314,6 +332,7 @@ namespace PlayerIOClient.Internal
                 {
                     if (this.expectedBytes == 0)
                     {
+                        pingReply.Write(buffer, start, read);
                         messageHandler.SendBytes(pingReply.ToArray());
                         this.pingReply = null;
                     }
