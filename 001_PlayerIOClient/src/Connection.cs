@@ -273,8 +273,9 @@ namespace PlayerIOClient
 			if (!IPAddress.TryParse (endpoint.Address, out address)) {
 				IPHostEntry host = Dns.GetHostEntry (endpoint.Address);
 				if (host == null) { throw new Exception ("Unable to get ip address for: " + endpoint.Address); }
-				// When a name resolves to several addresses, only the first is used.
-				address = host.AddressList [0];
+				// When a name resolves to several addresses, the first IPv4 one is used, as the socket
+				// is IPv4; the first address only when there is none.
+				address = Array.Find (host.AddressList, a => a.AddressFamily == AddressFamily.InterNetwork) ?? host.AddressList [0];
 			}
 
 			return new IPEndPoint (address, endpoint.Port);

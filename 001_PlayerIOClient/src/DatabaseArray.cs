@@ -42,17 +42,16 @@ namespace PlayerIOClient
 			}
 			set
 			{
-				// Remove entries with index above the new count
+				// Remove entries with index at or above the new count
 				var removeKeys = new List<int>();
-				// Keys are collected first and removed afterwards, because RemoveAt changes
+				// Keys are collected first and removed afterwards, because Core.Remove changes
 				// Core.Values, which cannot be changed while it is being enumerated.
 				foreach (var kp in Core.Values)
-					if (kp.Key > value)
+					if (kp.Key >= value)
 						removeKeys.Add(kp.Key);
-				// Each removal goes through RemoveAt, so any entries directly above a removed key
-				// are shifted down as well.
-				removeKeys.ForEach(k => RemoveAt(k));
-				// Count is set after the removals because RemoveAt may have lowered it on the way.
+				// Each key is removed where it is, not through RemoveAt, which would shift the
+				// entries above it down into the removed slots.
+				removeKeys.ForEach(k => Core.Remove(k));
 				count = value;
 			}
 		}
@@ -126,9 +125,8 @@ namespace PlayerIOClient
 
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
 		{
-			// This non-generic enumerator yields the stored DatabaseValue entries themselves. The
-			// generic one below converts each entry with GetAsObject.
-			return Core.Values.Values.GetEnumerator();
+			// The same values as the generic enumerator below, each converted with GetAsObject.
+			return ((IEnumerable<object>)this).GetEnumerator();
 		}
 
 		IEnumerator<object> IEnumerable<object>.GetEnumerator()
@@ -235,7 +233,11 @@ namespace PlayerIOClient
 		
 		public object GetValue(int index)
 		{
-			return get(index, false).GetAsObject();
+			// A missing index returns null, as GetValue(propertyExpression) does.
+			var db = get(index, false);
+			if (db != null)
+				return db.GetAsObject();
+			return null;
 		}
 		
 		public string GetString(int index)
@@ -328,7 +330,10 @@ namespace PlayerIOClient
 
 		public byte[] GetBytes(int index)
 		{
-			return get(index, false).GetBytes();
+			var db = get(index, false);
+			if (db != null)
+				return db.GetBytes();
+			return null;
 		}
 		public byte[] GetBytes(int index, byte[] defaultValue)
 		{
@@ -353,11 +358,17 @@ namespace PlayerIOClient
 		// Objects and arrays have no defaultValue overloads
 		public DatabaseObject GetObject(int index)
 		{
-			return get(index, false).GetObject();
+			var db = get(index, false);
+			if (db != null)
+				return db.GetObject();
+			return null;
 		}
 		public DatabaseArray GetArray(int index)
 		{
-			return get(index, false).GetArray();
+			var db = get(index, false);
+			if (db != null)
+				return db.GetArray();
+			return null;
 		}
 
 		// --- SET METHODS ---

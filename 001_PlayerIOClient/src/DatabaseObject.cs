@@ -130,11 +130,10 @@ namespace PlayerIOClient {
         }
 
         /// <summary>
-        /// The non-generic enumerator walks Core's raw entries and does not convert values with
-        /// GetAsObject, so its items differ from those of the generic enumerator.
+        /// The non-generic enumerator yields the same converted pairs as the generic one.
         /// </summary>
         IEnumerator IEnumerable.GetEnumerator() {
-            return Core.identifier494.GetEnumerator();
+            return GetEnumerator();
         }
 
         /// <summary>

@@ -558,26 +558,31 @@ namespace PlayerIOClient.Internal {
             /// </summary>
             public void Execute() {
                 var objs = new List<HttpChannel.BigDBChangeSet>();
+                // The positions in Objects of the sent change sets; the new versions come back in this order.
+                var sent = new List<int>();
                 for(int i = 0;i != TargetState.Count;i++) {
                     var cur = getCore(Objects[i]).ServerState as List<HttpChannel.ObjectProperty>;
                     var changes = cur == null || TargetState[i].FullOverwrite ? TargetState[i].Changes : BigDB.getChanges(cur, TargetState[i].Changes);
                     // Objects with no changes are left out of the request. A full overwrite is
                     // always sent, even when it is empty, because it also clears properties.
-                    if(changes.Count > 0 || TargetState[i].FullOverwrite) objs.Add(new HttpChannel.BigDBChangeSet {
-                        Changes = changes,
-                        FullOverwrite = TargetState[i].FullOverwrite,
-                        Key = TargetState[i].Key,
-                        OnlyIfVersion = TargetState[i].OnlyIfVersion,
-                        Table = TargetState[i].Table
-                    });
+                    if(changes.Count > 0 || TargetState[i].FullOverwrite) {
+                        sent.Add(i);
+                        objs.Add(new HttpChannel.BigDBChangeSet {
+                            Changes = changes,
+                            FullOverwrite = TargetState[i].FullOverwrite,
+                            Key = TargetState[i].Key,
+                            OnlyIfVersion = TargetState[i].OnlyIfVersion,
+                            Table = TargetState[i].Table
+                        });
+                    }
                 }
                 if(objs.Count > 0) Owner.channel.SaveObjectChanges(HttpChannel.SaveMode.OverwriteProperties, objs, CreateIfMissing, delegate(List<string> newVersions) {
-                    for(int i = 0;i != Objects.Count;i++) {
-                        var o = Objects[i];
+                    for(int i = 0;i != sent.Count;i++) {
+                        var o = Objects[sent[i]];
                         setVersion(o, newVersions[i]);
                         // The sent target becomes the new server state, so the next save diffs
                         // against what the server now holds.
-                        getCore(o).ServerState = TargetState[i].Changes;
+                        getCore(o).ServerState = TargetState[sent[i]].Changes;
                     }
                     Done(null);
                 }, error => Done(error));
