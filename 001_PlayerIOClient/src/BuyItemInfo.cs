@@ -61,7 +61,7 @@ namespace PlayerIOClient
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return Core.identifier494.GetEnumerator();
+            return GetEnumerator();
         }
         
         public void Clear()

@@ -67,9 +67,8 @@ namespace PlayerIOClient
 
 		IEnumerator IEnumerable.GetEnumerator()
 		{
-			// The non-generic enumerator yields the stored entries without the GetAsObject
-			// conversion that the generic one applies.
-			return ((IEnumerable<KeyValuePair<string,PlayerIOClient.Internal.identifier503>>)Core.All).GetEnumerator();
+			// The non-generic enumerator yields the same converted pairs as the generic one.
+			return GetEnumerator();
 		}
 		#endregion
 		#region Public methods

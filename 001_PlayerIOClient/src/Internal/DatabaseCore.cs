@@ -212,6 +212,8 @@ namespace PlayerIOClient.Internal {
 					else arr.Core.InObjectGraph = true;
 					break;
 			}
+			// An object or array that the new value replaces loses its mark, as in Remove.
+			Remove(key);
 			Properties[key] = value;
 			return value;
 		}
@@ -253,7 +255,7 @@ namespace PlayerIOClient.Internal {
 					// null for a missing path.
 					if (action == identifier535.Set) {
 						DatabaseObject newChild = new DatabaseObject();
-						Properties[key] = new DatabaseValue.DbObject(newChild);
+						Set(key, new DatabaseValue.DbObject(newChild));
 						return newChild.Core.deepAction(propertyChain, chainIndex + 1, action, setValue);
 					} else {
 						return null;

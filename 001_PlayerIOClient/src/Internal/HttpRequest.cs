@@ -54,7 +54,7 @@ state = 2; // No more headers found
 else {
 int idx = line.IndexOf(":");
 if (idx >= 0)
-Headers[line.Substring(0,idx).ToLower()] = line.Substring(Math.Min(idx+2, line.Length));
+Headers[line.Substring(0,idx).ToLower()] = line.Substring(idx+1).TrimStart(' ', '\t');
 }
 break;
 case 2: // Grab the body
