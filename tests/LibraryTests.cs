@@ -151,7 +151,7 @@ public class LibraryTests
                 Assert.NotEqual(0, read);
                 reply.AddRange(buffer.Take(read));
             }
-            Assert.StartsWith("HTTP/1.1 101 ", Encoding.ASCII.GetString(reply.ToArray()));
+            Assert.StartsWith("HTTP/1.1 101 WebSocket Protocol Handshake\r\nUpgrade: websocket\r\n", Encoding.ASCII.GetString(reply.ToArray()));
         }
     }
 

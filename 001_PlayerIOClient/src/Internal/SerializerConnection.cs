@@ -129,6 +129,8 @@ namespace PlayerIOClient.Internal
                                 using (var writer = new StreamWriter(stream,new UTF8Encoding(false)))
                                 {
                                     var headers = httpRequest.Headers;
+                                    // http lines end in CRLF whatever the system's newline
+                                    writer.NewLine = "\r\n";
 
                                     writer.WriteLine("HTTP/1.1 101 WebSocket Protocol Handshake");
                                     writer.WriteLine("Upgrade: websocket");
@@ -192,6 +194,7 @@ namespace PlayerIOClient.Internal
                                     using (var writer = new StreamWriter(stream))
                                     {
                                         //Write the header
+                                        writer.NewLine = "\r\n";
                                         writer.WriteLine("HTTP/1.1 200 OK");
                                         reply.Headers["Cache-Control"] = "private";
                                         reply.Headers["Content-Type"] = reply.ContentType;
