@@ -247,5 +247,16 @@ public class EditorTests : Harness
 		Message moved = other.Wait("UpdateMapObjectPosition");
 		Assert.Equal(id, moved.GetString(0));
 		Assert.Equal(new[] { 10f, 0f, 0f }, Floats(moved));
+
+		// With Snap off a position between whole units stays as it is.
+		string loose = Added(other, "ContainerBlue", 10.5f, 0f);
+		Until(() => GameObject.Find(loose) != null, "not instantiated");
+		Cmd("click " + Numbered(l => l.Contains("\"Snap\""), -1));
+		Cmd("sendmessage " + loose + "/Model OnMouseDown");
+		Cmd("sendmessage " + loose + "/Model OnMouseDown");
+		Cmd("sendmessage " + loose + "/Model OnMouseDrag");
+		moved = other.Wait("UpdateMapObjectPosition");
+		Assert.Equal(loose, moved.GetString(0));
+		Assert.Equal(10.5f, moved.GetFloat(1), 3);
 	}
 }

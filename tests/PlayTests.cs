@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using PlayerIOClient;
 using UnityEngine;
@@ -94,6 +95,8 @@ public class PlayTests : Harness
 		Peer other = Other();
 		GameObject proxy = GameObject.Find("Guest2");
 
+		// Shooting from a player not (or no longer) in the game is passed over.
+		Send("Shooting Guest9");
 		Send("Shooting Guest2");
 		Until(() => proxy.GetComponent<AudioSource>().lastPlayed == "m4Shooting", "Guest2 did not shoot");
 		Send("ApplyDamageToNetworkPlayer Guest2 " + me + " i:70");
@@ -128,6 +131,9 @@ public class PlayTests : Harness
 		Shows(me + " has killed Guest2");
 		other.Connection.Send("IWasKilledByZombie", "999");
 		Shows("Guest2 has been killed.");
+		// A kill by a player not in the game goes to the kill log too.
+		Send("PlayerWasKilled Guest9 i:1 i:0 i:0 i:0 Guest2 i:1 i:0 i:2 i:5 T1 T2");
+		Shows("Guest9 has killed Guest2");
 
 		// Your own death: Die, the Deploy screen and its timer.
 		other.Connection.Send("ApplyDamageToNetworkPlayerHS", me);
@@ -156,9 +162,8 @@ public class PlayTests : Harness
 		Cmd("sendmessage GlobalPlayerHealth PlayerDamage 30");
 		Shows("HP: 70");
 		Until(() => overlay.enabled && Math.Abs(overlay.color.a - 0.3f) < 0.001f, "no red overlay");
+		// Dead at exactly 0.
 		Cmd("sendmessage GlobalPlayerHealth PlayerDamage 70");
-		Assert.True(GlobalPlayerHealth._instance.isAlive, "dead at exactly 0");
-		Cmd("sendmessage GlobalPlayerHealth PlayerDamage 1");
 		Assert.Equal(me, other.Wait("IWasKilledByZombie").GetString(0));
 		Deployable();
 
@@ -201,6 +206,8 @@ public class PlayTests : Harness
 		Assert.Equal(me + " 2", Args(other.Wait("SwitchPlayerTeam"), 2));
 		Until(() => GameManager.myTeamID == 2, "still team 1");
 		Assert.Equal("+", GameObject.Find("Guest2/TeamIcon").GetComponent<TextMesh>().text);
+		// A switch of a player with no proxy here is passed over.
+		Send("SwitchPlayerTeam Guest9 i:1");
 		other.Connection.Send("SwitchPlayerTeam");
 		Until(() => GameObject.Find("Guest2").tag == "Team1", "Guest2 did not switch");
 		Assert.Equal("X", GameObject.Find("Guest2/TeamIcon").GetComponent<TextMesh>().text);
@@ -303,6 +310,24 @@ public class PlayTests : Harness
 
 		Send("SetNetworkPlayerVehicleType Guest2 i:2");
 		Until(() => helicopter.GetComponent<MeshRenderer>().enabled, "no helicopter from the server's type");
+	}
+
+	[Fact]
+	public void AMapSceneDownloadLoadsAfterAFailedOne()
+	{
+		// What a web page's loader does: a download that fails (the editor's bundle folder is not
+		// on this machine), then a bundle at a full path.
+		string folder = Path.Combine(Path.GetTempPath(), "Bundles-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(folder);
+		File.WriteAllBytes(Path.Combine(folder, "Dockyard_Android.unity3d"), new byte[1]);
+		Cmd("click Play as Guest");
+		Shows("CREATE SERVER");
+		AssetBundleSceneLoader loader = GameObject.Find("PlayerIOSettings").GetComponent<AssetBundleSceneLoader>();
+		Cmd("sendmessage PlayerIOSettings DownloadScene Dockyard");
+		Until(() => loader.progressError != "", "the download did not fail");
+		Cmd("sendmessage PlayerIOSettings DownloadScene file://" + folder + "/Dockyard");
+		Until(() => GameObject.Find("GlobalPlayerHealth") != null, "the map scene did not load");
+		Directory.Delete(folder, true);
 	}
 
 	[Fact]

@@ -81,8 +81,6 @@ public class AssetBundleSceneLoader : MonoBehaviour {
 		DestroyCurrentSceneAssetBundle();
 		
 		// Now lets load in a new asset bundle
-		sceneAssetBundleLoaded = true;
-		
 		string assetBundleFileExtension = "_Android.unity3d";
 		assetBundleURL = passedSceneFileName + assetBundleFileExtension;
 		
@@ -141,9 +139,10 @@ public class AssetBundleSceneLoader : MonoBehaviour {
 		
 		// Assign the asset bundle
 		assetBundle = download.assetBundle;
+		sceneAssetBundleLoaded = true;
 		
-		// Load the level additively
-		Application.LoadLevelAdditive(passedSceneFileName);
+		// Load the level additively, by its scene name when a full path was passed
+		Application.LoadLevelAdditive(passedSceneFileName.Substring(passedSceneFileName.LastIndexOf('/') + 1));
 		
 		// if there is an intro background object, destroy it
 		if(GameObject.Find("IntroBackground") != null) {

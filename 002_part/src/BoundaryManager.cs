@@ -12,9 +12,12 @@ public class BoundaryManager : MonoBehaviour {
 	public GameObject helicopterBoundaries;
 
 	void Start() {
-		// currentBoundaryType already equals the argument here, so the guard skips it. On load,
-		// the boundaries keep whatever active state the scene saved.
-		SetBoundaryType(currentBoundaryType);
+		// The scene's saved active states are set to currentBoundaryType's: both off, then the
+		// guard lets that type through.
+		BoundaryTypes boundaryType = currentBoundaryType;
+		currentBoundaryType = BoundaryTypes.None;
+		DisabledAllBoundaries();
+		SetBoundaryType(boundaryType);
 	}
 	
 	public void SetBoundaryType(BoundaryTypes passedBoundaryType) {

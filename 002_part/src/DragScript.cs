@@ -65,8 +65,8 @@ public class DragScript : MonoBehaviour {
 
                 DragScript.selectedObject = base.gameObject.transform.parent.gameObject;
                 DragScript.selectedTransform = DragScript.selectedObject.transform;
-                // Throws KeyNotFoundException if the parent's name is not a key in mapObjects.
-                DragScript.selectedMapObject = GameManager.mapObjects[DragScript.selectedObject.name];
+                // Null if the parent's name is not a key in mapObjects.
+                GameManager.mapObjects.TryGetValue(DragScript.selectedObject.name, out DragScript.selectedMapObject);
 
                 // Mesh bounds are in local space, taken from the first MeshFilter found under this
                 // object.
@@ -117,21 +117,21 @@ public class DragScript : MonoBehaviour {
                     Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z);
 
                     this.curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + this.offset;
-                    // Axes with drag disabled keep their current value; enabled axes are truncated
-                    // toward zero, e.g. 3.7 becomes 3 and -3.7 becomes -3.
+                    // Axes with drag disabled keep their current value; with snapMove, enabled axes
+                    // are truncated toward zero, e.g. 3.7 becomes 3 and -3.7 becomes -3.
                     if (!DragScript.dragX) {
                         this.curPosition.x = DragScript.selectedTransform.position.x;
-                    } else {
+                    } else if (DragScript.snapMove) {
                         this.curPosition.x = (int)this.curPosition.x;
                     }
                     if (!DragScript.dragY) {
                         this.curPosition.y = DragScript.selectedTransform.position.y;
-                    } else {
+                    } else if (DragScript.snapMove) {
                         this.curPosition.y = (int)this.curPosition.y;
                     }
                     if (!DragScript.dragZ) {
                         this.curPosition.z = DragScript.selectedTransform.position.z;
-                    } else {
+                    } else if (DragScript.snapMove) {
                         this.curPosition.z = (int)this.curPosition.z;
                     }
 

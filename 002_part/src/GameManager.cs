@@ -2409,16 +2409,19 @@ public class GameManager : MonoBehaviour
 				}
 				else
 				{
-					GameObject go = GameObject.Find(m.GetString(0));
-					if (m.GetInt(1) == 1)
+					if (GameObject.Find(m.GetString(0)))
 					{
-						Debug.Log("SwitchPlayerTeam their team to " + m.GetInt(1));
-						go.tag = "Team1";
-					}
-					else
-					{
-						Debug.Log("SwitchPlayerTeam their team to " + m.GetInt(1));
-						go.tag = "Team2";
+						GameObject go = GameObject.Find(m.GetString(0));
+						if (m.GetInt(1) == 1)
+						{
+							Debug.Log("SwitchPlayerTeam their team to " + m.GetInt(1));
+							go.tag = "Team1";
+						}
+						else
+						{
+							Debug.Log("SwitchPlayerTeam their team to " + m.GetInt(1));
+							go.tag = "Team2";
+						}
 					}
 					if (players.ContainsKey(m.GetString(0)))
 					{
@@ -2566,7 +2569,7 @@ public class GameManager : MonoBehaviour
 						players[deadPlayer].playerGameObject.transform.Find("NetworkVehicleManager").SendMessage("SetNetworkVehicleTypeToNone");
 						
 						// show on mini event log
-						if (players[killingPlayer].teamID == myTeamID)
+						if (players.ContainsKey(killingPlayer) && players[killingPlayer].teamID == myTeamID)
 						{
 							gameManagerMenu.MiniEventTextCompleted(killingPlayer + " has killed " + deadPlayer, false, ChatEntry.EntryTypes.EnemyKill);
 						}
@@ -2722,7 +2725,10 @@ public class GameManager : MonoBehaviour
 				break;
 			
 			case "Shooting":
-				NetworkingPlayerShoot(m.GetString(0));
+				if (players.ContainsKey(m.GetString(0)))
+				{
+					NetworkingPlayerShoot(m.GetString(0));
+				}
 				break;
 			
 			case "ShootingUpdate":

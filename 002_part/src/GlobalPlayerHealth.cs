@@ -91,8 +91,8 @@ public class GlobalPlayerHealth : MonoBehaviour
 				}
 	    	}
 			
-			// Death needs health strictly below zero; a player left at exactly 0 stays alive.
-			if(hitPoints < 0) {
+			// Death at zero health or below.
+			if(hitPoints <= 0) {
 				playerIOClient.SendMessage("IWasKilledByZombie", 999.ToString());
 				Die();
 				

@@ -20,8 +20,8 @@ public class LoadVoiceChatPrefab : MonoBehaviour {
             if (prefabToLoad != null)
             {
                 loadedPrefab = Instantiate(prefabToLoad) as GameObject;
+                loadedPrefab.transform.parent = this.gameObject.transform;
             }
-            loadedPrefab.transform.parent = this.gameObject.transform;
             isLoaded = true;
         }
         else

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 public class MapManager : MonoBehaviour {
 	
 	/// <summary>
-	/// These collections are static, so they outlive this component; a second Start adds another
-	/// list entry while the dictionary entry is replaced.
+	/// These collections are static, so they outlive this component; a second Start begins the
+	/// list anew while the dictionary entry is replaced.
 	/// </summary>
 	public static Dictionary<string, MapProfile> mapProfiles = new Dictionary<string, MapProfile>();
 	public static List<MapProfile> mapProfileList = new List<MapProfile>();
@@ -20,6 +20,7 @@ public class MapManager : MonoBehaviour {
 	public Texture2D manorSelectionIcon;
 	
 	void Start() {
+		mapProfileList.Clear();
 		//Multiplayer Survial MMO Maps
 		
 		//Infested Mountains

@@ -20,6 +20,8 @@ public class MapManagerCustom : MonoBehaviour
 
     void Start()
     {
+        // The list is static: a second Start (the scene loaded again) begins it anew.
+        mapProfileList.Clear();
 
         // Creation order here is the order in mapProfileList: Mountains, Docks, Hill Valley.
         CreateMapProfile("Zombie Infested Mountains", 
@@ -104,7 +106,7 @@ public class MapManagerCustom : MonoBehaviour
         mapProfile.availableMaxPlayersList.Add(16);
 
 
-        mapProfileList.Add(mapProfile);
+        mapProfileListEdit.Add(mapProfile);
         mapProfilesEdit[passedMapName] = mapProfile;
     }
     /// <summary>

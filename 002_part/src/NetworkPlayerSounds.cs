@@ -32,7 +32,7 @@ public class NetworkPlayerSounds : MonoBehaviour
 		if(Time.time < 0.5f){return;}
 		
 		volume = 1;
-		footAudioSource.PlayOneShot(GetAudio(), GameManager.soundVolume / 3);
+		footAudioSource.PlayOneShot(GetAudio(), volume * GameManager.soundVolume / 3);
 	
 	}
 	
