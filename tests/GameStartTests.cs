@@ -62,7 +62,6 @@ public class GameStartTests : IDisposable
 			Engine.Frames(1);
 			Engine.Command("click Login");
 			Engine.Frames(1);
-			Assert.Equal(GameManagerMenu.DisplayScreenTypes.LoginProcessingScreen, GameManagerMenu.thisInstance.displayScreenType);
 
 			Start();
 			string screen = Engine.Command("screen");

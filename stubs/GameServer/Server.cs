@@ -166,9 +166,16 @@ namespace GameServer
 			{
 				reply = Error(ErrorCode.GeneralError, e.Message);
 			}
-			context.Response.StatusCode = 200;
-			context.Response.OutputStream.Write(reply, 0, reply.Length);
-			context.Response.Close();
+			try
+			{
+				context.Response.StatusCode = 200;
+				context.Response.OutputStream.Write(reply, 0, reply.Length);
+				context.Response.Close();
+			}
+			catch (Exception)
+			{
+				// the server was stopped, or the caller went away, before the reply
+			}
 		}
 
 		void PingAll()
