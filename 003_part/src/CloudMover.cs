@@ -7,7 +7,7 @@ public class CloudMover : MonoBehaviour {
 	public float cloudSpeedY = 1f;
 	
 	private float multipliedOffset;
-	private float multipliedOffset2;
+	private float currentOffsetX;
 	
 	
 	
@@ -23,7 +23,7 @@ public class CloudMover : MonoBehaviour {
 	private void FixedUpdate() {
 		// The offset grows with total elapsed time: speed 1 after 100 s gives 1.0 on both axes.
 		// Writing sharedMaterial moves every renderer that uses this material.
-		multipliedOffset2 = Time.time * multipliedOffset;
-		renderer.sharedMaterial.mainTextureOffset = new Vector2(multipliedOffset2, Time.time * cloudSpeedY * 0.01f);
+		currentOffsetX = Time.time * multipliedOffset;
+		renderer.sharedMaterial.mainTextureOffset = new Vector2(currentOffsetX, Time.time * cloudSpeedY * 0.01f);
 	}
 }
