@@ -33,7 +33,7 @@ public class DayAndNight : MonoBehaviour {
 	[System.NonSerialized]
 	public int previousDayPhase = 2;
 	[System.NonSerialized]
-	public int currenDayPhase = 2;
+	public int currentDayPhase = 2;
 	
 	private float startTime;
 	
@@ -92,43 +92,43 @@ public class DayAndNight : MonoBehaviour {
 			// Phase 0 covers 0–6, 1 covers 6–12, 2 covers 12–18 and 3 covers 18–24. The != check
 			// means each phase's targets are set only once. The exact hours 0, 6, 12 and 18 match
 			// no phase, so the previous phase is kept.
-			if (currenDayPhase != 0 && (currentTime > 0 && currentTime < 6)) {
+			if (currentDayPhase != 0 && (currentTime > 0 && currentTime < 6)) {
 				previousBGColor = bgTo0Night;
 				currentBGColor = bgTo6Neutral;
 				previousFogColor = fogTo0Night;
 				currentFogColor = fogTo6Neutral;
 				previousTargetIntensity = intensityTo0Night;
 				currentTargetIntensity = intensityTo6Neutral;
-				currenDayPhase = 0;
-			} else if (currenDayPhase != 1 && (currentTime > 6 && currentTime < 12)) {
+				currentDayPhase = 0;
+			} else if (currentDayPhase != 1 && (currentTime > 6 && currentTime < 12)) {
 				previousBGColor = bgTo6Neutral;
 				currentBGColor = bgTo12Day;
 				previousFogColor = fogTo6Neutral;
 				currentFogColor = fogTo12Day;
 				previousTargetIntensity = intensityTo6Neutral;
 				currentTargetIntensity = intensityTo12Day;
-				currenDayPhase = 1;
-			} else if (currenDayPhase != 2 && (currentTime > 12 && currentTime < 18)) {
+				currentDayPhase = 1;
+			} else if (currentDayPhase != 2 && (currentTime > 12 && currentTime < 18)) {
 				previousBGColor = bgTo12Day;
 				currentBGColor = bgTo6Neutral;
 				previousFogColor = fogTo12Day;
 				currentFogColor = fogTo6Neutral;
 				previousTargetIntensity = intensityTo12Day;
 				currentTargetIntensity = intensityTo6Neutral;
-				currenDayPhase = 2;
-			} else if (currenDayPhase != 3 && (currentTime > 18 && currentTime < 24)) {
+				currentDayPhase = 2;
+			} else if (currentDayPhase != 3 && (currentTime > 18 && currentTime < 24)) {
 				previousBGColor = bgTo6Neutral;
 				currentBGColor = bgTo0Night;
 				previousFogColor = fogTo6Neutral;
 				currentFogColor = fogTo0Night;
 				previousTargetIntensity = intensityTo6Neutral;
 				currentTargetIntensity = intensityTo0Night;
-				currenDayPhase = 3;
+				currentDayPhase = 3;
 			}
 		
 			// Restarts the blend from the previous colors at each phase change.
-			if (previousDayPhase != currenDayPhase) {
-				previousDayPhase = currenDayPhase;
+			if (previousDayPhase != currentDayPhase) {
+				previousDayPhase = currentDayPhase;
 				lerpCounter = 0;
 			}
 			// Spreads the blend across a six-hour phase: clockManipulator 2 gives a rate of 1/3.

@@ -12,28 +12,28 @@ public class LODTrigger : MonoBehaviour {
 	/// Entering passes true and leaving passes false, so each enter is paired with an exit call on
 	/// the same controller.
 	/// </summary>
-	private void OnTriggerEnter(Collider otherColider) {
+	private void OnTriggerEnter(Collider otherCollider) {
 		if (methodToCall == "TriggerVisibility") {
-			tempLODController = otherColider.GetComponent<LODController>();
+			tempLODController = otherCollider.GetComponent<LODController>();
 			if (tempLODController != null) {
 				tempLODController.TriggerVisibility(true);
 			}
 		} else if (methodToCall == "TriggerInsideDetailObjects") {
-			tempLODController = otherColider.GetComponent<LODController>();
+			tempLODController = otherCollider.GetComponent<LODController>();
 			if (tempLODController != null) {
 				tempLODController.TriggerInsideDetailObjects(true);
 			}
 		}
 	}
 	
-	private void OnTriggerExit(Collider otherColider) {
+	private void OnTriggerExit(Collider otherCollider) {
 		if (methodToCall == "TriggerVisibility") {
-			tempLODController = otherColider.GetComponent<LODController>();
+			tempLODController = otherCollider.GetComponent<LODController>();
 			if (tempLODController != null) {
 				tempLODController.TriggerVisibility(false);
 			}
 		} else if (methodToCall == "TriggerInsideDetailObjects") {
-			tempLODController = otherColider.GetComponent<LODController>();
+			tempLODController = otherCollider.GetComponent<LODController>();
 			if (tempLODController != null) {
 				tempLODController.TriggerInsideDetailObjects(false);
 			}
