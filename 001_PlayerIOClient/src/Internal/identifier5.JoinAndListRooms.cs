@@ -17,12 +17,11 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Deserialize(identifier606 reader)
             {
-                int num;
+                int fieldNumber;
                 identifier586 identifier;
-                while (reader.ReadHeader(out num, out identifier))
+                while (reader.ReadHeader(out fieldNumber, out identifier))
                 {
-                    int num2 = num;
-                    if (num2 == 1)
+                    if (fieldNumber == 1)
                     {
                         if (identifier == identifier586.LengthDelimited)
                         {
@@ -35,11 +34,11 @@ namespace PlayerIOClient.Internal
                     }
                     else
                     {
-                        if (num2 != 2)
+                        if (fieldNumber != 2)
                         {
-                            if (num2 != 3)
+                            if (fieldNumber != 3)
                             {
-                                reader.Skip(num, identifier);
+                                reader.Skip(fieldNumber, identifier);
                             }
                             else if (identifier == identifier586.Varint)
                             {
@@ -161,12 +160,11 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Deserialize(identifier606 reader)
             {
-                int num;
+                int fieldNumber;
                 identifier586 identifier;
-                while (reader.ReadHeader(out num, out identifier))
+                while (reader.ReadHeader(out fieldNumber, out identifier))
                 {
-                    int num2 = num;
-                    if (num2 == 1)
+                    if (fieldNumber == 1)
                     {
                         if (identifier == identifier586.LengthDelimited)
                         {
@@ -177,9 +175,9 @@ namespace PlayerIOClient.Internal
                             throw new identifier601.identifier602(1, "JoinKey");
                         }
                     }
-                    else if (num2 != 2)
+                    else if (fieldNumber != 2)
                     {
-                        reader.Skip(num, identifier);
+                        reader.Skip(fieldNumber, identifier);
                     }
                     else if (identifier == identifier586.LengthDelimited)
                     {
@@ -264,12 +262,11 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Deserialize(identifier606 reader)
             {
-                int num;
+                int fieldNumber;
                 identifier586 identifier;
-                while (reader.ReadHeader(out num, out identifier))
+                while (reader.ReadHeader(out fieldNumber, out identifier))
                 {
-                    int num2 = num;
-                    if (num2 == 1)
+                    if (fieldNumber == 1)
                     {
                         if (identifier == identifier586.LengthDelimited)
                         {
@@ -280,9 +277,9 @@ namespace PlayerIOClient.Internal
                             throw new identifier601.identifier602(1, "Address");
                         }
                     }
-                    else if (num2 != 2)
+                    else if (fieldNumber != 2)
                     {
-                        reader.Skip(num, identifier);
+                        reader.Skip(fieldNumber, identifier);
                     }
                     else if (identifier == identifier586.Varint)
                     {
@@ -456,12 +453,11 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Deserialize(identifier606 reader)
             {
-                int num;
+                int fieldNumber;
                 identifier586 identifier;
-                while (reader.ReadHeader(out num, out identifier))
+                while (reader.ReadHeader(out fieldNumber, out identifier))
                 {
-                    int num2 = num;
-                    switch (num2)
+                    switch (fieldNumber)
                     {
                         case 1:
                             if (identifier == identifier586.LengthDelimited)
@@ -522,7 +518,7 @@ namespace PlayerIOClient.Internal
 
                             break;
                         default:
-                            reader.Skip(num, identifier);
+                            reader.Skip(fieldNumber, identifier);
                             break;
                     }
                 }
@@ -603,12 +599,11 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Deserialize(identifier606 reader)
             {
-                int num;
+                int fieldNumber;
                 identifier586 identifier;
-                while (reader.ReadHeader(out num, out identifier))
+                while (reader.ReadHeader(out fieldNumber, out identifier))
                 {
-                    int num2 = num;
-                    if (num2 == 1)
+                    if (fieldNumber == 1)
                     {
                         if (identifier == identifier586.LengthDelimited)
                         {
@@ -625,7 +620,7 @@ namespace PlayerIOClient.Internal
                     }
                     else
                     {
-                        reader.Skip(num, identifier);
+                        reader.Skip(fieldNumber, identifier);
                     }
                 }
             }
@@ -708,12 +703,11 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Deserialize(identifier606 reader)
             {
-                int num;
+                int fieldNumber;
                 identifier586 identifier;
-                while (reader.ReadHeader(out num, out identifier))
+                while (reader.ReadHeader(out fieldNumber, out identifier))
                 {
-                    int num2 = num;
-                    switch (num2)
+                    switch (fieldNumber)
                     {
                         case 1:
                             if (identifier == identifier586.LengthDelimited)
@@ -764,7 +758,7 @@ namespace PlayerIOClient.Internal
 
                             break;
                         default:
-                            reader.Skip(num, identifier);
+                            reader.Skip(fieldNumber, identifier);
                             break;
                     }
                 }
