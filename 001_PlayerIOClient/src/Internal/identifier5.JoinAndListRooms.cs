@@ -82,10 +82,10 @@ namespace PlayerIOClient.Internal
                 {
                     return cachedSize;
                 }
-                int num = 0;
+                int size = 0;
                 if (identifier115 != null)
                 {
-                    num += identifier607.GetTagSize(1) + identifier607.GetStringSize(identifier115);
+                    size += identifier607.GetTagSize(1) + identifier607.GetStringSize(identifier115);
                 }
                 // Null elements are skipped here, so serialization must skip them too, or the
                 // computed size and the written bytes will disagree.
@@ -95,7 +95,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (identifier != null)
                         {
-                            num += identifier607.GetTagSize(2) + identifier607.GetMessageSize(identifier, sizeCacheId);
+                            size += identifier607.GetTagSize(2) + identifier607.GetMessageSize(identifier, sizeCacheId);
                         }
                     }
                 }
@@ -104,13 +104,13 @@ namespace PlayerIOClient.Internal
                 // false.
                 if (identifier117)
                 {
-                    num += identifier607.GetTagSize(3) + identifier607.GetBoolSize(identifier117);
+                    size += identifier607.GetTagSize(3) + identifier607.GetBoolSize(identifier117);
                 }
                 // The token is stored together with the size so that the next call with the same
                 // token can return early.
                 cachedSizeId = sizeCacheId;
-                cachedSize = num;
-                return num;
+                cachedSize = size;
+                return size;
             }
         }
 
@@ -204,10 +204,10 @@ namespace PlayerIOClient.Internal
                 {
                     return cachedSize;
                 }
-                int num = 0;
+                int size = 0;
                 if (identifier119 != null)
                 {
-                    num += identifier607.GetTagSize(1) + identifier607.GetStringSize(identifier119);
+                    size += identifier607.GetTagSize(1) + identifier607.GetStringSize(identifier119);
                 }
                 if (identifier120 != null && identifier120.Count > 0)
                 {
@@ -215,13 +215,13 @@ namespace PlayerIOClient.Internal
                     {
                         if (identifier != null)
                         {
-                            num += identifier607.GetTagSize(2) + identifier607.GetMessageSize(identifier, sizeCacheId);
+                            size += identifier607.GetTagSize(2) + identifier607.GetMessageSize(identifier, sizeCacheId);
                         }
                     }
                 }
                 cachedSizeId = sizeCacheId;
-                cachedSize = num;
-                return num;
+                cachedSize = size;
+                return size;
             }
 
             private object cachedSizeId;
@@ -301,18 +301,18 @@ namespace PlayerIOClient.Internal
                 {
                     return cachedSize;
                 }
-                int num = 0;
+                int size = 0;
                 if (identifier122 != null)
                 {
-                    num += identifier607.GetTagSize(1) + identifier607.GetStringSize(identifier122);
+                    size += identifier607.GetTagSize(1) + identifier607.GetStringSize(identifier122);
                 }
                 if (identifier123 != 0)
                 {
-                    num += identifier607.GetTagSize(2) + identifier607.GetInt32Size(identifier123);
+                    size += identifier607.GetTagSize(2) + identifier607.GetInt32Size(identifier123);
                 }
                 cachedSizeId = sizeCacheId;
-                cachedSize = num;
-                return num;
+                cachedSize = size;
+                return size;
             }
 
             private object cachedSizeId;
@@ -369,10 +369,10 @@ namespace PlayerIOClient.Internal
             /// </summary>
             private void success(identifier118 output)
             {
-                T obj = Convert(output);
+                T result = Convert(output);
                 if (onSuccess != null)
                 {
-                    onSuccess(obj);
+                    onSuccess(result);
                 }
             }
 
@@ -534,10 +534,10 @@ namespace PlayerIOClient.Internal
                 {
                     return cachedSize;
                 }
-                int num = 0;
+                int size = 0;
                 if (identifier126 != null)
                 {
-                    num += identifier607.GetTagSize(1) + identifier607.GetStringSize(identifier126);
+                    size += identifier607.GetTagSize(1) + identifier607.GetStringSize(identifier126);
                 }
                 if (identifier127 != null && identifier127.Count > 0)
                 {
@@ -545,25 +545,25 @@ namespace PlayerIOClient.Internal
                     {
                         if (identifier != null)
                         {
-                            num += identifier607.GetTagSize(2) + identifier607.GetMessageSize(identifier, sizeCacheId);
+                            size += identifier607.GetTagSize(2) + identifier607.GetMessageSize(identifier, sizeCacheId);
                         }
                     }
                 }
                 if (identifier128 != 0)
                 {
-                    num += identifier607.GetTagSize(3) + identifier607.GetInt32Size(identifier128);
+                    size += identifier607.GetTagSize(3) + identifier607.GetInt32Size(identifier128);
                 }
                 if (identifier129 != 0)
                 {
-                    num += identifier607.GetTagSize(4) + identifier607.GetInt32Size(identifier129);
+                    size += identifier607.GetTagSize(4) + identifier607.GetInt32Size(identifier129);
                 }
                 if (identifier130)
                 {
-                    num += identifier607.GetTagSize(5) + identifier607.GetBoolSize(identifier130);
+                    size += identifier607.GetTagSize(5) + identifier607.GetBoolSize(identifier130);
                 }
                 cachedSizeId = sizeCacheId;
-                cachedSize = num;
-                return num;
+                cachedSize = size;
+                return size;
             }
 
             private object cachedSizeId;
@@ -631,20 +631,20 @@ namespace PlayerIOClient.Internal
                 {
                     return cachedSize;
                 }
-                int num = 0;
+                int size = 0;
                 if (identifier132 != null && identifier132.Count > 0)
                 {
                     foreach (identifier133 identifier in identifier132)
                     {
                         if (identifier != null)
                         {
-                            num += identifier607.GetTagSize(1) + identifier607.GetMessageSize(identifier, sizeCacheId);
+                            size += identifier607.GetTagSize(1) + identifier607.GetMessageSize(identifier, sizeCacheId);
                         }
                     }
                 }
                 cachedSizeId = sizeCacheId;
-                cachedSize = num;
-                return num;
+                cachedSize = size;
+                return size;
             }
 
             private object cachedSizeId;
@@ -774,18 +774,18 @@ namespace PlayerIOClient.Internal
                 {
                     return cachedSize;
                 }
-                int num = 0;
+                int size = 0;
                 if (identifier134 != null)
                 {
-                    num += identifier607.GetTagSize(1) + identifier607.GetStringSize(identifier134);
+                    size += identifier607.GetTagSize(1) + identifier607.GetStringSize(identifier134);
                 }
                 if (identifier135 != null)
                 {
-                    num += identifier607.GetTagSize(2) + identifier607.GetStringSize(identifier135);
+                    size += identifier607.GetTagSize(2) + identifier607.GetStringSize(identifier135);
                 }
                 if (identifier136 != 0)
                 {
-                    num += identifier607.GetTagSize(3) + identifier607.GetInt32Size(identifier136);
+                    size += identifier607.GetTagSize(3) + identifier607.GetInt32Size(identifier136);
                 }
                 if (identifier137 != null && identifier137.Count > 0)
                 {
@@ -793,13 +793,13 @@ namespace PlayerIOClient.Internal
                     {
                         if (identifier != null)
                         {
-                            num += identifier607.GetTagSize(4) + identifier607.GetMessageSize(identifier, sizeCacheId);
+                            size += identifier607.GetTagSize(4) + identifier607.GetMessageSize(identifier, sizeCacheId);
                         }
                     }
                 }
                 cachedSizeId = sizeCacheId;
-                cachedSize = num;
-                return num;
+                cachedSize = size;
+                return size;
             }
 
             private object cachedSizeId;
@@ -856,10 +856,10 @@ namespace PlayerIOClient.Internal
             /// </summary>
             private void success(identifier131 output)
             {
-                T obj = Convert(output);
+                T result = Convert(output);
                 if (onSuccess != null)
                 {
-                    onSuccess(obj);
+                    onSuccess(result);
                 }
             }
 
