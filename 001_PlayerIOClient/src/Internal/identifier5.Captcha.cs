@@ -107,11 +107,11 @@ namespace PlayerIOClient.Internal
 			/// </summary>
 			public void Deserialize(PlayerIOClient.Internal.MPB.identifier606 reader)
 			{
-				int num;
+				int fieldNumber;
 				global::PlayerIOClient.Internal.MPB.identifier586 messageFormat;
-				while(reader.ReadHeader(out num, out messageFormat))
+				while(reader.ReadHeader(out fieldNumber, out messageFormat))
 				{
-					switch(num)
+					switch(fieldNumber)
 					{
 					case 1:
 						if(messageFormat == global::PlayerIOClient.Internal.MPB.identifier586.LengthDelimited)
@@ -149,7 +149,7 @@ namespace PlayerIOClient.Internal
 						}
 						throw new global::PlayerIOClient.Internal.MPB.identifier601.identifier602(5, "PartnerId");
 					default:
-						reader.Skip(num, messageFormat);
+						reader.Skip(fieldNumber, messageFormat);
 						break;
 					}
 				}
@@ -163,17 +163,17 @@ namespace PlayerIOClient.Internal
 			{
 				if(cachedSizeId == sizeCacheId)
 					return cachedSize;
-				int num = 0;
+				int size = 0;
 				// Each condition here must mirror the one in Serialize; a field counted but not
 				// written, or written but not counted, corrupts the enclosing length.
-				if(identifier27 != null) num += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier27);
-				if(identifier28 != null) num += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier28);
-				if(identifier29) num += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3) + global::PlayerIOClient.Internal.MPB.identifier607.GetBoolSize(identifier29);
-				if(identifier30 != null) num += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(4) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier30);
-				if(identifier31 != null) num += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(5) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier31);
+				if(identifier27 != null) size += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier27);
+				if(identifier28 != null) size += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier28);
+				if(identifier29) size += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3) + global::PlayerIOClient.Internal.MPB.identifier607.GetBoolSize(identifier29);
+				if(identifier30 != null) size += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(4) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier30);
+				if(identifier31 != null) size += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(5) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier31);
 				cachedSizeId = sizeCacheId;
-				cachedSize = num;
-				return num;
+				cachedSize = size;
+				return size;
 			}
 		}
 		/// <summary>
@@ -222,9 +222,9 @@ namespace PlayerIOClient.Internal
 					{
 						// Convert runs before the null check, so the reply is converted even when
 						// no success callback was given.
-						T t = this.Convert(output);
+						T result = this.Convert(output);
 						if(this.onSuccess != null)
-							this.onSuccess(t);
+							this.onSuccess(result);
 					}, onError);
 					return;
 				}
@@ -297,11 +297,11 @@ namespace PlayerIOClient.Internal
 			}
 			public void Deserialize(PlayerIOClient.Internal.MPB.identifier606 reader)
 			{
-				int num;
+				int fieldNumber;
 				global::PlayerIOClient.Internal.MPB.identifier586 messageFormat;
-				while(reader.ReadHeader(out num, out messageFormat))
+				while(reader.ReadHeader(out fieldNumber, out messageFormat))
 				{
-					switch(num)
+					switch(fieldNumber)
 					{
 					case 1:
 						if(messageFormat == global::PlayerIOClient.Internal.MPB.identifier586.LengthDelimited)
@@ -325,7 +325,7 @@ namespace PlayerIOClient.Internal
 						}
 						throw new global::PlayerIOClient.Internal.MPB.identifier601.identifier602(3, "Height");
 					default:
-						reader.Skip(num, messageFormat);
+						reader.Skip(fieldNumber, messageFormat);
 						break;
 					}
 				}
@@ -338,13 +338,13 @@ namespace PlayerIOClient.Internal
 			{
 				if(cachedSizeId == sizeCacheId)
 					return cachedSize;
-				int num = 0;
-				if(identifier34 != null) num += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier34);
-				if(identifier35 != 0) num += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2) + global::PlayerIOClient.Internal.MPB.identifier607.GetInt32Size(identifier35);
-				if(identifier36 != 0) num += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3) + global::PlayerIOClient.Internal.MPB.identifier607.GetInt32Size(identifier36);
+				int size = 0;
+				if(identifier34 != null) size += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier34);
+				if(identifier35 != 0) size += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2) + global::PlayerIOClient.Internal.MPB.identifier607.GetInt32Size(identifier35);
+				if(identifier36 != 0) size += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3) + global::PlayerIOClient.Internal.MPB.identifier607.GetInt32Size(identifier36);
 				cachedSizeId = sizeCacheId;
-				cachedSize = num;
-				return num;
+				cachedSize = size;
+				return size;
 			}
 		}
 		/// <summary>
@@ -393,11 +393,11 @@ namespace PlayerIOClient.Internal
 			}
 			public void Deserialize(PlayerIOClient.Internal.MPB.identifier606 reader)
 			{
-				int num;
+				int fieldNumber;
 				global::PlayerIOClient.Internal.MPB.identifier586 messageFormat;
-				while(reader.ReadHeader(out num, out messageFormat))
+				while(reader.ReadHeader(out fieldNumber, out messageFormat))
 				{
-					switch(num)
+					switch(fieldNumber)
 					{
 					case 1:
 						if(messageFormat == global::PlayerIOClient.Internal.MPB.identifier586.LengthDelimited)
@@ -414,7 +414,7 @@ namespace PlayerIOClient.Internal
 						}
 						throw new global::PlayerIOClient.Internal.MPB.identifier601.identifier602(2, "CaptchaImageUrl");
 					default:
-						reader.Skip(num, messageFormat);
+						reader.Skip(fieldNumber, messageFormat);
 						break;
 					}
 				}
@@ -423,12 +423,12 @@ namespace PlayerIOClient.Internal
 			{
 				if(cachedSizeId == sizeCacheId)
 					return cachedSize;
-				int num = 0;
-				if(identifier38 != null) num += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier38);
-				if(identifier39 != null) num += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier39);
+				int size = 0;
+				if(identifier38 != null) size += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier38);
+				if(identifier39 != null) size += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier39);
 				cachedSizeId = sizeCacheId;
-				cachedSize = num;
-				return num;
+				cachedSize = size;
+				return size;
 			}
 		}
 		/// <summary>
@@ -470,9 +470,9 @@ namespace PlayerIOClient.Internal
 						identifier36 = this.Height
 					}, delegate(identifier5.identifier37 output)
 					{
-						T t = this.Convert(output);
+						T result = this.Convert(output);
 						if(this.onSuccess != null)
-							this.onSuccess(t);
+							this.onSuccess(result);
 					}, onError);
 					return;
 				}
@@ -646,11 +646,11 @@ namespace PlayerIOClient.Internal
 			}
 			public void Deserialize(PlayerIOClient.Internal.MPB.identifier606 reader)
 			{
-				int num;
+				int fieldNumber;
 				global::PlayerIOClient.Internal.MPB.identifier586 messageFormat;
-				while(reader.ReadHeader(out num, out messageFormat))
+				while(reader.ReadHeader(out fieldNumber, out messageFormat))
 				{
-					switch(num)
+					switch(fieldNumber)
 					{
 					case 1:
 						if(messageFormat == global::PlayerIOClient.Internal.MPB.identifier586.LengthDelimited)
@@ -714,7 +714,7 @@ namespace PlayerIOClient.Internal
 						}
 						throw new global::PlayerIOClient.Internal.MPB.identifier601.identifier602(8, "PartnerId");
 					default:
-						reader.Skip(num, messageFormat);
+						reader.Skip(fieldNumber, messageFormat);
 						break;
 					}
 				}
@@ -723,13 +723,13 @@ namespace PlayerIOClient.Internal
 			{
 				if(cachedSizeId == sizeCacheId)
 					return cachedSize;
-				int num = 0;
-				if(identifier42 != null) num += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier42);
-				if(identifier43 != null) num += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier43);
-				if(identifier44 != null) num += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier44);
-				if(identifier45 != null) num += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(4) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier45);
-				if(identifier46 != null) num += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(6) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier46);
-				if(identifier47 != null) num += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(7) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier47);
+				int size = 0;
+				if(identifier42 != null) size += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier42);
+				if(identifier43 != null) size += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier43);
+				if(identifier44 != null) size += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier44);
+				if(identifier45 != null) size += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(4) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier45);
+				if(identifier46 != null) size += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(6) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier46);
+				if(identifier47 != null) size += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(7) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier47);
 				// Nested sizes are computed with the same sizeCacheId, so every identifier50 in
 				// the list caches its own size for the same pass that Serialize uses next.
 				if(identifier48 != null && identifier48.Count > 0)
@@ -741,15 +741,15 @@ namespace PlayerIOClient.Internal
 							identifier5.identifier50 current = enumerator.Current;
 							if(current != null)
 							{
-								num += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(5) + global::PlayerIOClient.Internal.MPB.identifier607.GetMessageSize(current, sizeCacheId);
+								size += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(5) + global::PlayerIOClient.Internal.MPB.identifier607.GetMessageSize(current, sizeCacheId);
 							}
 						}
 					}
 				}
-				if(identifier49 != null) num += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(8) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier49);
+				if(identifier49 != null) size += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(8) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier49);
 				cachedSizeId = sizeCacheId;
-				cachedSize = num;
-				return num;
+				cachedSize = size;
+				return size;
 			}
 		}
 		/// <summary>
@@ -803,11 +803,11 @@ namespace PlayerIOClient.Internal
 			/// </summary>
 			public void Deserialize(PlayerIOClient.Internal.MPB.identifier606 reader)
 			{
-				int num;
+				int fieldNumber;
 				global::PlayerIOClient.Internal.MPB.identifier586 messageFormat;
-				while(reader.ReadHeader(out num, out messageFormat))
+				while(reader.ReadHeader(out fieldNumber, out messageFormat))
 				{
-					switch(num)
+					switch(fieldNumber)
 					{
 					case 1:
 						if(messageFormat == global::PlayerIOClient.Internal.MPB.identifier586.LengthDelimited)
@@ -824,7 +824,7 @@ namespace PlayerIOClient.Internal
 						}
 						throw new global::PlayerIOClient.Internal.MPB.identifier601.identifier602(2, "Value");
 					default:
-						reader.Skip(num, messageFormat);
+						reader.Skip(fieldNumber, messageFormat);
 						break;
 					}
 				}
@@ -833,12 +833,12 @@ namespace PlayerIOClient.Internal
 			{
 				if(cachedSizeId == sizeCacheId)
 					return cachedSize;
-				int num = 0;
-				if(identifier51 != null) num += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier51);
-				if(identifier52 != null) num += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier52);
+				int size = 0;
+				if(identifier51 != null) size += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier51);
+				if(identifier52 != null) size += global::PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2) + global::PlayerIOClient.Internal.MPB.identifier607.GetStringSize(identifier52);
 				cachedSizeId = sizeCacheId;
-				cachedSize = num;
-				return num;
+				cachedSize = size;
+				return size;
 			}
 		}
 		public partial class identifier53 : identifier582
