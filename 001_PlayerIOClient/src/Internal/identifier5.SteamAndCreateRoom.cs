@@ -119,13 +119,13 @@ namespace PlayerIOClient.Internal
             }
             public void Deserialize(PlayerIOClient.Internal.MPB.identifier606 reader)
             {
-                int num;
+                int fieldNumber;
                 PlayerIOClient.Internal.MPB.identifier586 wireType;
                 // Fields may arrive in any order. If a field number repeats, the later value
                 // overwrites the earlier one, since each case simply assigns.
-                while (reader.ReadHeader(out num, out wireType))
+                while (reader.ReadHeader(out fieldNumber, out wireType))
                 {
-                    switch (num)
+                    switch (fieldNumber)
                     {
                         case 1:
                             {
@@ -188,7 +188,7 @@ namespace PlayerIOClient.Internal
                         // extra fields does not break decoding.
                         default:
                             {
-                                reader.Skip(num, wireType);
+                                reader.Skip(fieldNumber, wireType);
                                 continue;
                             }
                     }
@@ -203,34 +203,34 @@ namespace PlayerIOClient.Internal
                 {
                     return this.cachedSize;
                 }
-                int num = 0;
+                int size = 0;
                 if (this.identifier87 != null)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.identifier87);
+                    size += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.identifier87);
                 }
                 if (this.identifier88 != null)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.identifier88);
+                    size += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.identifier88);
                 }
                 if (this.identifier89)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3) + PlayerIOClient.Internal.MPB.identifier607.GetBoolSize(this.identifier89);
+                    size += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3) + PlayerIOClient.Internal.MPB.identifier607.GetBoolSize(this.identifier89);
                 }
                 if (this.identifier90 != null)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(4) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.identifier90);
+                    size += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(4) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.identifier90);
                 }
                 if (this.identifier91 != null)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(5) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.identifier91);
+                    size += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(5) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.identifier91);
                 }
                 if (this.identifier92 != null)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(6) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.identifier92);
+                    size += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(6) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.identifier92);
                 }
                 this.cachedSizeId = sizeCacheId;
-                this.cachedSize = num;
-                return num;
+                this.cachedSize = size;
+                return size;
             }
         }
         /// <summary>
@@ -290,11 +290,11 @@ namespace PlayerIOClient.Internal
                 // Convert runs even when no success callback was given, so any conversion side
                 // effects still happen. An exception from Convert surfaces in whatever context the
                 // channel invokes success.
-                T t = this.Convert(output);
+                T result = this.Convert(output);
                 // A null success callback is allowed, and the result is then dropped.
                 if (this.onSuccess != null)
                 {
-                    this.onSuccess(t);
+                    this.onSuccess(result);
                 }
             }
         }
@@ -371,13 +371,13 @@ namespace PlayerIOClient.Internal
 
             public void Deserialize(PlayerIOClient.Internal.MPB.identifier606 reader)
             {
-                int num;
+                int fieldNumber;
                 PlayerIOClient.Internal.MPB.identifier586 wireType;
                 // ReadHeader returning false ends the message. A later duplicate of a field
                 // replaces the earlier value.
-                while (reader.ReadHeader(out num, out wireType))
+                while (reader.ReadHeader(out fieldNumber, out wireType))
                 {
-                    switch (num)
+                    switch (fieldNumber)
                     {
                         case 1:
                             {
@@ -410,7 +410,7 @@ namespace PlayerIOClient.Internal
                         // tolerated.
                         default:
                             {
-                                reader.Skip(num, wireType);
+                                reader.Skip(fieldNumber, wireType);
                                 continue;
                             }
                     }
@@ -425,22 +425,22 @@ namespace PlayerIOClient.Internal
                 {
                     return this.cachedSize;
                 }
-                int num = 0;
+                int size = 0;
                 if (this.GameId != null)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.GameId);
+                    size += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.GameId);
                 }
                 if (this.SteamAppId != null)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.SteamAppId);
+                    size += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.SteamAppId);
                 }
                 if (this.SteamSessionTicket != null)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.SteamSessionTicket);
+                    size += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.SteamSessionTicket);
                 }
                 this.cachedSizeId = sizeCacheId;
-                this.cachedSize = num;
-                return num;
+                this.cachedSize = size;
+                return size;
             }
         }
         /// <summary>
@@ -544,11 +544,11 @@ namespace PlayerIOClient.Internal
             }
             public void Deserialize(PlayerIOClient.Internal.MPB.identifier606 reader)
             {
-                int num;
+                int fieldNumber;
                 PlayerIOClient.Internal.MPB.identifier586 wireType;
-                while (reader.ReadHeader(out num, out wireType))
+                while (reader.ReadHeader(out fieldNumber, out wireType))
                 {
-                    switch (num)
+                    switch (fieldNumber)
                     {
                         case 1:
                             {
@@ -597,7 +597,7 @@ namespace PlayerIOClient.Internal
                             }
                         default:
                             {
-                                reader.Skip(num, wireType);
+                                reader.Skip(fieldNumber, wireType);
                                 continue;
                             }
                     }
@@ -614,30 +614,30 @@ namespace PlayerIOClient.Internal
                 {
                     return this.cachedSize;
                 }
-                int num = 0;
+                int size = 0;
                 if (this.Token != null)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.Token);
+                    size += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.Token);
                 }
                 if (this.UserId != null)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.UserId);
+                    size += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.UserId);
                 }
                 if (this.ShowBranding)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3) + PlayerIOClient.Internal.MPB.identifier607.GetBoolSize(this.ShowBranding);
+                    size += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3) + PlayerIOClient.Internal.MPB.identifier607.GetBoolSize(this.ShowBranding);
                 }
                 if (this.GameFSRedirectMap != null)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(4) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.GameFSRedirectMap);
+                    size += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(4) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.GameFSRedirectMap);
                 }
                 if (this.PartnerId != null)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(5) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.PartnerId);
+                    size += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(5) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.PartnerId);
                 }
                 this.cachedSizeId = sizeCacheId;
-                this.cachedSize = num;
-                return num;
+                this.cachedSize = size;
+                return size;
             }
         }
         /// <summary>
@@ -687,10 +687,10 @@ namespace PlayerIOClient.Internal
             {
                 // Convert runs before the user callback is checked, so it executes even when
                 // onSuccess is null.
-                T t = this.Convert(output);
+                T result = this.Convert(output);
                 if (this.onSuccess != null)
                 {
-                    this.onSuccess(t);
+                    this.onSuccess(result);
                 }
             }
         }
@@ -807,11 +807,11 @@ namespace PlayerIOClient.Internal
             }
             public void Deserialize(PlayerIOClient.Internal.MPB.identifier606 reader)
             {
-                int num;
+                int fieldNumber;
                 PlayerIOClient.Internal.MPB.identifier586 wireType;
-                while (reader.ReadHeader(out num, out wireType))
+                while (reader.ReadHeader(out fieldNumber, out wireType))
                 {
-                    switch (num)
+                    switch (fieldNumber)
                     {
                         case 1:
                             {
@@ -868,7 +868,7 @@ namespace PlayerIOClient.Internal
                             }
                         default:
                             {
-                                reader.Skip(num, wireType);
+                                reader.Skip(fieldNumber, wireType);
                                 continue;
                             }
                     }
@@ -884,18 +884,18 @@ namespace PlayerIOClient.Internal
                 {
                     return this.cachedSize;
                 }
-                int num = 0;
+                int size = 0;
                 if (this.RoomId != null)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.RoomId);
+                    size += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.RoomId);
                 }
                 if (this.RoomType != null)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.RoomType);
+                    size += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.RoomType);
                 }
                 if (this.Visible)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3) + PlayerIOClient.Internal.MPB.identifier607.GetBoolSize(this.Visible);
+                    size += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(3) + PlayerIOClient.Internal.MPB.identifier607.GetBoolSize(this.Visible);
                 }
                 if (this.RoomData != null && this.RoomData.Count > 0)
                 {
@@ -906,17 +906,17 @@ namespace PlayerIOClient.Internal
                             // Each non-null entry costs its own tag plus its message size,
                             // matching the one-tag-per-entry layout Serialize writes. Null entries
                             // add nothing here and are skipped there, so both sides agree.
-                            num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(4) + PlayerIOClient.Internal.MPB.identifier607.GetMessageSize(current, sizeCacheId);
+                            size += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(4) + PlayerIOClient.Internal.MPB.identifier607.GetMessageSize(current, sizeCacheId);
                         }
                     }
                 }
                 if (this.IsDevRoom)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(5) + PlayerIOClient.Internal.MPB.identifier607.GetBoolSize(this.IsDevRoom);
+                    size += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(5) + PlayerIOClient.Internal.MPB.identifier607.GetBoolSize(this.IsDevRoom);
                 }
                 this.cachedSizeId = sizeCacheId;
-                this.cachedSize = num;
-                return num;
+                this.cachedSize = size;
+                return size;
             }
         }
         /// <summary>
@@ -948,15 +948,15 @@ namespace PlayerIOClient.Internal
             }
             public void Deserialize(PlayerIOClient.Internal.MPB.identifier606 reader)
             {
-                int num;
+                int fieldNumber;
                 PlayerIOClient.Internal.MPB.identifier586 wireType;
-                while (reader.ReadHeader(out num, out wireType))
+                while (reader.ReadHeader(out fieldNumber, out wireType))
                 {
                     // Any field other than 1 is skipped. Field 1 with the wrong wire type throws,
                     // as in the switch-based decoders.
-                    if (num != 1)
+                    if (fieldNumber != 1)
                     {
-                        reader.Skip(num, wireType);
+                        reader.Skip(fieldNumber, wireType);
                     }
                     else
                     {
@@ -974,14 +974,14 @@ namespace PlayerIOClient.Internal
                 {
                     return this.cachedSize;
                 }
-                int num = 0;
+                int size = 0;
                 if (this.RoomId != null)
                 {
-                    num += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.RoomId);
+                    size += PlayerIOClient.Internal.MPB.identifier607.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier607.GetStringSize(this.RoomId);
                 }
                 this.cachedSizeId = sizeCacheId;
-                this.cachedSize = num;
-                return num;
+                this.cachedSize = size;
+                return size;
             }
         }
         /// <summary>
@@ -1037,10 +1037,10 @@ namespace PlayerIOClient.Internal
             private void success(PlayerIOClient.Internal.identifier5.CreateRoomOutput output)
             {
                 // The reply is converted even without a success callback.
-                T t = this.Convert(output);
+                T result = this.Convert(output);
                 if (this.onSuccess != null)
                 {
-                    this.onSuccess(t);
+                    this.onSuccess(result);
                 }
             }
         }
