@@ -54,7 +54,7 @@ namespace PlayerIOClient
 							GotMessage (message);
 						}
 						else {
-							queue.Add ((Message)message);
+							queue.Add (message);
 						}
 					}
 				}
@@ -321,7 +321,7 @@ namespace PlayerIOClient
 		/// <param name="message">The message object to send.</param>
 		public void Send(Message message)
         {
-			this.con.Send ((Message)message);
+			this.con.Send (message);
         }
 
 		/// <summary>
@@ -332,7 +332,7 @@ namespace PlayerIOClient
 		/// <param name="parameters">The values to add to the message.</param>
 		public void Send(string type, params object[] parameters)
 		{
-			this.con.Send ((Message)Message.Create (type, parameters));
+			this.con.Send (Message.Create (type, parameters));
 		}
     }
 }
