@@ -222,7 +222,6 @@ namespace PlayerIOClient
 			// consumer.
 			PlayerIO.owner.StartCoroutine (this.unityMessagePump ());
 			
-			Connection con = this;
 			SocketAsyncEventArgs args = new SocketAsyncEventArgs ();
 			args.RemoteEndPoint = getEndpoint(endpoint);
 			// Completed fires on a socket thread, not the Unity main thread.
@@ -245,7 +244,7 @@ namespace PlayerIOClient
 								this.Connected = true;
 
 								this.OnMessage -= msgHandler;
-								connectedCallback (con);
+								connectedCallback (this);
 							}
 						}
 					};
