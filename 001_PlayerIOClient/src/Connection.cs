@@ -54,7 +54,7 @@ namespace PlayerIOClient
 							GotMessage (message);
 						}
 						else {
-							queue.Add ((Message)message);
+							queue.Add (message);
 						}
 					}
 				}
@@ -222,7 +222,6 @@ namespace PlayerIOClient
 			// consumer.
 			PlayerIO.owner.StartCoroutine (this.unityMessagePump ());
 			
-			Connection con = this;
 			SocketAsyncEventArgs args = new SocketAsyncEventArgs ();
 			args.RemoteEndPoint = getEndpoint(endpoint);
 			// Completed fires on a socket thread, not the Unity main thread.
@@ -245,7 +244,7 @@ namespace PlayerIOClient
 								this.Connected = true;
 
 								this.OnMessage -= msgHandler;
-								connectedCallback (con);
+								connectedCallback (this);
 							}
 						}
 					};
@@ -321,7 +320,7 @@ namespace PlayerIOClient
 		/// <param name="message">The message object to send.</param>
 		public void Send(Message message)
         {
-			this.con.Send ((Message)message);
+			this.con.Send (message);
         }
 
 		/// <summary>
@@ -332,7 +331,7 @@ namespace PlayerIOClient
 		/// <param name="parameters">The values to add to the message.</param>
 		public void Send(string type, params object[] parameters)
 		{
-			this.con.Send ((Message)Message.Create (type, parameters));
+			this.con.Send (Message.Create (type, parameters));
 		}
     }
 }

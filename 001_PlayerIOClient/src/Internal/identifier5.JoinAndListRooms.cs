@@ -17,12 +17,11 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Deserialize(identifier606 reader)
             {
-                int num;
+                int fieldNumber;
                 identifier586 identifier;
-                while (reader.ReadHeader(out num, out identifier))
+                while (reader.ReadHeader(out fieldNumber, out identifier))
                 {
-                    int num2 = num;
-                    if (num2 == 1)
+                    if (fieldNumber == 1)
                     {
                         if (identifier == identifier586.LengthDelimited)
                         {
@@ -35,11 +34,11 @@ namespace PlayerIOClient.Internal
                     }
                     else
                     {
-                        if (num2 != 2)
+                        if (fieldNumber != 2)
                         {
-                            if (num2 != 3)
+                            if (fieldNumber != 3)
                             {
-                                reader.Skip(num, identifier);
+                                reader.Skip(fieldNumber, identifier);
                             }
                             else if (identifier == identifier586.Varint)
                             {
@@ -83,10 +82,10 @@ namespace PlayerIOClient.Internal
                 {
                     return cachedSize;
                 }
-                int num = 0;
+                int size = 0;
                 if (identifier115 != null)
                 {
-                    num += identifier607.GetTagSize(1) + identifier607.GetStringSize(identifier115);
+                    size += identifier607.GetTagSize(1) + identifier607.GetStringSize(identifier115);
                 }
                 // Null elements are skipped here, so serialization must skip them too, or the
                 // computed size and the written bytes will disagree.
@@ -96,7 +95,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (identifier != null)
                         {
-                            num += identifier607.GetTagSize(2) + identifier607.GetMessageSize(identifier, sizeCacheId);
+                            size += identifier607.GetTagSize(2) + identifier607.GetMessageSize(identifier, sizeCacheId);
                         }
                     }
                 }
@@ -105,13 +104,13 @@ namespace PlayerIOClient.Internal
                 // false.
                 if (identifier117)
                 {
-                    num += identifier607.GetTagSize(3) + identifier607.GetBoolSize(identifier117);
+                    size += identifier607.GetTagSize(3) + identifier607.GetBoolSize(identifier117);
                 }
                 // The token is stored together with the size so that the next call with the same
                 // token can return early.
                 cachedSizeId = sizeCacheId;
-                cachedSize = num;
-                return num;
+                cachedSize = size;
+                return size;
             }
         }
 
@@ -161,12 +160,11 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Deserialize(identifier606 reader)
             {
-                int num;
+                int fieldNumber;
                 identifier586 identifier;
-                while (reader.ReadHeader(out num, out identifier))
+                while (reader.ReadHeader(out fieldNumber, out identifier))
                 {
-                    int num2 = num;
-                    if (num2 == 1)
+                    if (fieldNumber == 1)
                     {
                         if (identifier == identifier586.LengthDelimited)
                         {
@@ -177,9 +175,9 @@ namespace PlayerIOClient.Internal
                             throw new identifier601.identifier602(1, "JoinKey");
                         }
                     }
-                    else if (num2 != 2)
+                    else if (fieldNumber != 2)
                     {
-                        reader.Skip(num, identifier);
+                        reader.Skip(fieldNumber, identifier);
                     }
                     else if (identifier == identifier586.LengthDelimited)
                     {
@@ -206,10 +204,10 @@ namespace PlayerIOClient.Internal
                 {
                     return cachedSize;
                 }
-                int num = 0;
+                int size = 0;
                 if (identifier119 != null)
                 {
-                    num += identifier607.GetTagSize(1) + identifier607.GetStringSize(identifier119);
+                    size += identifier607.GetTagSize(1) + identifier607.GetStringSize(identifier119);
                 }
                 if (identifier120 != null && identifier120.Count > 0)
                 {
@@ -217,13 +215,13 @@ namespace PlayerIOClient.Internal
                     {
                         if (identifier != null)
                         {
-                            num += identifier607.GetTagSize(2) + identifier607.GetMessageSize(identifier, sizeCacheId);
+                            size += identifier607.GetTagSize(2) + identifier607.GetMessageSize(identifier, sizeCacheId);
                         }
                     }
                 }
                 cachedSizeId = sizeCacheId;
-                cachedSize = num;
-                return num;
+                cachedSize = size;
+                return size;
             }
 
             private object cachedSizeId;
@@ -264,12 +262,11 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Deserialize(identifier606 reader)
             {
-                int num;
+                int fieldNumber;
                 identifier586 identifier;
-                while (reader.ReadHeader(out num, out identifier))
+                while (reader.ReadHeader(out fieldNumber, out identifier))
                 {
-                    int num2 = num;
-                    if (num2 == 1)
+                    if (fieldNumber == 1)
                     {
                         if (identifier == identifier586.LengthDelimited)
                         {
@@ -280,9 +277,9 @@ namespace PlayerIOClient.Internal
                             throw new identifier601.identifier602(1, "Address");
                         }
                     }
-                    else if (num2 != 2)
+                    else if (fieldNumber != 2)
                     {
-                        reader.Skip(num, identifier);
+                        reader.Skip(fieldNumber, identifier);
                     }
                     else if (identifier == identifier586.Varint)
                     {
@@ -304,18 +301,18 @@ namespace PlayerIOClient.Internal
                 {
                     return cachedSize;
                 }
-                int num = 0;
+                int size = 0;
                 if (identifier122 != null)
                 {
-                    num += identifier607.GetTagSize(1) + identifier607.GetStringSize(identifier122);
+                    size += identifier607.GetTagSize(1) + identifier607.GetStringSize(identifier122);
                 }
                 if (identifier123 != 0)
                 {
-                    num += identifier607.GetTagSize(2) + identifier607.GetInt32Size(identifier123);
+                    size += identifier607.GetTagSize(2) + identifier607.GetInt32Size(identifier123);
                 }
                 cachedSizeId = sizeCacheId;
-                cachedSize = num;
-                return num;
+                cachedSize = size;
+                return size;
             }
 
             private object cachedSizeId;
@@ -372,10 +369,10 @@ namespace PlayerIOClient.Internal
             /// </summary>
             private void success(identifier118 output)
             {
-                T obj = Convert(output);
+                T result = Convert(output);
                 if (onSuccess != null)
                 {
-                    onSuccess(obj);
+                    onSuccess(result);
                 }
             }
 
@@ -456,12 +453,11 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Deserialize(identifier606 reader)
             {
-                int num;
+                int fieldNumber;
                 identifier586 identifier;
-                while (reader.ReadHeader(out num, out identifier))
+                while (reader.ReadHeader(out fieldNumber, out identifier))
                 {
-                    int num2 = num;
-                    switch (num2)
+                    switch (fieldNumber)
                     {
                         case 1:
                             if (identifier == identifier586.LengthDelimited)
@@ -522,7 +518,7 @@ namespace PlayerIOClient.Internal
 
                             break;
                         default:
-                            reader.Skip(num, identifier);
+                            reader.Skip(fieldNumber, identifier);
                             break;
                     }
                 }
@@ -538,10 +534,10 @@ namespace PlayerIOClient.Internal
                 {
                     return cachedSize;
                 }
-                int num = 0;
+                int size = 0;
                 if (identifier126 != null)
                 {
-                    num += identifier607.GetTagSize(1) + identifier607.GetStringSize(identifier126);
+                    size += identifier607.GetTagSize(1) + identifier607.GetStringSize(identifier126);
                 }
                 if (identifier127 != null && identifier127.Count > 0)
                 {
@@ -549,25 +545,25 @@ namespace PlayerIOClient.Internal
                     {
                         if (identifier != null)
                         {
-                            num += identifier607.GetTagSize(2) + identifier607.GetMessageSize(identifier, sizeCacheId);
+                            size += identifier607.GetTagSize(2) + identifier607.GetMessageSize(identifier, sizeCacheId);
                         }
                     }
                 }
                 if (identifier128 != 0)
                 {
-                    num += identifier607.GetTagSize(3) + identifier607.GetInt32Size(identifier128);
+                    size += identifier607.GetTagSize(3) + identifier607.GetInt32Size(identifier128);
                 }
                 if (identifier129 != 0)
                 {
-                    num += identifier607.GetTagSize(4) + identifier607.GetInt32Size(identifier129);
+                    size += identifier607.GetTagSize(4) + identifier607.GetInt32Size(identifier129);
                 }
                 if (identifier130)
                 {
-                    num += identifier607.GetTagSize(5) + identifier607.GetBoolSize(identifier130);
+                    size += identifier607.GetTagSize(5) + identifier607.GetBoolSize(identifier130);
                 }
                 cachedSizeId = sizeCacheId;
-                cachedSize = num;
-                return num;
+                cachedSize = size;
+                return size;
             }
 
             private object cachedSizeId;
@@ -603,12 +599,11 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Deserialize(identifier606 reader)
             {
-                int num;
+                int fieldNumber;
                 identifier586 identifier;
-                while (reader.ReadHeader(out num, out identifier))
+                while (reader.ReadHeader(out fieldNumber, out identifier))
                 {
-                    int num2 = num;
-                    if (num2 == 1)
+                    if (fieldNumber == 1)
                     {
                         if (identifier == identifier586.LengthDelimited)
                         {
@@ -625,7 +620,7 @@ namespace PlayerIOClient.Internal
                     }
                     else
                     {
-                        reader.Skip(num, identifier);
+                        reader.Skip(fieldNumber, identifier);
                     }
                 }
             }
@@ -636,20 +631,20 @@ namespace PlayerIOClient.Internal
                 {
                     return cachedSize;
                 }
-                int num = 0;
+                int size = 0;
                 if (identifier132 != null && identifier132.Count > 0)
                 {
                     foreach (identifier133 identifier in identifier132)
                     {
                         if (identifier != null)
                         {
-                            num += identifier607.GetTagSize(1) + identifier607.GetMessageSize(identifier, sizeCacheId);
+                            size += identifier607.GetTagSize(1) + identifier607.GetMessageSize(identifier, sizeCacheId);
                         }
                     }
                 }
                 cachedSizeId = sizeCacheId;
-                cachedSize = num;
-                return num;
+                cachedSize = size;
+                return size;
             }
 
             private object cachedSizeId;
@@ -708,12 +703,11 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Deserialize(identifier606 reader)
             {
-                int num;
+                int fieldNumber;
                 identifier586 identifier;
-                while (reader.ReadHeader(out num, out identifier))
+                while (reader.ReadHeader(out fieldNumber, out identifier))
                 {
-                    int num2 = num;
-                    switch (num2)
+                    switch (fieldNumber)
                     {
                         case 1:
                             if (identifier == identifier586.LengthDelimited)
@@ -764,7 +758,7 @@ namespace PlayerIOClient.Internal
 
                             break;
                         default:
-                            reader.Skip(num, identifier);
+                            reader.Skip(fieldNumber, identifier);
                             break;
                     }
                 }
@@ -780,18 +774,18 @@ namespace PlayerIOClient.Internal
                 {
                     return cachedSize;
                 }
-                int num = 0;
+                int size = 0;
                 if (identifier134 != null)
                 {
-                    num += identifier607.GetTagSize(1) + identifier607.GetStringSize(identifier134);
+                    size += identifier607.GetTagSize(1) + identifier607.GetStringSize(identifier134);
                 }
                 if (identifier135 != null)
                 {
-                    num += identifier607.GetTagSize(2) + identifier607.GetStringSize(identifier135);
+                    size += identifier607.GetTagSize(2) + identifier607.GetStringSize(identifier135);
                 }
                 if (identifier136 != 0)
                 {
-                    num += identifier607.GetTagSize(3) + identifier607.GetInt32Size(identifier136);
+                    size += identifier607.GetTagSize(3) + identifier607.GetInt32Size(identifier136);
                 }
                 if (identifier137 != null && identifier137.Count > 0)
                 {
@@ -799,13 +793,13 @@ namespace PlayerIOClient.Internal
                     {
                         if (identifier != null)
                         {
-                            num += identifier607.GetTagSize(4) + identifier607.GetMessageSize(identifier, sizeCacheId);
+                            size += identifier607.GetTagSize(4) + identifier607.GetMessageSize(identifier, sizeCacheId);
                         }
                     }
                 }
                 cachedSizeId = sizeCacheId;
-                cachedSize = num;
-                return num;
+                cachedSize = size;
+                return size;
             }
 
             private object cachedSizeId;
@@ -862,10 +856,10 @@ namespace PlayerIOClient.Internal
             /// </summary>
             private void success(identifier131 output)
             {
-                T obj = Convert(output);
+                T result = Convert(output);
                 if (onSuccess != null)
                 {
-                    onSuccess(obj);
+                    onSuccess(result);
                 }
             }
 
