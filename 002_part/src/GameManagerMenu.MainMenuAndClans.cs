@@ -261,8 +261,8 @@ public partial class GameManagerMenu : MonoBehaviour
 		{
 			// Total counts online plus offline entries. For example, 3 online and 5 offline shows
 			// "3 Online - 8 Total".
-			int num = GameManager.clanMembersListOnline.Count + GameManager.clanMembersListOffline.Count;
-			GUILayout.Label(GameManager.clanMembersListOnline.Count.ToString() + " Online - " + num.ToString() + " Total - " + this.loginTitleMessage, new GUILayoutOption[0]);
+			int totalMembers = GameManager.clanMembersListOnline.Count + GameManager.clanMembersListOffline.Count;
+			GUILayout.Label(GameManager.clanMembersListOnline.Count.ToString() + " Online - " + totalMembers.ToString() + " Total - " + this.loginTitleMessage, new GUILayoutOption[0]);
 			this.listCounter = 0;
 			foreach (KeyValuePair<string, string> keyValuePair in GameManager.clanMembersListOnline)
 			{
@@ -305,8 +305,8 @@ public partial class GameManagerMenu : MonoBehaviour
 		{
 			GUILayout.Height((float)this.globalScrollableAreaHeight)
 		});
-		int num = GameManager.clanMembersListOnline.Count + GameManager.clanMembersListOffline.Count;
-		GUILayout.Label(num.ToString() + " Total - " + this.loginTitleMessage, new GUILayoutOption[0]);
+		int totalMembers = GameManager.clanMembersListOnline.Count + GameManager.clanMembersListOffline.Count;
+		GUILayout.Label(totalMembers.ToString() + " Total - " + this.loginTitleMessage, new GUILayoutOption[0]);
 		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 		GUILayout.BeginVertical(new GUILayoutOption[0]);
 		GUILayout.Label(GameManager.clanMembersListOnline.Count + " Online", new GUILayoutOption[0]);
@@ -339,10 +339,10 @@ public partial class GameManagerMenu : MonoBehaviour
 		GUILayout.BeginVertical(new GUILayoutOption[0]);
 		GUILayout.Label(GameManager.clanMembersListOffline.Count + " Offline", new GUILayoutOption[0]);
 		this.listCounter2 = 0;
-		foreach (KeyValuePair<string, string> keyValuePair2 in GameManager.clanMembersListOffline)
+		foreach (KeyValuePair<string, string> keyValuePair in GameManager.clanMembersListOffline)
 		{
 			this.listCounter2++;
-			this.tempPlayerID = keyValuePair2.Key;
+			this.tempPlayerID = keyValuePair.Key;
 			this.tempPlayerID = this.tempPlayerID.Replace("simple", string.Empty);
 			this.tempPlayerID = this.tempPlayerID.Replace("kong", string.Empty);
 			GUILayout.BeginHorizontal("box", new GUILayoutOption[0]);
@@ -354,8 +354,8 @@ public partial class GameManagerMenu : MonoBehaviour
 			{
 				this.loginTitleMessage = "Processing Player Profile Request";
 				GameManager.showProfiles = false;
-				this.netPlayerProfileID = keyValuePair2.Key;
-				GameManager.thisInstance.RequestExtendedPlayerProfile(keyValuePair2.Key);
+				this.netPlayerProfileID = keyValuePair.Key;
+				GameManager.thisInstance.RequestExtendedPlayerProfile(keyValuePair.Key);
 				this.displayScreenType = GameManagerMenu.DisplayScreenTypes.NetPlayerProfile;
 			}
 			GUILayout.EndHorizontal();
@@ -375,15 +375,15 @@ public partial class GameManagerMenu : MonoBehaviour
 			GUILayout.Height((float)this.globalScrollableAreaHeight)
 		});
 		GUILayout.BeginVertical(new GUILayoutOption[0]);
-		string text = string.Empty;
-		text += GameManager.clanList.Count;
-		text += " Clans From ";
-		text += GameManager.clanSearchStart;
-		text += " To ";
-		text += GameManager.clanSearchEnd;
-		text += " - ";
-		text += this.loginTitleMessage;
-		GUILayout.Label(text, new GUILayoutOption[0]);
+		string clanListHeader = string.Empty;
+		clanListHeader += GameManager.clanList.Count;
+		clanListHeader += " Clans From ";
+		clanListHeader += GameManager.clanSearchStart;
+		clanListHeader += " To ";
+		clanListHeader += GameManager.clanSearchEnd;
+		clanListHeader += " - ";
+		clanListHeader += this.loginTitleMessage;
+		GUILayout.Label(clanListHeader, new GUILayoutOption[0]);
 		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 		for (int i = 0; i < GameManager.AlphabetArray.Length; i++)
 		{
@@ -453,15 +453,15 @@ public partial class GameManagerMenu : MonoBehaviour
 				this.displayScreenType = GameManagerMenu.DisplayScreenTypes.ClanProfile;
 			}
 			GUILayout.Space(5f);
-			string text2 = "# " + this.listCounter + "  -  ";
+			string clanRowLabel = "# " + this.listCounter + "  -  ";
 			// When no member count exists for this key, the label reads "# n  -   Members  -
 			// name", with no number.
 			if (GameManager.clanListTotalMembers.ContainsKey(keyValuePair.Key))
 			{
-				text2 += GameManager.clanListTotalMembers[keyValuePair.Key];
+				clanRowLabel += GameManager.clanListTotalMembers[keyValuePair.Key];
 			}
-			text2 = text2 + " Members  -  " + this.tempPlayerID;
-			GUILayout.Label(text2, new GUILayoutOption[]
+			clanRowLabel = clanRowLabel + " Members  -  " + this.tempPlayerID;
+			GUILayout.Label(clanRowLabel, new GUILayoutOption[]
 			{
 				GUILayout.Width(270f)
 			});
@@ -484,8 +484,8 @@ public partial class GameManagerMenu : MonoBehaviour
 		// empty but is still opened and closed.
 		if (GameManager.yourClanID != string.Empty && GameManager.yourClanRank >= 3)
 		{
-			int num = GameManager.clanApplicationsList.Count;
-			GUILayout.Label(num.ToString() + " Total - " + this.loginTitleMessage, new GUILayoutOption[0]);
+			int totalApplications = GameManager.clanApplicationsList.Count;
+			GUILayout.Label(totalApplications.ToString() + " Total - " + this.loginTitleMessage, new GUILayoutOption[0]);
 			GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 			GUILayout.BeginVertical(new GUILayoutOption[0]);
 			this.listCounter = 0;
