@@ -1979,8 +1979,8 @@ public class GameManager : MonoBehaviour
 				isEditorServer = (bool)m.GetBoolean(0);
 				if (isEditorServer == true)
 				{
-					GameObject BoundaryManager = GameObject.Find("BoundaryManager");
-					BoundaryManager.SetActive(false);
+					GameObject boundaryManager = GameObject.Find("BoundaryManager");
+					boundaryManager.SetActive(false);
 				}
 				break;
 				
@@ -3054,24 +3054,24 @@ public class GameManager : MonoBehaviour
 				if (isEditorServer == true)
 				{
 					tickTock = 20;
-					foreach(KeyValuePair<string, MapObject> player in mapObjects)
+					foreach(KeyValuePair<string, MapObject> mapObject in mapObjects)
 					{
-						if (player.Value.sendUpdatePosition == true)
+						if (mapObject.Value.sendUpdatePosition == true)
 						{
-							player.Value.sendUpdatePosition = false;
-							RequestUpdateMapObjectPosition(player.Key,
-								player.Value.moTransform.position.x,
-								player.Value.moTransform.position.y,
-								player.Value.moTransform.position.z
+							mapObject.Value.sendUpdatePosition = false;
+							RequestUpdateMapObjectPosition(mapObject.Key,
+								mapObject.Value.moTransform.position.x,
+								mapObject.Value.moTransform.position.y,
+								mapObject.Value.moTransform.position.z
 								);
 						}
-						else if (player.Value.sendUpdateRotation == true)
+						else if (mapObject.Value.sendUpdateRotation == true)
 						{
-							player.Value.sendUpdateRotation = false;
-							RequestUpdateMapObjectRotation(player.Key,
-								player.Value.moTransform.eulerAngles.x,
-								player.Value.moTransform.eulerAngles.y,
-								player.Value.moTransform.eulerAngles.z
+							mapObject.Value.sendUpdateRotation = false;
+							RequestUpdateMapObjectRotation(mapObject.Key,
+								mapObject.Value.moTransform.eulerAngles.x,
+								mapObject.Value.moTransform.eulerAngles.y,
+								mapObject.Value.moTransform.eulerAngles.z
 								);
 						}
 					}

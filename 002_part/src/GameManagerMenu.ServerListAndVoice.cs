@@ -260,12 +260,12 @@ public partial class GameManagerMenu : MonoBehaviour {
 			}
 		}
 		
-		Color selectedGroupID = Color.white;
+		Color groupColor = Color.white;
 		if(GameManager.yourVoiceGroupID == passedGroupID){
-			selectedGroupID = ColorsCustom.greenBright;
+			groupColor = ColorsCustom.greenBright;
 		}
 		
-		GroupVoiceList(groupListArray[passedGroupID], groupListArray[passedGroupID].Count, GameManager.voiceServerMaxPerGroup, passedGroupID, selectedGroupID);
+		GroupVoiceList(groupListArray[passedGroupID], groupListArray[passedGroupID].Count, GameManager.voiceServerMaxPerGroup, passedGroupID, groupColor);
 	}
 	
 	// One voice group: its button (in the passed color, joining the group when it is not yours and

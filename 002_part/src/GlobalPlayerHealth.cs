@@ -177,8 +177,8 @@ public class GlobalPlayerHealth : MonoBehaviour
 		
 		// The upper bound is exclusive, so any index is valid, but an empty tag list makes the
 		// lookup throw.
-		int skater = Random.Range(0, spawnPoints.Length);
-		levelSpawnTransform = spawnPoints[skater].transform;
+		int spawnPointIndex = Random.Range(0, spawnPoints.Length);
+		levelSpawnTransform = spawnPoints[spawnPointIndex].transform;
 		
 		VehicleManager.currentFPSPlayer.transform.position = levelSpawnTransform.position;
 		VehicleManager.currentFPSPlayer.transform.rotation = levelSpawnTransform.rotation;
