@@ -1388,32 +1388,32 @@ public class GameManager : MonoBehaviour
 					break;
 				
 				case "ServerEventMessage":
-					gameManagerMenu.MiniEventTextCompleted((string)m.GetString(0), false, ChatEntry.EntryTypes.None);
+					gameManagerMenu.MiniEventTextCompleted(m.GetString(0), false, ChatEntry.EntryTypes.None);
 					break;
 				
 				case "ChangeGroup":	
-					if ((string)m.GetString(0) == yourPlayerID)
+					if (m.GetString(0) == yourPlayerID)
 					{
 						yourVoiceGroupID = m.GetInt(1);
 					}
 					
-					if (voicePlayers.ContainsKey((string)m.GetString(0)))
+					if (voicePlayers.ContainsKey(m.GetString(0)))
 					{
-						voicePlayers[(string)m.GetString(0)].groupID = m.GetInt(1);
+						voicePlayers[m.GetString(0)].groupID = m.GetInt(1);
 					}
 					
 					break;
 				
 				case "VoiceChat":
 					// skip yourself, unless testing purposes
-					usernameOfVoiceSpeaker = (string)m.GetString(0);
+					usernameOfVoiceSpeaker = m.GetString(0);
 					if (yourPlayerID != m.GetString(0) && receivedMyPlayerID == true)
 					{
 						if (allowVoiceChat == true)
 						{
-							if (voicePlayers.ContainsKey((string)m.GetString(0)))
+							if (voicePlayers.ContainsKey(m.GetString(0)))
 							{
-								if (voicePlayers[(string)m.GetString(0)].playerGameObject != null)
+								if (voicePlayers[m.GetString(0)].playerGameObject != null)
 								{
 									VoiceChatPacket packet = new VoiceChatPacket();
 									packet.Compression = (VoiceChatCompression)(byte)m.GetInt(3);
@@ -1422,7 +1422,7 @@ public class GameManager : MonoBehaviour
 									packet.NetworkId = m.GetString(0);
 									packet.SampleSize = m.GetInt(4);
 									packet.Frequency = m.GetInt(5);
-									voicePlayers[(string)m.GetString(0)].playerVoiceNetworkProxy.OnNewSampleReceived(packet);
+									voicePlayers[m.GetString(0)].playerVoiceNetworkProxy.OnNewSampleReceived(packet);
 								}
 							}
 						}
@@ -1464,7 +1464,7 @@ public class GameManager : MonoBehaviour
 					Debug.Log("ExtendedPlayerProfile");
 					showProfiles = true;
 					
-					if (yourPlayerID == (string)m.GetString(0))
+					if (yourPlayerID == m.GetString(0))
 					{
 						youAreAGuest = m.GetBoolean(1);
 						yourInviteClanID = m.GetString(2);
@@ -1490,50 +1490,50 @@ public class GameManager : MonoBehaviour
 						yourClanUpdatesAvailable = m.GetInt(31);
 					}
 					
-					if (!extendedPlayerProfiles.ContainsKey((string)m.GetString(0)))
+					if (!extendedPlayerProfiles.ContainsKey(m.GetString(0)))
 					{
 						PlayerProfile newPlayer = new PlayerProfile();
-						extendedPlayerProfiles[(string)m.GetString(0)] = newPlayer;
+						extendedPlayerProfiles[m.GetString(0)] = newPlayer;
 					}
-					extendedPlayerProfiles[(string)m.GetString(0)].playerID = (string)m.GetString(0);
-					extendedPlayerProfiles[(string)m.GetString(0)].playerName = (string)m.GetString(0);
-					extendedPlayerProfiles[(string)m.GetString(0)].playerIsAGuest = m.GetBoolean(1);
-					extendedPlayerProfiles[(string)m.GetString(0)].playerInviteClanID = m.GetString(2);
-					extendedPlayerProfiles[(string)m.GetString(0)].playerInviteClanName = m.GetString(3);
-					extendedPlayerProfiles[(string)m.GetString(0)].playerApplicationClanID = m.GetString(4);
-					extendedPlayerProfiles[(string)m.GetString(0)].playerClanID = m.GetString(5);
-					extendedPlayerProfiles[(string)m.GetString(0)].playerClanRank = m.GetInt(6);
-					extendedPlayerProfiles[(string)m.GetString(0)].playerClanGameServersRank = m.GetInt(7);
-					extendedPlayerProfiles[(string)m.GetString(0)].playerClanVoiceServersRank = m.GetInt(8);
-					extendedPlayerProfiles[(string)m.GetString(0)].playerClanName = m.GetString(9);
-					extendedPlayerProfiles[(string)m.GetString(0)].playerClanTag = m.GetString(10);
-					extendedPlayerProfiles[(string)m.GetString(0)].playerClanCreator = m.GetString(11);
-					extendedPlayerProfiles[(string)m.GetString(0)].playerClanVoiceServers = m.GetInt(12);
-					extendedPlayerProfiles[(string)m.GetString(0)].playerClanGameServers = m.GetInt(13);
-					extendedPlayerProfiles[(string)m.GetString(0)].playerProfileDescription = m.GetString(14);
-					extendedPlayerProfiles[(string)m.GetString(0)].level = m.GetInt(15);
-					extendedPlayerProfiles[(string)m.GetString(0)].XP = m.GetInt(16);
-					extendedPlayerProfiles[(string)m.GetString(0)].totalNPCKills = m.GetInt(17);
-					extendedPlayerProfiles[(string)m.GetString(0)].totalKills = m.GetInt(18);
-					extendedPlayerProfiles[(string)m.GetString(0)].totalDeaths = m.GetInt(19);
-					extendedPlayerProfiles[(string)m.GetString(0)].serverKicks = m.GetInt(20);
-					extendedPlayerProfiles[(string)m.GetString(0)].serverKickVotes = m.GetInt(21);
-					extendedPlayerProfiles[(string)m.GetString(0)].serverIPBans = m.GetInt(22);
-					extendedPlayerProfiles[(string)m.GetString(0)].serverIPBanVotes = m.GetInt(23);
-					extendedPlayerProfiles[(string)m.GetString(0)].languageFlags = m.GetInt(24);
-					extendedPlayerProfiles[(string)m.GetString(0)].hackingFlags = m.GetInt(25);
-					extendedPlayerProfiles[(string)m.GetString(0)].playerCurrentGameServer = m.GetString(26);
-					extendedPlayerProfiles[(string)m.GetString(0)].playerCurrentGameServerMode = m.GetString(27);
-					extendedPlayerProfiles[(string)m.GetString(0)].playerCurrentGameServerMap = m.GetString(28);
-					extendedPlayerProfiles[(string)m.GetString(0)].playerCurrentVoiceServer = m.GetString(29);
+					extendedPlayerProfiles[m.GetString(0)].playerID = m.GetString(0);
+					extendedPlayerProfiles[m.GetString(0)].playerName = m.GetString(0);
+					extendedPlayerProfiles[m.GetString(0)].playerIsAGuest = m.GetBoolean(1);
+					extendedPlayerProfiles[m.GetString(0)].playerInviteClanID = m.GetString(2);
+					extendedPlayerProfiles[m.GetString(0)].playerInviteClanName = m.GetString(3);
+					extendedPlayerProfiles[m.GetString(0)].playerApplicationClanID = m.GetString(4);
+					extendedPlayerProfiles[m.GetString(0)].playerClanID = m.GetString(5);
+					extendedPlayerProfiles[m.GetString(0)].playerClanRank = m.GetInt(6);
+					extendedPlayerProfiles[m.GetString(0)].playerClanGameServersRank = m.GetInt(7);
+					extendedPlayerProfiles[m.GetString(0)].playerClanVoiceServersRank = m.GetInt(8);
+					extendedPlayerProfiles[m.GetString(0)].playerClanName = m.GetString(9);
+					extendedPlayerProfiles[m.GetString(0)].playerClanTag = m.GetString(10);
+					extendedPlayerProfiles[m.GetString(0)].playerClanCreator = m.GetString(11);
+					extendedPlayerProfiles[m.GetString(0)].playerClanVoiceServers = m.GetInt(12);
+					extendedPlayerProfiles[m.GetString(0)].playerClanGameServers = m.GetInt(13);
+					extendedPlayerProfiles[m.GetString(0)].playerProfileDescription = m.GetString(14);
+					extendedPlayerProfiles[m.GetString(0)].level = m.GetInt(15);
+					extendedPlayerProfiles[m.GetString(0)].XP = m.GetInt(16);
+					extendedPlayerProfiles[m.GetString(0)].totalNPCKills = m.GetInt(17);
+					extendedPlayerProfiles[m.GetString(0)].totalKills = m.GetInt(18);
+					extendedPlayerProfiles[m.GetString(0)].totalDeaths = m.GetInt(19);
+					extendedPlayerProfiles[m.GetString(0)].serverKicks = m.GetInt(20);
+					extendedPlayerProfiles[m.GetString(0)].serverKickVotes = m.GetInt(21);
+					extendedPlayerProfiles[m.GetString(0)].serverIPBans = m.GetInt(22);
+					extendedPlayerProfiles[m.GetString(0)].serverIPBanVotes = m.GetInt(23);
+					extendedPlayerProfiles[m.GetString(0)].languageFlags = m.GetInt(24);
+					extendedPlayerProfiles[m.GetString(0)].hackingFlags = m.GetInt(25);
+					extendedPlayerProfiles[m.GetString(0)].playerCurrentGameServer = m.GetString(26);
+					extendedPlayerProfiles[m.GetString(0)].playerCurrentGameServerMode = m.GetString(27);
+					extendedPlayerProfiles[m.GetString(0)].playerCurrentGameServerMap = m.GetString(28);
+					extendedPlayerProfiles[m.GetString(0)].playerCurrentVoiceServer = m.GetString(29);
 					
-					if (extendedPlayerProfiles[(string)m.GetString(0)].playerID.StartsWith("Guest") == true)
+					if (extendedPlayerProfiles[m.GetString(0)].playerID.StartsWith("Guest") == true)
 					{
-						extendedPlayerProfiles[(string)m.GetString(0)].playerIsAGuest = true;
+						extendedPlayerProfiles[m.GetString(0)].playerIsAGuest = true;
 					}
 					else
 					{
-						extendedPlayerProfiles[(string)m.GetString(0)].playerIsAGuest = false;
+						extendedPlayerProfiles[m.GetString(0)].playerIsAGuest = false;
 					}
 					break;
 				
@@ -1545,39 +1545,39 @@ public class GameManager : MonoBehaviour
 						GameObject playerInstance = (GameObject) Instantiate(PlayerVoicePrefab);
 						
 						// name of object
-						playerInstance.name = (string)m.GetString(0) + "Voice";
+						playerInstance.name = m.GetString(0) + "Voice";
 						
 						string miniMessageWithClanTag = string.Empty;
 						if (m.GetString(13) != string.Empty)
 						{
-							miniMessageWithClanTag = "[" + (string)m.GetString(13) + "] ";
+							miniMessageWithClanTag = "[" + m.GetString(13) + "] ";
 						}
-						miniMessageWithClanTag += (string)m.GetString(0);
+						miniMessageWithClanTag += m.GetString(0);
 						miniMessageWithClanTag = miniMessageWithClanTag.Replace("simple", string.Empty);
 						miniMessageWithClanTag = miniMessageWithClanTag.Replace("kong", string.Empty);
 						gameManagerMenu.MiniEventText(miniMessageWithClanTag + " has entered the Voice Server.", false);
 						
-						if (!voicePlayers.ContainsKey((string)m.GetString(0)))
+						if (!voicePlayers.ContainsKey(m.GetString(0)))
 						{
 							PlayerProfile newPlayer = new PlayerProfile();
-							voicePlayers[(string)m.GetString(0)] = newPlayer;
-							voicePlayers[(string)m.GetString(0)].isInThisGame = true;
-							voicePlayers[(string)m.GetString(0)].playerID = (string)m.GetString(0);
-							voicePlayers[(string)m.GetString(0)].playerName = (string)m.GetString(0);
-							voicePlayers[(string)m.GetString(0)].playerClanID = (string)m.GetString(11);
-							voicePlayers[(string)m.GetString(0)].playerClanName = (string)m.GetString(12);
-							voicePlayers[(string)m.GetString(0)].playerClanTag = (string)m.GetString(13);
-							voicePlayers[(string)m.GetString(0)].groupID = m.GetInt(14);
-							voicePlayers[(string)m.GetString(0)].playerGameObject = playerInstance;
-							voicePlayers[(string)m.GetString(0)].playerVoiceNetworkProxy = playerInstance.GetComponent<VoiceChatNetworkProxy>();
+							voicePlayers[m.GetString(0)] = newPlayer;
+							voicePlayers[m.GetString(0)].isInThisGame = true;
+							voicePlayers[m.GetString(0)].playerID = m.GetString(0);
+							voicePlayers[m.GetString(0)].playerName = m.GetString(0);
+							voicePlayers[m.GetString(0)].playerClanID = m.GetString(11);
+							voicePlayers[m.GetString(0)].playerClanName = m.GetString(12);
+							voicePlayers[m.GetString(0)].playerClanTag = m.GetString(13);
+							voicePlayers[m.GetString(0)].groupID = m.GetInt(14);
+							voicePlayers[m.GetString(0)].playerGameObject = playerInstance;
+							voicePlayers[m.GetString(0)].playerVoiceNetworkProxy = playerInstance.GetComponent<VoiceChatNetworkProxy>();
 							
-							if (voicePlayers[(string)m.GetString(0)].playerID.StartsWith("Guest") == true)
+							if (voicePlayers[m.GetString(0)].playerID.StartsWith("Guest") == true)
 							{
-								voicePlayers[(string)m.GetString(0)].playerIsAGuest = true;
+								voicePlayers[m.GetString(0)].playerIsAGuest = true;
 							}
 							else
 							{
-								voicePlayers[(string)m.GetString(0)].playerIsAGuest = false;
+								voicePlayers[m.GetString(0)].playerIsAGuest = false;
 							}
 						}
 					}
@@ -1585,7 +1585,7 @@ public class GameManager : MonoBehaviour
 					break;
 				
 				case "PlayerLeft":
-					if (yourPlayerID == (string)m.GetString(0) && receivedMyPlayerID == true)
+					if (yourPlayerID == m.GetString(0) && receivedMyPlayerID == true)
 					{
 						gameManagerMenu.displayScreenType = GameManagerMenu.DisplayScreenTypes.VoiceServerList;
 						ListVoiceRooms();
@@ -1594,17 +1594,17 @@ public class GameManager : MonoBehaviour
 					}
 					
 					// remove skeleton object of player
-					if (GameObject.Find((string)m.GetString(0) + "Voice"))
+					if (GameObject.Find(m.GetString(0) + "Voice"))
 					{
-						GameObject localPlayer = GameObject.Find((string)m.GetString(0) + "Voice");
+						GameObject localPlayer = GameObject.Find(m.GetString(0) + "Voice");
 						Destroy(localPlayer);
 					}
 					gameManagerMenu.MiniEventText(m.GetString(0) + " has left the Voice Server.", false);
 					
-					if (voicePlayers.ContainsKey((string)m.GetString(0)))
+					if (voicePlayers.ContainsKey(m.GetString(0)))
 					{
-						voicePlayers[(string)m.GetString(0)].isInThisGame = false;
-						voicePlayers.Remove((string)m.GetString(0));
+						voicePlayers[m.GetString(0)].isInThisGame = false;
+						voicePlayers.Remove(m.GetString(0));
 					}
 					totalVoicePlayers = voicePlayers.Count;
 					break;
@@ -1641,38 +1641,38 @@ public class GameManager : MonoBehaviour
 					}
 					
 					// build yourself
-					if (!voicePlayers.ContainsKey((string)m.GetString(0)))
+					if (!voicePlayers.ContainsKey(m.GetString(0)))
 					{
 						PlayerProfile newPlayer = new PlayerProfile();
-						voicePlayers[(string)m.GetString(0)] = newPlayer;
-						voicePlayers[(string)m.GetString(0)].isInThisGame = true;
-						voicePlayers[(string)m.GetString(0)].playerID = (string)m.GetString(0);
-						voicePlayers[(string)m.GetString(0)].playerName = (string)m.GetString(0);
-						voicePlayers[(string)m.GetString(0)].teamID = m.GetInt(2);
-						voicePlayers[(string)m.GetString(0)].level = yourLevel;
-						voicePlayers[(string)m.GetString(0)].playerClanID = m.GetString(9);
-						voicePlayers[(string)m.GetString(0)].playerClanName = m.GetString(10);
-						voicePlayers[(string)m.GetString(0)].playerClanTag = m.GetString(11);
-						voicePlayers[(string)m.GetString(0)].groupID = m.GetInt(12);
+						voicePlayers[m.GetString(0)] = newPlayer;
+						voicePlayers[m.GetString(0)].isInThisGame = true;
+						voicePlayers[m.GetString(0)].playerID = m.GetString(0);
+						voicePlayers[m.GetString(0)].playerName = m.GetString(0);
+						voicePlayers[m.GetString(0)].teamID = m.GetInt(2);
+						voicePlayers[m.GetString(0)].level = yourLevel;
+						voicePlayers[m.GetString(0)].playerClanID = m.GetString(9);
+						voicePlayers[m.GetString(0)].playerClanName = m.GetString(10);
+						voicePlayers[m.GetString(0)].playerClanTag = m.GetString(11);
+						voicePlayers[m.GetString(0)].groupID = m.GetInt(12);
 					}
 					else
 					{
-						voicePlayers[(string)m.GetString(0)].isInThisGame = true;
-						voicePlayers[(string)m.GetString(0)].playerID = (string)m.GetString(0);
-						voicePlayers[(string)m.GetString(0)].playerName = (string)m.GetString(0);
-						voicePlayers[(string)m.GetString(0)].teamID = m.GetInt(2);
-						voicePlayers[(string)m.GetString(0)].level = yourLevel;
-						voicePlayers[(string)m.GetString(0)].playerClanID = m.GetString(9);
-						voicePlayers[(string)m.GetString(0)].playerClanName = m.GetString(10);
-						voicePlayers[(string)m.GetString(0)].playerClanTag = m.GetString(11);
-						voicePlayers[(string)m.GetString(0)].groupID = m.GetInt(12);
+						voicePlayers[m.GetString(0)].isInThisGame = true;
+						voicePlayers[m.GetString(0)].playerID = m.GetString(0);
+						voicePlayers[m.GetString(0)].playerName = m.GetString(0);
+						voicePlayers[m.GetString(0)].teamID = m.GetInt(2);
+						voicePlayers[m.GetString(0)].level = yourLevel;
+						voicePlayers[m.GetString(0)].playerClanID = m.GetString(9);
+						voicePlayers[m.GetString(0)].playerClanName = m.GetString(10);
+						voicePlayers[m.GetString(0)].playerClanTag = m.GetString(11);
+						voicePlayers[m.GetString(0)].groupID = m.GetInt(12);
 					}
 					break;
 				
 				case "ForcedDisconnect":
-					gameManagerMenu.MiniEventTextCompleted((string)m.GetString(1), false, ChatEntry.EntryTypes.None);
+					gameManagerMenu.MiniEventTextCompleted(m.GetString(1), false, ChatEntry.EntryTypes.None);
 					
-					if (yourPlayerID == (string)m.GetString(0) && receivedMyPlayerID == true)
+					if (yourPlayerID == m.GetString(0) && receivedMyPlayerID == true)
 					{
 						joinedVoiceRoom = false;
 						PreResetVoiceServerVariables();
@@ -1894,13 +1894,13 @@ public class GameManager : MonoBehaviour
 		localinstantiatedGameObject.transform.eulerAngles = new Vector3(localinstantiatedGameObject.transform.eulerAngles.x, m.GetFloat(6), localinstantiatedGameObject.transform.eulerAngles.z);
 		localinstantiatedGameObject.name = m.GetString(0);
 		
-		string myID = (string)m.GetString(0);
+		string myID = m.GetString(0);
 		mapObjects[myID] = new MapObject();
 		mapObjects[myID].moGameObject = localinstantiatedGameObject;
 		mapObjects[myID].moTransform = localinstantiatedGameObject.transform;
 		mapObjects[myID].objectID = myID;
-		mapObjects[myID].objectType = (string)m.GetString(1);
-		mapObjects[myID].objectName = (string)m.GetString(1) + "_" + mapObjectsUniqueIDCounter;
+		mapObjects[myID].objectType = m.GetString(1);
+		mapObjects[myID].objectName = m.GetString(1) + "_" + mapObjectsUniqueIDCounter;
 		mapObjects[myID].categoryType = selectedCategory;
 		mapObjects[myID].isLocked = m.GetBoolean(2);
 	}
@@ -1976,7 +1976,7 @@ public class GameManager : MonoBehaviour
 				break;
 			
 			case "SetIsEditorServer":
-				isEditorServer = (bool)m.GetBoolean(0);
+				isEditorServer = m.GetBoolean(0);
 				if (isEditorServer == true)
 				{
 					GameObject boundaryManager = GameObject.Find("BoundaryManager");
@@ -2158,7 +2158,7 @@ public class GameManager : MonoBehaviour
 			case "ExtendedPlayerProfile":
 				showProfiles = true;
 				
-				if (yourPlayerID == (string)m.GetString(0))
+				if (yourPlayerID == m.GetString(0))
 				{
 					youAreAGuest = m.GetBoolean(1);
 					yourInviteClanID = m.GetString(2);
@@ -2183,50 +2183,50 @@ public class GameManager : MonoBehaviour
 					yourProfileUpdatesAvailable = m.GetInt(30);
 					yourClanUpdatesAvailable = m.GetInt(31);
 				}
-				if (!extendedPlayerProfiles.ContainsKey((string)m.GetString(0)))
+				if (!extendedPlayerProfiles.ContainsKey(m.GetString(0)))
 				{
 					PlayerProfile newPlayer = new PlayerProfile();
-					extendedPlayerProfiles[(string)m.GetString(0)] = newPlayer;
+					extendedPlayerProfiles[m.GetString(0)] = newPlayer;
 				}
-				extendedPlayerProfiles[(string)m.GetString(0)].playerID = (string)m.GetString(0);
-				extendedPlayerProfiles[(string)m.GetString(0)].playerName = (string)m.GetString(0);
-				extendedPlayerProfiles[(string)m.GetString(0)].playerIsAGuest = m.GetBoolean(1);
-				extendedPlayerProfiles[(string)m.GetString(0)].playerInviteClanID = m.GetString(2);
-				extendedPlayerProfiles[(string)m.GetString(0)].playerInviteClanName = m.GetString(3);
-				extendedPlayerProfiles[(string)m.GetString(0)].playerApplicationClanID = m.GetString(4);
-				extendedPlayerProfiles[(string)m.GetString(0)].playerClanID = m.GetString(5);
-				extendedPlayerProfiles[(string)m.GetString(0)].playerClanRank = m.GetInt(6);
-				extendedPlayerProfiles[(string)m.GetString(0)].playerClanGameServersRank = m.GetInt(7);
-				extendedPlayerProfiles[(string)m.GetString(0)].playerClanVoiceServersRank = m.GetInt(8);
-				extendedPlayerProfiles[(string)m.GetString(0)].playerClanName = m.GetString(9);
-				extendedPlayerProfiles[(string)m.GetString(0)].playerClanTag = m.GetString(10);
-				extendedPlayerProfiles[(string)m.GetString(0)].playerClanCreator = m.GetString(11);
-				extendedPlayerProfiles[(string)m.GetString(0)].playerClanVoiceServers = m.GetInt(12);
-				extendedPlayerProfiles[(string)m.GetString(0)].playerClanGameServers = m.GetInt(13);
-				extendedPlayerProfiles[(string)m.GetString(0)].playerProfileDescription = m.GetString(14);
-				extendedPlayerProfiles[(string)m.GetString(0)].level = m.GetInt(15);
-				extendedPlayerProfiles[(string)m.GetString(0)].XP = m.GetInt(16);
-				extendedPlayerProfiles[(string)m.GetString(0)].totalNPCKills = m.GetInt(17);
-				extendedPlayerProfiles[(string)m.GetString(0)].totalKills = m.GetInt(18);
-				extendedPlayerProfiles[(string)m.GetString(0)].totalDeaths = m.GetInt(19);
-				extendedPlayerProfiles[(string)m.GetString(0)].serverKicks = m.GetInt(20);
-				extendedPlayerProfiles[(string)m.GetString(0)].serverKickVotes = m.GetInt(21);
-				extendedPlayerProfiles[(string)m.GetString(0)].serverIPBans = m.GetInt(22);
-				extendedPlayerProfiles[(string)m.GetString(0)].serverIPBanVotes = m.GetInt(23);
-				extendedPlayerProfiles[(string)m.GetString(0)].languageFlags = m.GetInt(24);
-				extendedPlayerProfiles[(string)m.GetString(0)].hackingFlags = m.GetInt(25);
-				extendedPlayerProfiles[(string)m.GetString(0)].playerCurrentGameServer = m.GetString(26);
-				extendedPlayerProfiles[(string)m.GetString(0)].playerCurrentGameServerMode = m.GetString(27);
-				extendedPlayerProfiles[(string)m.GetString(0)].playerCurrentGameServerMap = m.GetString(28);
-				extendedPlayerProfiles[(string)m.GetString(0)].playerCurrentVoiceServer = m.GetString(29);
+				extendedPlayerProfiles[m.GetString(0)].playerID = m.GetString(0);
+				extendedPlayerProfiles[m.GetString(0)].playerName = m.GetString(0);
+				extendedPlayerProfiles[m.GetString(0)].playerIsAGuest = m.GetBoolean(1);
+				extendedPlayerProfiles[m.GetString(0)].playerInviteClanID = m.GetString(2);
+				extendedPlayerProfiles[m.GetString(0)].playerInviteClanName = m.GetString(3);
+				extendedPlayerProfiles[m.GetString(0)].playerApplicationClanID = m.GetString(4);
+				extendedPlayerProfiles[m.GetString(0)].playerClanID = m.GetString(5);
+				extendedPlayerProfiles[m.GetString(0)].playerClanRank = m.GetInt(6);
+				extendedPlayerProfiles[m.GetString(0)].playerClanGameServersRank = m.GetInt(7);
+				extendedPlayerProfiles[m.GetString(0)].playerClanVoiceServersRank = m.GetInt(8);
+				extendedPlayerProfiles[m.GetString(0)].playerClanName = m.GetString(9);
+				extendedPlayerProfiles[m.GetString(0)].playerClanTag = m.GetString(10);
+				extendedPlayerProfiles[m.GetString(0)].playerClanCreator = m.GetString(11);
+				extendedPlayerProfiles[m.GetString(0)].playerClanVoiceServers = m.GetInt(12);
+				extendedPlayerProfiles[m.GetString(0)].playerClanGameServers = m.GetInt(13);
+				extendedPlayerProfiles[m.GetString(0)].playerProfileDescription = m.GetString(14);
+				extendedPlayerProfiles[m.GetString(0)].level = m.GetInt(15);
+				extendedPlayerProfiles[m.GetString(0)].XP = m.GetInt(16);
+				extendedPlayerProfiles[m.GetString(0)].totalNPCKills = m.GetInt(17);
+				extendedPlayerProfiles[m.GetString(0)].totalKills = m.GetInt(18);
+				extendedPlayerProfiles[m.GetString(0)].totalDeaths = m.GetInt(19);
+				extendedPlayerProfiles[m.GetString(0)].serverKicks = m.GetInt(20);
+				extendedPlayerProfiles[m.GetString(0)].serverKickVotes = m.GetInt(21);
+				extendedPlayerProfiles[m.GetString(0)].serverIPBans = m.GetInt(22);
+				extendedPlayerProfiles[m.GetString(0)].serverIPBanVotes = m.GetInt(23);
+				extendedPlayerProfiles[m.GetString(0)].languageFlags = m.GetInt(24);
+				extendedPlayerProfiles[m.GetString(0)].hackingFlags = m.GetInt(25);
+				extendedPlayerProfiles[m.GetString(0)].playerCurrentGameServer = m.GetString(26);
+				extendedPlayerProfiles[m.GetString(0)].playerCurrentGameServerMode = m.GetString(27);
+				extendedPlayerProfiles[m.GetString(0)].playerCurrentGameServerMap = m.GetString(28);
+				extendedPlayerProfiles[m.GetString(0)].playerCurrentVoiceServer = m.GetString(29);
 				
-				if (extendedPlayerProfiles[(string)m.GetString(0)].playerID.StartsWith("Guest") == true)
+				if (extendedPlayerProfiles[m.GetString(0)].playerID.StartsWith("Guest") == true)
 				{
-					extendedPlayerProfiles[(string)m.GetString(0)].playerIsAGuest = true;
+					extendedPlayerProfiles[m.GetString(0)].playerIsAGuest = true;
 				}
 				else
 				{
-					extendedPlayerProfiles[(string)m.GetString(0)].playerIsAGuest = false;
+					extendedPlayerProfiles[m.GetString(0)].playerIsAGuest = false;
 				}
 				break;
 				
@@ -2278,31 +2278,31 @@ public class GameManager : MonoBehaviour
 					}
 					
 					// build yourself
-					if (!players.ContainsKey((string)m.GetString(0)))
+					if (!players.ContainsKey(m.GetString(0)))
 					{
 						PlayerProfile newPlayer = new PlayerProfile();
-						players[(string)m.GetString(0)] = newPlayer;
-						players[(string)m.GetString(0)].isInThisGame = true;
-						players[(string)m.GetString(0)].playerID = (string)m.GetString(0);
-						players[(string)m.GetString(0)].playerName = (string)m.GetString(0);
+						players[m.GetString(0)] = newPlayer;
+						players[m.GetString(0)].isInThisGame = true;
+						players[m.GetString(0)].playerID = m.GetString(0);
+						players[m.GetString(0)].playerName = m.GetString(0);
 						// assigning my team id
-						players[(string)m.GetString(0)].teamID = m.GetInt(2);
-						players[(string)m.GetString(0)].level = yourLevel;
-						players[(string)m.GetString(0)].playerClanID = m.GetString(9);
-						players[(string)m.GetString(0)].playerClanName = m.GetString(10);
-						players[(string)m.GetString(0)].playerClanTag = m.GetString(11);
+						players[m.GetString(0)].teamID = m.GetInt(2);
+						players[m.GetString(0)].level = yourLevel;
+						players[m.GetString(0)].playerClanID = m.GetString(9);
+						players[m.GetString(0)].playerClanName = m.GetString(10);
+						players[m.GetString(0)].playerClanTag = m.GetString(11);
 					}
 					else
 					{
-						players[(string)m.GetString(0)].isInThisGame = true;
-						players[(string)m.GetString(0)].playerID = (string)m.GetString(0);
-						players[(string)m.GetString(0)].playerName = (string)m.GetString(0);
+						players[m.GetString(0)].isInThisGame = true;
+						players[m.GetString(0)].playerID = m.GetString(0);
+						players[m.GetString(0)].playerName = m.GetString(0);
 						// assigning my team id
-						players[(string)m.GetString(0)].teamID = m.GetInt(2);
-						players[(string)m.GetString(0)].level = yourLevel;
-						players[(string)m.GetString(0)].playerClanID = m.GetString(9);
-						players[(string)m.GetString(0)].playerClanName = m.GetString(10);
-						players[(string)m.GetString(0)].playerClanTag = m.GetString(11);
+						players[m.GetString(0)].teamID = m.GetInt(2);
+						players[m.GetString(0)].level = yourLevel;
+						players[m.GetString(0)].playerClanID = m.GetString(9);
+						players[m.GetString(0)].playerClanName = m.GetString(10);
+						players[m.GetString(0)].playerClanTag = m.GetString(11);
 					}
 				}
 				else
@@ -2440,7 +2440,7 @@ public class GameManager : MonoBehaviour
 					if (GameObject.Find(m.GetString(1)))
 					{
 						GameObject zombie = GameObject.Find(m.GetString(1));
-						zombie.SendMessage("NetworkApplyDamage", (int)m.GetInt(2), SendMessageOptions.DontRequireReceiver);
+						zombie.SendMessage("NetworkApplyDamage", m.GetInt(2), SendMessageOptions.DontRequireReceiver);
 					}
 					if (players.ContainsKey(m.GetString(0)))
 					{
@@ -2671,40 +2671,40 @@ public class GameManager : MonoBehaviour
 					{
 						miniMessageWithClanTag = "[" + m.GetString(13) + "] ";
 					}
-					miniMessageWithClanTag += (string)m.GetString(0);
+					miniMessageWithClanTag += m.GetString(0);
 					miniMessageWithClanTag = miniMessageWithClanTag.Replace("simple", string.Empty);
 					miniMessageWithClanTag = miniMessageWithClanTag.Replace("kong", string.Empty);
 					playerInstance.transform.Find("NameTag").GetComponent<TextMesh>().text = miniMessageWithClanTag;
 					gameManagerMenu.MiniEventText(miniMessageWithClanTag + " has entered the game.", false);
 					
-					if (!players.ContainsKey((string)m.GetString(0)))
+					if (!players.ContainsKey(m.GetString(0)))
 					{
 						PlayerProfile newPlayer = new PlayerProfile();
-						players[(string)m.GetString(0)] = newPlayer;
-						players[(string)m.GetString(0)].isInThisGame = true;
-						players[(string)m.GetString(0)].playerID = (string)m.GetString(0);
-						players[(string)m.GetString(0)].playerName = (string)m.GetString(0);
-						players[(string)m.GetString(0)].playerClanID = m.GetString(11);
-						players[(string)m.GetString(0)].playerClanName = m.GetString(12);
-						players[(string)m.GetString(0)].playerClanTag = m.GetString(13);
-						players[(string)m.GetString(0)].teamID = m.GetInt(7);
-						players[(string)m.GetString(0)].playerGameObject = playerInstance;
-						players[(string)m.GetString(0)].playerVehicleType = m.GetInt(9);
-						players[(string)m.GetString(0)].playerVoiceNetworkProxy = playerInstance.GetComponent<VoiceChatNetworkProxy>();
-						players[(string)m.GetString(0)].animationComponent = playerInstance.GetComponent<AnimationC>();
-						players[(string)m.GetString(0)].NameTagNetworkNameTagController = playerInstance.transform.Find("NameTag").GetComponent<NetworkNameTagController>();
-						players[(string)m.GetString(0)].TeamIconNetworkNameTagController = playerInstance.transform.Find("TeamIcon").GetComponent<NetworkNameTagController>();
-						players[(string)m.GetString(0)].TeamIconTextMesh = playerInstance.transform.Find("TeamIcon").GetComponent<TextMesh>();
-						players[(string)m.GetString(0)].playerNetworkVehicleManager = playerInstance.transform.Find("NetworkVehicleManager").GetComponent<NetworkVehicleManager>();
-						players[(string)m.GetString(0)].playerNetworkVehicleManager.playerID = (string)m.GetString(0);
+						players[m.GetString(0)] = newPlayer;
+						players[m.GetString(0)].isInThisGame = true;
+						players[m.GetString(0)].playerID = m.GetString(0);
+						players[m.GetString(0)].playerName = m.GetString(0);
+						players[m.GetString(0)].playerClanID = m.GetString(11);
+						players[m.GetString(0)].playerClanName = m.GetString(12);
+						players[m.GetString(0)].playerClanTag = m.GetString(13);
+						players[m.GetString(0)].teamID = m.GetInt(7);
+						players[m.GetString(0)].playerGameObject = playerInstance;
+						players[m.GetString(0)].playerVehicleType = m.GetInt(9);
+						players[m.GetString(0)].playerVoiceNetworkProxy = playerInstance.GetComponent<VoiceChatNetworkProxy>();
+						players[m.GetString(0)].animationComponent = playerInstance.GetComponent<AnimationC>();
+						players[m.GetString(0)].NameTagNetworkNameTagController = playerInstance.transform.Find("NameTag").GetComponent<NetworkNameTagController>();
+						players[m.GetString(0)].TeamIconNetworkNameTagController = playerInstance.transform.Find("TeamIcon").GetComponent<NetworkNameTagController>();
+						players[m.GetString(0)].TeamIconTextMesh = playerInstance.transform.Find("TeamIcon").GetComponent<TextMesh>();
+						players[m.GetString(0)].playerNetworkVehicleManager = playerInstance.transform.Find("NetworkVehicleManager").GetComponent<NetworkVehicleManager>();
+						players[m.GetString(0)].playerNetworkVehicleManager.playerID = m.GetString(0);
 						
-						if (players[(string)m.GetString(0)].playerID.StartsWith("Guest") == true)
+						if (players[m.GetString(0)].playerID.StartsWith("Guest") == true)
 						{
-							players[(string)m.GetString(0)].playerIsAGuest = true;
+							players[m.GetString(0)].playerIsAGuest = true;
 						}
 						else
 						{
-							players[(string)m.GetString(0)].playerIsAGuest = false;
+							players[m.GetString(0)].playerIsAGuest = false;
 						}
 					}
 					
@@ -3008,7 +3008,7 @@ public class GameManager : MonoBehaviour
 				break;
 				
 			case "ServerEventMessage":
-				gameManagerMenu.MiniEventTextCompleted((string)m.GetString(0), false, ChatEntry.EntryTypes.None);
+				gameManagerMenu.MiniEventTextCompleted(m.GetString(0), false, ChatEntry.EntryTypes.None);
 				break;
 			
 			case "PlayerLeft":
