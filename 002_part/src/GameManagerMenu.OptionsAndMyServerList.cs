@@ -171,7 +171,7 @@ public partial class GameManagerMenu : MonoBehaviour
 
 		GUILayout.Space (5);
 		GUILayout.BeginHorizontal ();
-		optionScaleMultiplier = SettingsIntSlider("Scale Menu", (int)optionScaleMultiplier, 0, 15, 210);
+		optionScaleMultiplier = SettingsIntSlider("Scale Menu", optionScaleMultiplier, 0, 15, 210);
 		GUILayout.EndHorizontal ();
 		
 		GUILayout.Space (5);

@@ -32,7 +32,7 @@ public partial class GameManagerMenu : MonoBehaviour
 				// so the chosen map profile must still hold entries at selectedGameModeListID and
 				// selectedMaxPlayersListID.
 				selectedGameMode = MapManager.mapProfileList[selectedMapProfileListID].availableGameModesList[selectedGameModeListID];
-				maxPlayersToSend = (int)MapManager.mapProfileList[selectedMapProfileListID].availableMaxPlayersList[selectedMaxPlayersListID];
+				maxPlayersToSend = MapManager.mapProfileList[selectedMapProfileListID].availableMaxPlayersList[selectedMaxPlayersListID];
 				
 				// Cleared first so no key left from an earlier create is sent with this room.
 				roomDataToSend.Clear();
@@ -233,7 +233,7 @@ public partial class GameManagerMenu : MonoBehaviour
 			else
 			{
 				selectedGameMode = MapManager.mapProfileList[selectedMapProfileListID].availableGameModesList[selectedGameModeListID];
-				maxPlayersToSend = (int)MapManager.mapProfileList[selectedMapProfileListID].availableMaxPlayersList[selectedMaxPlayersListID];
+				maxPlayersToSend = MapManager.mapProfileList[selectedMapProfileListID].availableMaxPlayersList[selectedMaxPlayersListID];
 				
 				roomDataToSend.Clear();
 				// The player limit from the selector is sent as is, with no clan override.

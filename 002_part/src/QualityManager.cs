@@ -278,7 +278,7 @@ public class QualityManager : MonoBehaviour
 			{
 				_resolutionSelectedID = value;
 				// Always asks for fullscreen at the chosen size.
-				Screen.SetResolution((int)resolutionWidthValues[value], (int)resolutionHeightValues[value], true);
+				Screen.SetResolution(resolutionWidthValues[value], resolutionHeightValues[value], true);
 			}
 			else
 				_resolutionSelectedID = value;
