@@ -81,7 +81,7 @@ public partial class GameManagerMenu : MonoBehaviour
 		GUILayout.EndHorizontal ();
 		GUILayout.Space (10);
 		
-		// Header comment for the options window. Each row is a "<" / ">" button pair around a
+		// In the options window each row is a "<" / ">" button pair around a
 		// label. The buttons step a selected index on QualityManager, and no bounds check is done
 		// here. The array read on the next row (shaderQuality[...] and the like) assumes the index
 		// is kept in range wherever it is stored.
