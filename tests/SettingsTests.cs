@@ -257,7 +257,7 @@ public class SettingsTests : Harness, IDisposable
 		Run(done => Guest("Guest9").Multiplayer.CreateJoinRoom("3.1.2.3", "EditorV1009", true, data, null, c => done(c), e => done(e)));
 
 		Cmd("click Play as Guest");
-		Shows("CREATE SERVER");
+		Shows("Update to Server List was Successful");
 		Cmd("sendmessage PlayerIOSettings ListEditorRooms");
 		Shows("island");
 		Cmd("click JOIN");
